@@ -1,0 +1,16 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+    /// <summary>
+    /// Values step by ten from 11060 to 11100.
+    /// </summary>
+    public enum CurvesVectorStyle
+    {
+		ForFoxCop = 0,
+        VectorEmpty	=	11060,
+        VectorPreview	=	11070,
+        VectorCustomEdit	=	11080 ,
+        VectorParamEdit	=	11090,
+        VectorUserGammaPreview	=	11100,
+        
+    }
+}

@@ -1,0 +1,14 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+    /// <summary>
+    /// Off and ForFoxCop are both 0, so a value of 0 reads back as either name.
+    /// </summary>
+    public enum ParameterSmoothAmendRateType
+    {
+        ForFoxCop	=	0,
+        Off	= 0,
+        Narrow	=	1,
+        Midium	=	2,
+        Wide	=	3,
+    }
+ }

@@ -1,0 +1,12 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+	/// <summary>
+	/// Passed with its command data to SendCommandHandlerHandler.
+	/// </summary>
+	public enum BaseCommand
+	{
+		NewGammaData,
+		ComposeRGB,
+		NoCommand
+	}
+}

@@ -1,0 +1,8 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+
+	/// <summary>
+	/// Summary description for ChangeAutoAddPointStsEventHandler.
+	/// </summary>
+	public delegate void ChangeAutoAddPointsStatusEventHandler(bool validFlag);
+}

@@ -1,0 +1,8 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+
+	/// <summary>
+	/// Summary description for ChangeDeletePointsStatusEventHandler.
+	/// </summary>
+	public delegate void ChangeDeletePointsStatusEventHandler(bool validFlag);
+}

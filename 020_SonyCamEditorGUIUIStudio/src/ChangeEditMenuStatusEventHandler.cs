@@ -1,0 +1,8 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+
+	/// <summary>
+	/// Summary description for ChangeEditMenuStatusEventHandler.
+	/// </summary>
+	public delegate void ChangeEditMenuStatusEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+	/// <summary>
+	/// Summary description for CurveOutOfRangeEventHandler.
+	/// </summary>
+	public delegate void CurveOutOfRangeEventHandler(object sender, CurveValideState state);
+}

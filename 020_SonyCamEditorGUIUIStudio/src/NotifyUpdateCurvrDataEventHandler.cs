@@ -1,0 +1,8 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+
+	/// <summary>
+	/// Summary description for NotifyUpdateCurvrDataEventHandler.
+	/// </summary>
+	public delegate void NotifyUpdateCurvrDataEventHandler(string gammaName);
+}

@@ -1,0 +1,28 @@
+namespace Sony.CamEditor.GUI.UIStudio
+{
+	/// <summary>
+	/// Summary description for Status.
+	/// </summary>
+	public enum Status
+	{
+		/// <summary>
+		/// Represents plot in both X and Y linear coordinates.
+		/// </summary>
+		Normal,
+
+		/// <summary>
+		/// Represents in X log, Y linear scale
+		/// </summary>
+		LogX,
+
+		/// <summary>
+		/// Represents X linear Y log scales.
+		/// </summary>
+		LogY,
+
+		/// <summary>
+		/// Represents logarithmic scale for the plot in both dimensions.
+		/// </summary>
+		Log
+	}
+}

@@ -13,7 +13,14 @@ namespace Sony.CamEditor.GUI.UIStudio
   CDLOFF = 0,
   CDLON = 1,
   QUANTELOFF = 2,
-  QUANTELON = 3
+  QUANTELON = 3,
+  /// <summary>
+  /// Native MLUTPropertyDataStruct.CDLState codes, read by CfeWrapper.
+  /// </summary>
+  NONE = 0,
+  ON = 1,
+  OFF = 2,
+  DISABLE = 3
  }
 
  /// <summary>

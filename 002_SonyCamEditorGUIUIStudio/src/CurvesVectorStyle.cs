@@ -11,6 +11,9 @@ namespace Sony.CamEditor.GUI.UIStudio
         VectorCustomEdit	=	11080 ,
         VectorParamEdit	=	11090,
         VectorUserGammaPreview	=	11100,
+        SATURATION_CONTRAST_SIDE = 11070,
+        GAMMA_FLOATING_SIDE = 11080,
+        SATURATION_CURVE = 11090,
         
     }
 }

@@ -7,5 +7,6 @@ namespace Sony.CamEditor.GUI.UIStudio
     {
         MLUTFile,
         QuantelLUTFile,
+        ASCLUT = 2,
     }
 }

@@ -1,4 +1,3 @@
-using CvpFileEditor_Utility.ValueTable;
 
 namespace Sony.CamEditor.CppWrapper
 {  

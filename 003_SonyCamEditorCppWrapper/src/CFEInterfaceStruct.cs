@@ -7,44 +7,28 @@ namespace Sony.CamEditor.CppWrapper
     /// <summary>
     /// CurvePropertyDataStruct.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct CurvePropertyDataStruct
     {
         /// <summary>
-        /// The explicit offsets assume 4-byte pointers, so the layout is correct only in a 32-bit
-        /// process.
+        /// Sequential layout: each IntPtr takes the process's pointer size, so the layout matches
+        /// the native struct in 32-bit and 64-bit processes.
         /// </summary>
-        [FieldOffset(0)]
         public IntPtr CurveName;
-        [FieldOffset(4)]
         public int CurveNameLength;
-        [FieldOffset(8)]
         public int CurveVersion;
-        [FieldOffset(12)]
         public IntPtr CurveComment1;
-        [FieldOffset(16)]
         public int CurveComment1Length;
-        [FieldOffset(20)]
         public IntPtr CurveComment2;
-        [FieldOffset(24)]
         public int CurveComment2Length;
-        [FieldOffset(28)]
         public IntPtr CurveBase;
-        [FieldOffset(32)]
         public int CurveBaseLength;
-        [FieldOffset(36)]
         public IntPtr CurveUpdate;
-        [FieldOffset(40)]
         public int CurveUpdateLength;
-        [FieldOffset(44)]
         public int CurveColor;
-        [FieldOffset(48)]
         public IntPtr CurveLibraryBase;
-        [FieldOffset(52)]
         public int CurveLibraryBaseLength;
-        [FieldOffset(56)]
         public int CurveID;
-        [FieldOffset(60)]
         public int CurveSecureCode;
     };
 
@@ -85,17 +69,14 @@ namespace Sony.CamEditor.CppWrapper
     /// <summary>
     /// dll Exception Struct
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct DLLExceptionStruct
     {
         /// Msg of exception.
-        [FieldOffset(0)]
         public IntPtr Msg;
         /// Msg length of exception.
-        [FieldOffset(4)]
         public int MsgLength;
         /// ExceptionType.
-        [FieldOffset(8)]
         public int ExceptionType;
     };
     /// <summary>
@@ -127,14 +108,12 @@ namespace Sony.CamEditor.CppWrapper
     /// <summary>
     /// adjust point collection struct
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct AdjustPointCollectionStruct
     {
         /// size.
-        [FieldOffset(0)]
         public int size;
         /// lpAdjustPointStruct.
-        [FieldOffset(4)]
         public IntPtr lpAdjustPointStruct;
     }
 
@@ -153,14 +132,12 @@ namespace Sony.CamEditor.CppWrapper
     /// <summary>
     /// Map transfer struct.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct HashTableToMapTransferStruct
     {
         /// MapPointer.
-        [FieldOffset(0)]
         public IntPtr mapPointer;
         /// totalSize.
-        [FieldOffset(4)]
         public int totalSize;
     };
 

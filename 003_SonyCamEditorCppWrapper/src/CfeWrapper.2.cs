@@ -38,7 +38,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCommonControl && null != cfeFilePath)
             {
-                retPCfe = OpenCfe(pCommonControl, cfeFilePath.ToString().ToCharArray(), (int)openFlag);
+                retPCfe = OpenCfe(pCommonControl, (cfeFilePath.ToString() + "\0").ToCharArray(), (int)openFlag);
             }
 
             return retPCfe;
@@ -93,15 +93,15 @@ namespace Sony.CamEditor.CppWrapper
                 IntPtr pTransUnManaPointCollection = Marshal.AllocHGlobal(Marshal.SizeOf(transUnManaPointCollection));
                 Marshal.StructureToPtr(transUnManaPointCollection, pTransUnManaPointCollection, false);
 
-                GetPointCollection(pCfe, curveName.ToCharArray(), pTransUnManaPointCollection);
+                GetPointCollection(pCfe, (curveName + "\0").ToCharArray(), pTransUnManaPointCollection);
                 transUnManaPointCollection = (PointDCollectionTransferStruct)Marshal.PtrToStructure(pTransUnManaPointCollection, typeof(PointDCollectionTransferStruct));
 
                 PointDCollectionStruct unmanaCollection;
                 // The native side returns three separate collection pointers (control, sample,
                 // original); each is dereferenced to a PointDCollectionStruct before its points
-                // are read. ToInt32 truncates the address, so this marshaling only holds in a
-                // 32-bit process.
-                IntPtr tmp_lpPointDCollection = new IntPtr(transUnManaPointCollection.lpControlPoints.ToInt32());
+                // are read. ToInt64 keeps the full address, so this marshaling holds in 32-bit
+                // and 64-bit processes.
+                IntPtr tmp_lpPointDCollection = new IntPtr(transUnManaPointCollection.lpControlPoints.ToInt64());
                 unmanaCollection = (PointDCollectionStruct)Marshal.PtrToStructure(tmp_lpPointDCollection, typeof(PointDCollectionStruct));
 
                 int len = unmanaCollection.length;
@@ -112,7 +112,7 @@ namespace Sony.CamEditor.CppWrapper
                     // Each point is read at a fixed 16-byte stride, two doubles of 8 bytes each;
                     // for example, point 3 starts at lpPointDStruct + 48. If PointDStruct gains a
                     // field, this stride must change with it.
-                    IntPtr tmp_lpPointDStruct = new IntPtr(unmanaCollection.lpPointDStruct.ToInt32() + i * 16);//pointStruct is 16 byte block
+                    IntPtr tmp_lpPointDStruct = new IntPtr(unmanaCollection.lpPointDStruct.ToInt64() + i * 16);//pointStruct is 16 byte block
                     pointStruct = (PointDStruct)Marshal.PtrToStructure(tmp_lpPointDStruct, typeof(PointDStruct));
 
                     aryCtrlPoint[i] = new PointF((float)pointStruct.x, (float)pointStruct.y);
@@ -121,7 +121,7 @@ namespace Sony.CamEditor.CppWrapper
 
                 //Get unmana Data for sample-point
                 PointDCollectionStruct unmanaSampleCollection;
-                IntPtr tmp_lpSamplePointDCollection = new IntPtr(transUnManaPointCollection.lpSamplePoints.ToInt32());
+                IntPtr tmp_lpSamplePointDCollection = new IntPtr(transUnManaPointCollection.lpSamplePoints.ToInt64());
                 unmanaSampleCollection = (PointDCollectionStruct)Marshal.PtrToStructure(tmp_lpSamplePointDCollection, typeof(PointDCollectionStruct));
 
                 int len_sample = unmanaSampleCollection.length;
@@ -129,7 +129,7 @@ namespace Sony.CamEditor.CppWrapper
                 for (int i = 0; i < len_sample; i++)
                 {
                     PointDStruct pointStruct;
-                    IntPtr tmp_lpSamplePointDStruct = new IntPtr(unmanaSampleCollection.lpPointDStruct.ToInt32() + i * 16);//pointStruct is 16 byte block
+                    IntPtr tmp_lpSamplePointDStruct = new IntPtr(unmanaSampleCollection.lpPointDStruct.ToInt64() + i * 16);//pointStruct is 16 byte block
                     pointStruct = (PointDStruct)Marshal.PtrToStructure(tmp_lpSamplePointDStruct, typeof(PointDStruct));
 
                     aryCtrlPoint_Sample[i] = new PointF((float)pointStruct.x, (float)pointStruct.y);
@@ -138,7 +138,7 @@ namespace Sony.CamEditor.CppWrapper
 
                 //Get unmana Data for original-point
                 PointDCollectionStruct unmanaCollection_Backup;
-                IntPtr tmp_lpPointDCollection_Backup = new IntPtr(transUnManaPointCollection.lpOriginalPoints.ToInt32());
+                IntPtr tmp_lpPointDCollection_Backup = new IntPtr(transUnManaPointCollection.lpOriginalPoints.ToInt64());
                 unmanaCollection_Backup = (PointDCollectionStruct)Marshal.PtrToStructure(tmp_lpPointDCollection_Backup, typeof(PointDCollectionStruct));
 
                 int len_Backup = unmanaCollection_Backup.length;
@@ -146,7 +146,7 @@ namespace Sony.CamEditor.CppWrapper
                 for (int i = 0; i < len_Backup; i++)
                 {
                     PointDStruct pointStruct;
-                    IntPtr tmp_lpPointDStruct = new IntPtr(unmanaCollection_Backup.lpPointDStruct.ToInt32() + i * 16);//pointStruct is 16 byte block
+                    IntPtr tmp_lpPointDStruct = new IntPtr(unmanaCollection_Backup.lpPointDStruct.ToInt64() + i * 16);//pointStruct is 16 byte block
                     pointStruct = (PointDStruct)Marshal.PtrToStructure(tmp_lpPointDStruct, typeof(PointDStruct));
 
                     aryCtrlPoint_Backup[i] = new PointF((float)pointStruct.x, (float)pointStruct.y);
@@ -190,7 +190,7 @@ namespace Sony.CamEditor.CppWrapper
                 IntPtr pUnmana_AdjustPointCollection = Marshal.AllocHGlobal(Marshal.SizeOf(unmanaPointCollection));
                 Marshal.StructureToPtr(unmanaPointCollection, pUnmana_AdjustPointCollection, false);
 
-                GetAdjustPointCollection(pCfe, curveName.ToCharArray(), pUnmana_AdjustPointCollection);
+                GetAdjustPointCollection(pCfe, (curveName + "\0").ToCharArray(), pUnmana_AdjustPointCollection);
                 unmanaPointCollection = (AdjustPointCollectionStruct)Marshal.PtrToStructure(pUnmana_AdjustPointCollection, typeof(AdjustPointCollectionStruct));
 
                 int size;
@@ -206,7 +206,7 @@ namespace Sony.CamEditor.CppWrapper
                     // Adjust points are read at a fixed 32-byte stride, so point i starts at
                     // lpAdjustPointStruct + i * 32. The stride must match the unmanaged size of
                     // AdjustPointStruct.
-                    tmp_lpAdjustPointStruct = new IntPtr(unmanaPointCollection.lpAdjustPointStruct.ToInt32() + i * 32);//pointStruct is 32 byte block
+                    tmp_lpAdjustPointStruct = new IntPtr(unmanaPointCollection.lpAdjustPointStruct.ToInt64() + i * 32);//pointStruct is 32 byte block
                     collection.adjustPoints[i] = (AdjustPointStruct)Marshal.PtrToStructure(tmp_lpAdjustPointStruct, typeof(AdjustPointStruct));
                 }
 
@@ -242,7 +242,7 @@ namespace Sony.CamEditor.CppWrapper
                     IntPtr pUnmanaStruct = Marshal.AllocHGlobal(Marshal.SizeOf(unmanaUserGammaProperty));
                     Marshal.StructureToPtr(unmanaUserGammaProperty, pUnmanaStruct, false);
 
-                    GetUserGammaPropertyDataByName(pCfe, userGammaName.ToCharArray(), pUnmanaStruct);
+                    GetUserGammaPropertyDataByName(pCfe, (userGammaName + "\0").ToCharArray(), pUnmanaStruct);
 
                     unmanaUserGammaProperty = (UserGammaPropertyDataStruct)Marshal.PtrToStructure(pUnmanaStruct, typeof(UserGammaPropertyDataStruct));
 
@@ -297,7 +297,7 @@ namespace Sony.CamEditor.CppWrapper
                     IntPtr pUnmanaStruct = Marshal.AllocHGlobal(Marshal.SizeOf(unmanaUserMLUTProperty));
                     Marshal.StructureToPtr(unmanaUserMLUTProperty, pUnmanaStruct, false);
 
-                    GetUserMLUTPropertyDataByName(pCfe, usermlutName.ToCharArray(), pUnmanaStruct);
+                    GetUserMLUTPropertyDataByName(pCfe, (usermlutName + "\0").ToCharArray(), pUnmanaStruct);
 
                     unmanaUserMLUTProperty = (UserMLUTPropertyDataStruct)Marshal.PtrToStructure(pUnmanaStruct, typeof(UserMLUTPropertyDataStruct));
 
@@ -344,7 +344,7 @@ namespace Sony.CamEditor.CppWrapper
                     IntPtr pUnmanaStruct = Marshal.AllocHGlobal(Marshal.SizeOf(unmanaCurveProperty));
                     Marshal.StructureToPtr(unmanaCurveProperty, pUnmanaStruct, false);
 
-                    GetCurvePropertyDataByName(pCfe, curveName.ToCharArray(), pUnmanaStruct);
+                    GetCurvePropertyDataByName(pCfe, (curveName + "\0").ToCharArray(), pUnmanaStruct);
 
                     unmanaCurveProperty = (CurvePropertyDataStruct)Marshal.PtrToStructure(pUnmanaStruct, typeof(CurvePropertyDataStruct));
 
@@ -400,7 +400,7 @@ namespace Sony.CamEditor.CppWrapper
                     IntPtr pUnmanaStruct = Marshal.AllocHGlobal(Marshal.SizeOf(unmanaCurveProperty));
                     Marshal.StructureToPtr(unmanaCurveProperty, pUnmanaStruct, false);
 
-                    GetMLUTPropertyDataByName(pCfe, curveName.ToCharArray(), pUnmanaStruct);
+                    GetMLUTPropertyDataByName(pCfe, (curveName + "\0").ToCharArray(), pUnmanaStruct);
 
                     unmanaCurveProperty = (MLUTPropertyDataStruct)Marshal.PtrToStructure(pUnmanaStruct, typeof(MLUTPropertyDataStruct));
 
@@ -444,7 +444,7 @@ namespace Sony.CamEditor.CppWrapper
                     // values, becomes ASCLUT.
                     if (1 == unmanaCurveProperty.FileType)
                     {
-                        retPropertyDataCollection.FileType = UserMLUTFileType.UM3DLUT;
+                        retPropertyDataCollection.FileType = UserMLUTFileType.MLUTFile;
                     }
                     else
                     {
@@ -521,7 +521,7 @@ namespace Sony.CamEditor.CppWrapper
             // default-initialized, which gives a count of zero.
             if (SPECIAL_NAME_BUFFER.Length > 0)
             {
-                GetUserGammaNameOwnByCurve(pCfe, SPECIAL_NAME_BUFFER.ToCharArray(), pTransfer);
+                GetUserGammaNameOwnByCurve(pCfe, (SPECIAL_NAME_BUFFER + "\0").ToCharArray(), pTransfer);
             }
         }
 
@@ -559,10 +559,10 @@ namespace Sony.CamEditor.CppWrapper
                 for (int i = 0; i < count; i++)
                 {
                     SingleStringArrayStruct singleArray;
-                    // Entries are read at a fixed 12-byte stride, made of a 4-byte pointer, a
-                    // length and an id, which fits the 32-bit layout; entry 2 starts at pStrArray
-                    // + 24.
-                    IntPtr tmp_pSingleStringArray = new IntPtr(transfer.pStrArray.ToInt32() + i * 12);//pSingleString is 12 byte block
+                    // Entries are read at a stride of the unmanaged size of SingleStringArrayStruct
+                    // (a length, a pointer and an id: 12 bytes in a 32-bit process, 24 in a 64-bit
+                    // one).
+                    IntPtr tmp_pSingleStringArray = new IntPtr(transfer.pStrArray.ToInt64() + i * Marshal.SizeOf(typeof(SingleStringArrayStruct)));
                     singleArray = (SingleStringArrayStruct)Marshal.PtrToStructure(tmp_pSingleStringArray, typeof(SingleStringArrayStruct));
 
                     int longname = singleArray.length;
@@ -659,7 +659,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             // The returned pointer is checked for zero in the temporary method, which throws
             // ArgumentNullException.
-            IntPtr pUserGamma = GetUserGammaPointerByName(pCfe, userGammaName.ToCharArray());
+            IntPtr pUserGamma = GetUserGammaPointerByName(pCfe, (userGammaName + "\0").ToCharArray());
             retHashTable = GetSelectedGammaNameInUserGamma_TmpMethod(pUserGamma);
 
             // Exactly SELECTGAMMA_MAX_COUNT entries are required because the loop below looks them
@@ -699,7 +699,7 @@ namespace Sony.CamEditor.CppWrapper
             {
                 throw new ArgumentNullException("GetSelectedMLUTNameInUserMLUT_Method : userMLUTName");
             }
-            IntPtr pUserMLUT = GetUserMLUTPointerByName(pCfe, userMLUTName.ToCharArray());
+            IntPtr pUserMLUT = GetUserMLUTPointerByName(pCfe, (userMLUTName + "\0").ToCharArray());
             retHashTable = GetSelectedMLUTNameInUserMLUT_TmpMethod(pUserMLUT);
 
             // The user MLUT selection uses the same count constant as the user gamma selection.
@@ -831,22 +831,22 @@ namespace Sony.CamEditor.CppWrapper
                     // The six widths are written as consecutive 4-byte ints in the order name,
                     // type, comment1, comment2, base, update, at offsets 0 to 20. This order must
                     // match the native layout.
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32());
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64());
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.nameWidth);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 1 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 1 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.typeWidth);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 2 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 2 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.comment1Width);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 3 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 3 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.comment2Width);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 4 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 4 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.baseWidth);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 5 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 5 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.updateWidth);
 
                     // The block is freed right after the native call with no release call, so the
@@ -877,16 +877,16 @@ namespace Sony.CamEditor.CppWrapper
 
                     // The user MLUT layout has four ints, in the order name, comment1, comment2,
                     // update, at offsets 0 to 12.
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32());
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64());
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.NameWidth);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 1 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 1 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.Comment1Width);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 2 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 2 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.Comment2Width);
 
-                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt32() + 3 * 4);
+                    tmp_Pointer = new IntPtr(pColumnWidthTransfer.ToInt64() + 3 * 4);
                     System.Runtime.InteropServices.Marshal.WriteInt32(tmp_Pointer, columnWidth.UpdateWidth);
 
                     dllMethod(pCfe, pColumnWidthTransfer);
@@ -946,6 +946,21 @@ namespace Sony.CamEditor.CppWrapper
                 }
             }
             return retTransfer;
+        }
+        #endregion
+
+        #region Note:Cut file name
+        /// <summary>
+        /// Cuts the name out of a file name: the part after the last path separator '\\',
+        /// without its extension.
+        /// </summary>
+        /// <param name="fileName">file name or path</param>
+        /// <returns>name</returns>
+        public static string CutFileNameByChar_Method(string fileName)
+        {
+            string name = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+            int index = name.LastIndexOf('.');
+            return (0 < index) ? name.Substring(0, index) : name;
         }
         #endregion
     }

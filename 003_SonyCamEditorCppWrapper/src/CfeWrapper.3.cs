@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using Sony.CamEditor.GUI.UIStudio;
-using Sony.CamEditor.Utility;
 namespace Sony.CamEditor.CppWrapper{
 /// <summary>
 /// <ul>
@@ -121,7 +120,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            GDListGammaDataClick(pCfe, curveName.ToCharArray());
+            GDListGammaDataClick(pCfe, (curveName + "\0").ToCharArray());
         }
     }
     #endregion
@@ -142,7 +141,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            GDListGammaDataDoubleClick(pCfe, curveName.ToCharArray());
+            GDListGammaDataDoubleClick(pCfe, (curveName + "\0").ToCharArray());
         }
     }
     #endregion
@@ -163,7 +162,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            GDListUserGammaClick(pCfe, userGammaName.ToCharArray());
+            GDListUserGammaClick(pCfe, (userGammaName + "\0").ToCharArray());
         }
     }
     #endregion
@@ -184,7 +183,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            MLListUserMLUTClick(pCfe, usermlutName.ToCharArray());
+            MLListUserMLUTClick(pCfe, (usermlutName + "\0").ToCharArray());
         }
     }
     #endregion
@@ -198,7 +197,7 @@ public partial class CfeWrapper
     /// </summary>
     public static CurvesVectorStyle GetDrawZoneStatus_Method(IntPtr pCfe)
     {
-        CurvesVectorStyle status = CurvesVectorStyle.NONE;
+        CurvesVectorStyle status = CurvesVectorStyle.ForFoxCop;
 
         try
         {
@@ -228,7 +227,7 @@ public partial class CfeWrapper
     /// </summary>
     public static MLUTVectorStyle GetMLUTModelDrawZoneStatus_Method(IntPtr pCfe)
     {
-        MLUTVectorStyle status = MLUTVectorStyle.NONE;
+        MLUTVectorStyle status = MLUTVectorStyle.ForFoxCop;
 
         if (IntPtr.Zero != pCfe)
         {
@@ -254,7 +253,7 @@ public partial class CfeWrapper
         {
             // The name is sent as a char array with no terminator or length; null gammaName or a
             // zero handle does nothing.
-            CreateGammaData(pCfe, gammaName.ToString().ToCharArray());
+            CreateGammaData(pCfe, (gammaName.ToString() + "\0").ToCharArray());
         }
     }
     #endregion
@@ -281,7 +280,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            AdjustCurveThroughMouse(pCfe, curveName.ToCharArray(), newType, x, y);
+            AdjustCurveThroughMouse(pCfe, (curveName + "\0").ToCharArray(), newType, x, y);
         }
     }
     #endregion
@@ -310,7 +309,7 @@ public partial class CfeWrapper
         {
             // The direction enum is passed as its int value, so the native side depends on its
             // numbering.
-            AdjustCurveThroughArrowKey(pCfe, curveName.ToCharArray(), newType, (int)keyDirection);
+            AdjustCurveThroughArrowKey(pCfe, (curveName + "\0").ToCharArray(), newType, (int)keyDirection);
         }
     }
     #endregion
@@ -338,7 +337,7 @@ public partial class CfeWrapper
         if (IntPtr.Zero != pCfe)
         {
             // Same name check as the arrow-key method; the item type is passed as its int value.
-            AdjustCurveThroughPanel(pCfe, curveName.ToCharArray(), (int)newType, newValue);
+            AdjustCurveThroughPanel(pCfe, (curveName + "\0").ToCharArray(), (int)newType, newValue);
         }
     }
 
@@ -367,7 +366,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            AdjustCustomCurveThroughPanel(pCfe, curveName.ToCharArray(), (int)newType, newLocX, newLocY);
+            AdjustCustomCurveThroughPanel(pCfe, (curveName + "\0").ToCharArray(), (int)newType, newLocX, newLocY);
         }
     }
     #endregion
@@ -393,7 +392,7 @@ public partial class CfeWrapper
         if (IntPtr.Zero != pCfe)
         {
             // The rate enum is sent as int; its numbering must match what the native side expects.
-            SetParamCurveSmoothingValue(pCfe, curveName.ToCharArray(), (int)newRate);
+            SetParamCurveSmoothingValue(pCfe, (curveName + "\0").ToCharArray(), (int)newRate);
         }
     }
     #endregion
@@ -418,7 +417,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            SetParamCurveBaseCurveType(pCfe, curveName.ToCharArray(), (int)newType);
+            SetParamCurveBaseCurveType(pCfe, (curveName + "\0").ToCharArray(), (int)newType);
         }
     }
     #endregion
@@ -443,7 +442,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            SetParamCurveGainValue(pCfe, curveName.ToCharArray(), (int)newGainValue);
+            SetParamCurveGainValue(pCfe, (curveName + "\0").ToCharArray(), (int)newGainValue);
         }
     }
     #endregion
@@ -465,7 +464,7 @@ public partial class CfeWrapper
 
         if (IntPtr.Zero != pCfe)
         {
-            SetParamCurveCoffBValue(pCfe, curveName.ToCharArray(), coffB);
+            SetParamCurveCoffBValue(pCfe, (curveName + "\0").ToCharArray(), coffB);
         }
     }
     #endregion
@@ -492,7 +491,7 @@ public partial class CfeWrapper
             throw new ArgumentNullException("GetParamCurveCoffBValue_Method : curveName");
         }
 
-        return GetParamCurveCoffBValue(pCfe, curveName.ToCharArray());
+        return GetParamCurveCoffBValue(pCfe, (curveName + "\0").ToCharArray());
     }
     #endregion
 
@@ -515,7 +514,7 @@ public partial class CfeWrapper
             throw new ArgumentNullException("GetParamCurveBValue_Method : curveName");
         }
 
-        return GetParamCurveBValue(pCfe, curveName.ToCharArray());
+        return GetParamCurveBValue(pCfe, (curveName + "\0").ToCharArray());
     }
     #endregion
 
@@ -804,7 +803,7 @@ public partial class CfeWrapper
     /// Note For     : Importting Curve
     /// Return value : None
     /// </summary>
-    public static void ImportCurve_Method(
+    public static unsafe void ImportCurve_Method(
         IntPtr pCfe,
         ImExporterFileType style,
         ProcessStyleType process,
@@ -861,7 +860,7 @@ public partial class CfeWrapper
                 // the caller gets no sign of failure.
                 try
                 {
-                    ImportCurve(pCfe, style, process, filePath.ToCharArray(), oldCurveName.ToCharArray(), newCurveName.ToCharArray(), importTransferMapStructPoint, comment1.ToCharArray(), comment2.ToCharArray());
+                    ImportCurve(pCfe, style, process, (filePath + "\0").ToCharArray(), (oldCurveName + "\0").ToCharArray(), (newCurveName + "\0").ToCharArray(), importTransferMapStructPoint, (comment1 + "\0").ToCharArray(), (comment2 + "\0").ToCharArray());
 
                 }
                 catch (Exception e)
@@ -893,7 +892,7 @@ public partial class CfeWrapper
         {
             // Returns the native result unchanged; an empty or null path gives 0 without calling
             // native code.
-            return IsInverseFile(gammaFilePath.ToCharArray());
+            return IsInverseFile((gammaFilePath + "\0").ToCharArray());
         }
         else
         {
@@ -913,7 +912,7 @@ public partial class CfeWrapper
         // buffer means no request is pending, so the native call is skipped.
         if (SPECIAL_NAME_BUFFER.Length > 0)
         {
-            GetFileName(pCfe, SPECIAL_NAME_BUFFER.ToCharArray(), pTransfer);
+            GetFileName(pCfe, (SPECIAL_NAME_BUFFER + "\0").ToCharArray(), pTransfer);
         }
     }
     public static string GetFileName_Method(IntPtr pCfe, string gammaFilePath)
@@ -972,7 +971,7 @@ public partial class CfeWrapper
                 IntPtr csValue = System.Runtime.InteropServices.Marshal.AllocHGlobal(csLen);
                 System.Runtime.InteropServices.Marshal.StructureToPtr(tmpProperty, csValue, false);
 
-                GetParameterCurvePropertyByName(pCfe, curveName.ToCharArray(), csValue);
+                GetParameterCurvePropertyByName(pCfe, (curveName + "\0").ToCharArray(), csValue);
                 tmpProperty = (ParameterCurvePropertyStruct)System.Runtime.InteropServices.Marshal.PtrToStructure(csValue, typeof(ParameterCurvePropertyStruct));
 
                 // Enum fields arrive as ints and are cast without range checks.
@@ -1213,7 +1212,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsUndoValid(pCfe, curveName.ToCharArray());
+                isValid = IsUndoValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1229,7 +1228,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsRestoreValid(pCfe, curveName.ToCharArray());
+                isValid = IsRestoreValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1245,7 +1244,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsRedoValid(pCfe, curveName.ToCharArray());
+                isValid = IsRedoValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1260,7 +1259,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsMLUTUndoValid(pCfe, curveName.ToCharArray());
+                isValid = IsMLUTUndoValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1275,7 +1274,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsMLUTRestoreValid(pCfe, curveName.ToCharArray());
+                isValid = IsMLUTRestoreValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1290,7 +1289,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                isValid = IsMLUTRedoValid(pCfe, curveName.ToCharArray());
+                isValid = IsMLUTRedoValid(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -1307,7 +1306,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                Undo(pCfe, curveName.ToCharArray());
+                Undo(pCfe, (curveName + "\0").ToCharArray());
             }
         }
     }
@@ -1318,7 +1317,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                Redo(pCfe, curveName.ToCharArray());
+                Redo(pCfe, (curveName + "\0").ToCharArray());
             }
 
         }
@@ -1330,7 +1329,7 @@ public partial class CfeWrapper
         {
             if (!String.IsNullOrEmpty(curveName))
             {
-                Restore(pCfe, curveName.ToCharArray());
+                Restore(pCfe, (curveName + "\0").ToCharArray());
             }
         }
     }

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using Sony.CamEditor.GUI.UIStudio;
 using System.Diagnostics;
 using System.Text;
-using Sony.CamEditor.CVPFileDeliverLib;
 
 namespace Sony.CamEditor.CppWrapper
 {
@@ -31,7 +30,7 @@ namespace Sony.CamEditor.CppWrapper
                     IntPtr pCommonControl = CommonControlWrapper.CommonControl;
 
                     //得到curveId
-                    int curveId = GetCurveID(pCfe, curveName.ToCharArray());
+                    int curveId = GetCurveID(pCfe, (curveName + "\0").ToCharArray());
 
                     // This overload takes the id, not the name; any exception in this method is
                     // swallowed, so the copy fails silently.
@@ -63,7 +62,7 @@ namespace Sony.CamEditor.CppWrapper
             IntPtr pCommonControl = CommonControlWrapper.CommonControl;
             // This returns IntPtr.Zero for an empty path without calling the native side;
             // otherwise the handle comes from the native engine.
-            pCfe = NewCfeFile(pCommonControl, cfePath.ToCharArray());
+            pCfe = NewCfeFile(pCommonControl, (cfePath + "\0").ToCharArray());
             return pCfe;
         }
         #endregion
@@ -341,7 +340,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCommonControl)
             {
-                SetIPAddress(pCommonControl, ipValue.ToCharArray());
+                SetIPAddress(pCommonControl, (ipValue + "\0").ToCharArray());
             }
 
         }
@@ -390,19 +389,19 @@ namespace Sony.CamEditor.CppWrapper
                 // The key argument only gates the call; the same path is written under all five
                 // fixed keys, so every file dialog shares one folder.
                 StringBuilder stringBuilder = new StringBuilder("OpenPath");
-                SetWorkPath(pCommonControl, stringBuilder.ToString().ToCharArray(), pathValue.ToCharArray());
+                SetWorkPath(pCommonControl, (stringBuilder.ToString() + "\0").ToCharArray(), (pathValue + "\0").ToCharArray());
 
                 stringBuilder = new StringBuilder("SaveAsPath");
-                SetWorkPath(pCommonControl, stringBuilder.ToString().ToCharArray(), pathValue.ToCharArray());
+                SetWorkPath(pCommonControl, (stringBuilder.ToString() + "\0").ToCharArray(), (pathValue + "\0").ToCharArray());
 
                 stringBuilder = new StringBuilder("ExportPath");
-                SetWorkPath(pCommonControl, stringBuilder.ToString().ToCharArray(), pathValue.ToCharArray());
+                SetWorkPath(pCommonControl, (stringBuilder.ToString() + "\0").ToCharArray(), (pathValue + "\0").ToCharArray());
 
                 stringBuilder = new StringBuilder("ImportPath");
-                SetWorkPath(pCommonControl, stringBuilder.ToString().ToCharArray(), pathValue.ToCharArray());
+                SetWorkPath(pCommonControl, (stringBuilder.ToString() + "\0").ToCharArray(), (pathValue + "\0").ToCharArray());
 
                 stringBuilder = new StringBuilder("NewPath");
-                SetWorkPath(pCommonControl, stringBuilder.ToString().ToCharArray(), pathValue.ToCharArray());
+                SetWorkPath(pCommonControl, (stringBuilder.ToString() + "\0").ToCharArray(), (pathValue + "\0").ToCharArray());
             }
 
 
@@ -432,7 +431,7 @@ namespace Sony.CamEditor.CppWrapper
             IntPtr lpStructTransfer = Marshal.AllocHGlobal(Marshal.SizeOf(stringPath));
             Marshal.StructureToPtr(stringPath, lpStructTransfer, false);
 
-            GetWorkPath(pCommonControl, key.ToCharArray(), lpStructTransfer);
+            GetWorkPath(pCommonControl, (key + "\0").ToCharArray(), lpStructTransfer);
 
             //unmarshal
             stringPath = (SingleStringStruct)Marshal.PtrToStructure(lpStructTransfer, typeof(SingleStringStruct));
@@ -495,7 +494,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCommonControl)
             {
-                SetNetworkAdapter(pCommonControl, networkAdapter.ToCharArray());
+                SetNetworkAdapter(pCommonControl, (networkAdapter + "\0").ToCharArray());
             }
         }
 
@@ -585,10 +584,10 @@ namespace Sony.CamEditor.CppWrapper
                 // A count of zero yields an empty list.
                 for (int i = 0, iMax = myStrTrans.count; i < iMax; i++)
                 {
-                    // Each item in the native string array is read at a stride of 8 bytes from the
-                    // array start, so item i sits at pStrArray + i * 8; for example, the third
-                    // item (i = 2) is read at offset 16.
-                    IntPtr tmp = new IntPtr(myStrTrans.pStrArray.ToInt32() + i * 8);
+                    // Each item in the native string array is read at a stride of the unmanaged size
+                    // of SingleStringItemStruct from the array start (8 bytes in a 32-bit process,
+                    // 16 in a 64-bit one).
+                    IntPtr tmp = new IntPtr(myStrTrans.pStrArray.ToInt64() + i * Marshal.SizeOf(typeof(SingleStringItemStruct)));
                     SingleStringItemStruct oneItem = (SingleStringItemStruct)Marshal.PtrToStructure(tmp, typeof(SingleStringItemStruct));
                     int length = oneItem.length;
                     IntPtr charArr = oneItem.pSingleStr;
@@ -633,7 +632,7 @@ namespace Sony.CamEditor.CppWrapper
         /// <param name="filePath"></param>
         /// <param name="curveName"></param>
         /// <param name="orgTable"></param>
-        public static void ExportCurve_Method(IntPtr pCfe, ImExporterFileType style,
+        public static unsafe void ExportCurve_Method(IntPtr pCfe, ImExporterFileType style,
             string filePath, string curveName, Hashtable orgTable)
         {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath) && !string.IsNullOrEmpty(curveName))
@@ -660,7 +659,7 @@ namespace Sony.CamEditor.CppWrapper
 
                     // lpStructTransfer stays IntPtr.Zero when orgTable is null or empty, so the
                     // native export then receives no map.
-                    ExportCurve(pCfe, style, filePath.ToCharArray(), curveName.ToCharArray(), lpStructTransfer);
+                    ExportCurve(pCfe, style, (filePath + "\0").ToCharArray(), (curveName + "\0").ToCharArray(), lpStructTransfer);
 
                     // The native map contents are released before the block that holds them is
                     // freed; reversing this order would leave the native side reading freed
@@ -716,7 +715,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(cfeFath))
             {
-                Save(pCfe, cfeFath.ToCharArray());
+                Save(pCfe, (cfeFath + "\0").ToCharArray());
             }
         }
         #endregion
@@ -754,7 +753,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                ProcessCurveMoveAction(pCfe, curveName.ToCharArray(), offset);
+                ProcessCurveMoveAction(pCfe, (curveName + "\0").ToCharArray(), offset);
             }
         }
 
@@ -773,7 +772,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                MoveCurveThroughPanel(pCfe, curveName.ToCharArray(), offset);
+                MoveCurveThroughPanel(pCfe, (curveName + "\0").ToCharArray(), offset);
             }
         }
 
@@ -793,7 +792,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(curveName))
             {
-                objectID = GetCurveID(pCfe, curveName.ToCharArray());
+                objectID = GetCurveID(pCfe, (curveName + "\0").ToCharArray());
             }
 
             return objectID;
@@ -857,7 +856,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(userGammaName))
             {
-                objectID = GetUserGammaID(pCfe, userGammaName.ToCharArray());
+                objectID = GetUserGammaID(pCfe, (userGammaName + "\0").ToCharArray());
             }
 
             return objectID;
@@ -961,7 +960,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (IntPtr.Zero != pCfe)
             {
-                AutoDeleteALLAdjustPoints(pCfe, curveName.ToCharArray());
+                AutoDeleteALLAdjustPoints(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -979,7 +978,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (IntPtr.Zero != pCfe)
             {
-                DeleteSingleAdjustPoints(pCfe, curveName.ToCharArray(), adjPtType);
+                DeleteSingleAdjustPoints(pCfe, (curveName + "\0").ToCharArray(), adjPtType);
             }
         }
 
@@ -996,7 +995,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (IntPtr.Zero != pCfe)
             {
-                AutoAddAdjustPoints(pCfe, curveName.ToCharArray(), mid_X, interval);
+                AutoAddAdjustPoints(pCfe, (curveName + "\0").ToCharArray(), mid_X, interval);
             }
         }
         #endregion
@@ -1019,7 +1018,7 @@ namespace Sony.CamEditor.CppWrapper
             bool curveBlackClipOnFlag = false;
             if (IntPtr.Zero != pCfe)
             {
-                int blackClipOn = GetCurveBlackClipOnFlag(pCfe, curveName.ToCharArray());
+                int blackClipOn = GetCurveBlackClipOnFlag(pCfe, (curveName + "\0").ToCharArray());
 
                 // Only an exact 1 counts as on; any other native value, or a zero handle, reads as
                 // false.
@@ -1051,7 +1050,7 @@ namespace Sony.CamEditor.CppWrapper
             bool curveGammaFixFlag = false;
             if (IntPtr.Zero != pCfe)
             {
-                int gammaFix = GetCurveGammaFixFlag(pCfe, curveName.ToCharArray());
+                int gammaFix = GetCurveGammaFixFlag(pCfe, (curveName + "\0").ToCharArray());
                 // Only 1 maps to true.
                 if (1 == gammaFix)
                 {
@@ -1081,7 +1080,7 @@ namespace Sony.CamEditor.CppWrapper
             bool curveKneeOffFlag = false;
             if (IntPtr.Zero != pCfe)
             {
-                int kneeOff = GetCurveKneeOffFlag(pCfe, curveName.ToCharArray());
+                int kneeOff = GetCurveKneeOffFlag(pCfe, (curveName + "\0").ToCharArray());
 
                 // Only 1 maps to true.
                 if (1 == kneeOff)
@@ -1113,7 +1112,7 @@ namespace Sony.CamEditor.CppWrapper
             bool curveCameraBlack0Flag = false;
             if (IntPtr.Zero != pCfe)
             {
-                int cameraBlack = GetCurveCameraBlackZeroFlag(pCfe, curveName.ToCharArray());
+                int cameraBlack = GetCurveCameraBlackZeroFlag(pCfe, (curveName + "\0").ToCharArray());
 
                 // Only 1 maps to true.
                 if (1 == cameraBlack)
@@ -1152,7 +1151,7 @@ namespace Sony.CamEditor.CppWrapper
                     blackClipOnInt = 0;
                 }
 
-                SetCurveBlackClipOnFlag(pCfe, curveName.ToCharArray(), blackClipOnInt);
+                SetCurveBlackClipOnFlag(pCfe, (curveName + "\0").ToCharArray(), blackClipOnInt);
             }
         }
 
@@ -1178,7 +1177,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     gammaFixInt = 0;
                 }
-                SetCurveGammaFixFlag(pCfe, curveName.ToCharArray(), gammaFixInt);
+                SetCurveGammaFixFlag(pCfe, (curveName + "\0").ToCharArray(), gammaFixInt);
             }
         }
 
@@ -1204,7 +1203,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     kneeoffInt = 0;
                 }
-                SetCurveKneeOffFlag(pCfe, curveName.ToCharArray(), kneeoffInt);
+                SetCurveKneeOffFlag(pCfe, (curveName + "\0").ToCharArray(), kneeoffInt);
             }
         }
 
@@ -1230,7 +1229,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     cameraBlack0Int = 0;
                 }
-                SetCurveCameraBlackZeroFlag(pCfe, curveName.ToCharArray(), cameraBlack0Int);
+                SetCurveCameraBlackZeroFlag(pCfe, (curveName + "\0").ToCharArray(), cameraBlack0Int);
             }
         }
 
@@ -1265,7 +1264,7 @@ namespace Sony.CamEditor.CppWrapper
             int versionID = -1;
             if (IntPtr.Zero != pCfe)
             {
-                versionID = GetCurveGammaFileVersion(pCfe, curveName.ToCharArray());
+                versionID = GetCurveGammaFileVersion(pCfe, (curveName + "\0").ToCharArray());
             }
             return (GammaFileVersion)versionID;
         }
@@ -1289,7 +1288,7 @@ namespace Sony.CamEditor.CppWrapper
                 // Both enums are passed to the native side as their underlying int values.
                 int deviceType = (int)newDevicetype;
                 int versionID = (int)newGammaFileVersion;
-                SetCurveGammaFileVersion(pCfe, curveName.ToCharArray(), deviceType, versionID);
+                SetCurveGammaFileVersion(pCfe, (curveName + "\0").ToCharArray(), deviceType, versionID);
             }
         }
         #endregion
@@ -1310,7 +1309,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                MoveUpSelectedGamma(pCfe, userGammaName.ToCharArray(), selectedIndex);
+                MoveUpSelectedGamma(pCfe, (userGammaName + "\0").ToCharArray(), selectedIndex);
             }
         }
 
@@ -1329,7 +1328,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                MoveDownSelectedGamma(pCfe, userGammaName.ToCharArray(), selectedIndex);
+                MoveDownSelectedGamma(pCfe, (userGammaName + "\0").ToCharArray(), selectedIndex);
             }
         }
     }//end of class

@@ -26,7 +26,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                MoveUpSelectedMLUT(pCfe, usermlutName.ToCharArray(), selectedIndex);
+                MoveUpSelectedMLUT(pCfe, (usermlutName + "\0").ToCharArray(), selectedIndex);
             }
         }
 
@@ -39,7 +39,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (IntPtr.Zero != pCfe)
             {
-                MoveDownSelectedMLUT(pCfe, usermlutName.ToCharArray(), selectedIndex);
+                MoveDownSelectedMLUT(pCfe, (usermlutName + "\0").ToCharArray(), selectedIndex);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.DeleteSelectedGammaByIndex(pCfe, userGammaName.ToCharArray(), selectedIndex);
+                CfeWrapper.DeleteSelectedGammaByIndex(pCfe, (userGammaName + "\0").ToCharArray(), selectedIndex);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.DeleteSelectedMLUTByIndex(pCfe, usermlutname.ToCharArray(), selectedIndex);
+                CfeWrapper.DeleteSelectedMLUTByIndex(pCfe, (usermlutname + "\0").ToCharArray(), selectedIndex);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.MouseUpAction(pCfe, curveName.ToCharArray());
+                CfeWrapper.MouseUpAction(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -113,7 +113,7 @@ namespace Sony.CamEditor.CppWrapper
             }
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.MouseDownAction(pCfe, curveName.ToCharArray());
+                CfeWrapper.MouseDownAction(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -131,7 +131,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.MakeCfeIntoMoveCurveModel(pCfe, curveName.ToCharArray());
+                CfeWrapper.MakeCfeIntoMoveCurveModel(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -153,7 +153,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                retval = CfeWrapper.GetCurveTableSelNo(pCfe, curveName.ToCharArray());
+                retval = CfeWrapper.GetCurveTableSelNo(pCfe, (curveName + "\0").ToCharArray());
             }
 
             return (TableSelType)retval;
@@ -174,7 +174,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.SetCurveTableSelNo(pCfe, curveName.ToCharArray(), (Int32)tableSel);
+                CfeWrapper.SetCurveTableSelNo(pCfe, (curveName + "\0").ToCharArray(), (Int32)tableSel);
             }
         }
 
@@ -199,7 +199,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     // Each value must be a String, or the cast throws inside the try and ends the
                     // loop.
-                    PasteGammaData(pCommonControl, key.ToCharArray(), ((String)curveName[key]).ToCharArray(), pCfe);
+                    PasteGammaData(pCommonControl, (key + "\0").ToCharArray(), ((String)curveName[key]).ToCharArray(), pCfe);
                 }
             }
             catch
@@ -221,7 +221,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     // The old name is resolved to an ID before the rename, and the empty catch
                     // hides both the lookup and the rename failing.
-                    CfeWrapper.RenameGammaData(pCfe, CfeWrapper.GetCurveID(pCfe, oldName), newName.ToCharArray());
+                    CfeWrapper.RenameGammaData(pCfe, CfeWrapper.GetCurveID(pCfe, oldName), (newName + "\0").ToCharArray());
                 }
             }
             catch
@@ -238,7 +238,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(GammaDataName)))
             {
-                CfeWrapper.DeleteGammaData(pCfe, GammaDataName.ToCharArray());
+                CfeWrapper.DeleteGammaData(pCfe, (GammaDataName + "\0").ToCharArray());
             }
         }
 
@@ -255,7 +255,7 @@ namespace Sony.CamEditor.CppWrapper
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(name)) && (comment1 != null))
             {
                 CfeWrapper.EditGammaDataComment1(
-                    pCfe, CfeWrapper.GetCurveID(pCfe, name.ToCharArray()), comment1.ToCharArray());
+                    pCfe, CfeWrapper.GetCurveID(pCfe, (name + "\0").ToCharArray()), (comment1 + "\0").ToCharArray());
             }
         }
 
@@ -270,7 +270,7 @@ namespace Sony.CamEditor.CppWrapper
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(name)) && (comment2 != null))
             {
                 CfeWrapper.EditGammaDataComment2(
-                    pCfe, CfeWrapper.GetCurveID(pCfe, name.ToCharArray()), comment2.ToCharArray());
+                    pCfe, CfeWrapper.GetCurveID(pCfe, (name + "\0").ToCharArray()), (comment2 + "\0").ToCharArray());
             }
         }
 
@@ -287,7 +287,7 @@ namespace Sony.CamEditor.CppWrapper
             {
                 if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(gammaName)))
                 {
-                    CfeWrapper.NewGammaData(pCfe, gammaName.ToCharArray());
+                    CfeWrapper.NewGammaData(pCfe, (gammaName + "\0").ToCharArray());
                 }
             }
             catch
@@ -306,7 +306,7 @@ namespace Sony.CamEditor.CppWrapper
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(curveName))
             {
                 // Only the X and Y floats cross the boundary, not the PointF itself.
-                CfeWrapper.AddNewAdjustPointToCtrlPoints(pCfe, curveName.ToCharArray(), ctrlpoint.X, ctrlpoint.Y);
+                CfeWrapper.AddNewAdjustPointToCtrlPoints(pCfe, (curveName + "\0").ToCharArray(), ctrlpoint.X, ctrlpoint.Y);
             }
         }
 
@@ -320,7 +320,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if (System.IntPtr.Zero != pCfe && !string.IsNullOrEmpty(curveName))
             {
-                CfeWrapper.ProcessExistAdjPtMouseClicked(pCfe, curveName.ToCharArray(), pointType);
+                CfeWrapper.ProcessExistAdjPtMouseClicked(pCfe, (curveName + "\0").ToCharArray(), pointType);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if (System.IntPtr.Zero != pCfe && !string.IsNullOrEmpty(curveName))
             {
-                CfeWrapper.ProcessGraphClick(pCfe, curveName.ToCharArray());
+                CfeWrapper.ProcessGraphClick(pCfe, (curveName + "\0").ToCharArray());
             }
         }
 
@@ -359,7 +359,7 @@ namespace Sony.CamEditor.CppWrapper
             {
                 if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(userGammaName)))
                 {
-                    CfeWrapper.NewUserGamma(pCfe, userGammaName.ToCharArray());
+                    CfeWrapper.NewUserGamma(pCfe, (userGammaName + "\0").ToCharArray());
                 }
             }
             catch
@@ -378,7 +378,7 @@ namespace Sony.CamEditor.CppWrapper
             {
                 if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(usermlutName)))
                 {
-                    CfeWrapper.NewUserMLUT(pCfe, usermlutName.ToCharArray());
+                    CfeWrapper.NewUserMLUT(pCfe, (usermlutName + "\0").ToCharArray());
                 }
             }
             catch
@@ -401,7 +401,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.ExportUserGamma(pCfe, usrGammaPath.ToCharArray(), usrGammaName.ToCharArray());
+                CfeWrapper.ExportUserGamma(pCfe, (usrGammaPath + "\0").ToCharArray(), (usrGammaName + "\0").ToCharArray());
             }
         }
 
@@ -425,7 +425,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.ExportUserMLUT(pCfe, usrmlutPath.ToCharArray(), usrmlutName.ToCharArray());
+                CfeWrapper.ExportUserMLUT(pCfe, (usrmlutPath + "\0").ToCharArray(), (usrmlutName + "\0").ToCharArray());
             }
         }
 
@@ -438,7 +438,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(userGammaName)))
             {
-                CfeWrapper.DeleteUserGamma(pCfe, userGammaName.ToCharArray());
+                CfeWrapper.DeleteUserGamma(pCfe, (userGammaName + "\0").ToCharArray());
             }
         }
 
@@ -451,7 +451,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(usermlutName)))
             {
-                CfeWrapper.DeleteUserMLUT(pCfe, usermlutName.ToCharArray());
+                CfeWrapper.DeleteUserMLUT(pCfe, (usermlutName + "\0").ToCharArray());
             }
         }
         /// <summary>
@@ -463,7 +463,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(userGammaName)))
             {
-                CfeWrapper.RenameUserGamma(pCfe, userGammaID, userGammaName.ToCharArray());
+                CfeWrapper.RenameUserGamma(pCfe, userGammaID, (userGammaName + "\0").ToCharArray());
             }
         }
 
@@ -476,7 +476,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(usermlutName)))
             {
-                CfeWrapper.RenameUserMLUT(pCfe, usermlutID, usermlutName.ToCharArray());
+                CfeWrapper.RenameUserMLUT(pCfe, usermlutID, (usermlutName + "\0").ToCharArray());
             }
         }
         
@@ -491,7 +491,7 @@ namespace Sony.CamEditor.CppWrapper
             // The ID is passed through unchecked, and only a null comment stops the call.
             if ((IntPtr.Zero != pCfe) && (comment1 != null))
             {
-                CfeWrapper.EditUserGammaComment1(pCfe, userGammaID, comment1.ToCharArray());
+                CfeWrapper.EditUserGammaComment1(pCfe, userGammaID, (comment1 + "\0").ToCharArray());
             }
         }
 
@@ -505,7 +505,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (comment1 != null))
             {
-                CfeWrapper.EditUserMLUTComment1(pCfe, usermlutID, comment1.ToCharArray());
+                CfeWrapper.EditUserMLUTComment1(pCfe, usermlutID, (comment1 + "\0").ToCharArray());
             }
         }
 
@@ -519,7 +519,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (comment2 != null))
             {
-                CfeWrapper.EditUserGammaComment2(pCfe, userGammaID, comment2.ToCharArray());
+                CfeWrapper.EditUserGammaComment2(pCfe, userGammaID, (comment2 + "\0").ToCharArray());
             }
         }
 
@@ -533,7 +533,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (comment2 != null))
             {
-                CfeWrapper.EditUserMLUTComment2(pCfe, usermlutID, comment2.ToCharArray());
+                CfeWrapper.EditUserMLUTComment2(pCfe, usermlutID, (comment2 + "\0").ToCharArray());
             }
         }
 
@@ -670,7 +670,7 @@ namespace Sony.CamEditor.CppWrapper
                 (!string.IsNullOrEmpty(cfeFilePath)) && 
                 (!string.IsNullOrEmpty(ce2FilePath)))
             {
-                pCfe = CfeWrapper.OpenCfeFile(pCommonControl, cfeFilePath.ToCharArray(), ce2FilePath.ToCharArray());
+                pCfe = CfeWrapper.OpenCfeFile(pCommonControl, (cfeFilePath + "\0").ToCharArray(), (ce2FilePath + "\0").ToCharArray());
             }
 
             return pCfe;
@@ -839,11 +839,10 @@ namespace Sony.CamEditor.CppWrapper
 
                 for (int i = 0; i < num; i++)
                 {
-                    // Each RecentFileStruct entry is read at a fixed 8-byte stride from the array
-                    // base, so entry i sits at base + i*8; with 3 entries they start at base+0,
-                    // base+8 and base+16. The stride and the ToInt32 arithmetic must both match
-                    // the native entry layout and pointer width.
-                    IntPtr pReFileStru = new IntPtr(structValue.recentFileStruct.ToInt32() + i * 8);
+                    // Each RecentFileStruct entry is read at a stride of its unmanaged size from the
+                    // array base (8 bytes in a 32-bit process, 16 in a 64-bit one); ToInt64 keeps
+                    // the full address. The stride must match the native entry layout.
+                    IntPtr pReFileStru = new IntPtr(structValue.recentFileStruct.ToInt64() + i * Marshal.SizeOf(typeof(RecentFileStruct)));
                     RecentFileStruct reFileStruValue = new RecentFileStruct();
 
                     reFileStruValue = (RecentFileStruct)Marshal.PtrToStructure(
@@ -879,7 +878,7 @@ namespace Sony.CamEditor.CppWrapper
             Int32 retval = -1;
             if (System.IntPtr.Zero != pCfe)
             {
-                retval = CfeWrapper.GetUserGammaType(pCfe, userGammaName.ToCharArray());
+                retval = CfeWrapper.GetUserGammaType(pCfe, (userGammaName + "\0").ToCharArray());
             }
 
             return retval;
@@ -905,7 +904,7 @@ namespace Sony.CamEditor.CppWrapper
                 WarningValueStruct structValue = new WarningValueStruct();
                 IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(structValue));
                 Marshal.StructureToPtr(structValue, ptr, false);
-                CfeWrapper.GetWarningValueByKey(pCfe, ptr, strKey.ToCharArray());
+                CfeWrapper.GetWarningValueByKey(pCfe, ptr, (strKey + "\0").ToCharArray());
                 structValue = (WarningValueStruct)Marshal.PtrToStructure(ptr, typeof(WarningValueStruct));
                 // The warning text is copied by its explicit length before the native release,
                 // because the pointer it reads from is invalid afterwards.
@@ -950,7 +949,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if (System.IntPtr.Zero != pCfe && !string.IsNullOrEmpty(usrGammaName))
             {
-                CfeWrapper.SendUserGammaToCamera(pCfe, usrGammaName.ToCharArray());
+                CfeWrapper.SendUserGammaToCamera(pCfe, (usrGammaName + "\0").ToCharArray());
             }
         }
 
@@ -958,7 +957,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if (System.IntPtr.Zero != pCfe && !string.IsNullOrEmpty(mlutGroupName))
             {
-                CfeWrapper.SendMLUTGroupToCamera(pCfe, mlutGroupName.ToCharArray());
+                CfeWrapper.SendMLUTGroupToCamera(pCfe, (mlutGroupName + "\0").ToCharArray());
             }
         }
 
@@ -1004,7 +1003,7 @@ namespace Sony.CamEditor.CppWrapper
             int gammaVersion = 0;
             if (!string.IsNullOrEmpty(gammaFilePath))
             {
-                gammaVersion = CfeWrapper.RetrieveGammaFileVersion(gammaFilePath.ToCharArray());
+                gammaVersion = CfeWrapper.RetrieveGammaFileVersion((gammaFilePath + "\0").ToCharArray());
             }
             return gammaVersion;
         }
@@ -1137,7 +1136,7 @@ namespace Sony.CamEditor.CppWrapper
             // and 51 take only the current single MLUT. Any other style returns an empty table.
             switch (mlutVStyle)
             {
-                case MLUTVectorStyle.STYLE_MODEL31:
+                case MLUTVectorStyle.VECTORMLUTGROUPSELECTED:
                     string mLUTGroupName = GetCurrentMLUTGroupName_Method(pCfe);
                     ArrayList mLUTColl = GetSelectedMLUTNameInUserMLUT_Method(pCfe, mLUTGroupName);
                     foreach (String mLUTName in mLUTColl)
@@ -1188,7 +1187,7 @@ namespace Sony.CamEditor.CppWrapper
 
             if (System.IntPtr.Zero != pCfe)
             {
-                CfeWrapper.MLListMLUTClick(pCfe, fileName.ToCharArray());
+                CfeWrapper.MLListMLUTClick(pCfe, (fileName + "\0").ToCharArray());
             }
         }
 
@@ -1204,7 +1203,7 @@ namespace Sony.CamEditor.CppWrapper
             {
                 if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(fileName)))
                 {
-                    CfeWrapper.NewMLUT(pCfe, fileName.ToCharArray());
+                    CfeWrapper.NewMLUT(pCfe, (fileName + "\0").ToCharArray());
                 }
             }
             catch
@@ -1221,7 +1220,7 @@ namespace Sony.CamEditor.CppWrapper
         {
             if ((IntPtr.Zero != pCfe) && (!string.IsNullOrEmpty(fileName)))
             {
-                CfeWrapper.DeleteMLUT(pCfe, fileName.ToCharArray());
+                CfeWrapper.DeleteMLUT(pCfe, (fileName + "\0").ToCharArray());
             }
         }
 

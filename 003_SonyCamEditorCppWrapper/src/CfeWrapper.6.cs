@@ -2,12 +2,8 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Sony.CamEditor.GUI.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 
-using Sony.CamEditor.Common.Frame;
-using Sony.CamEditor.GUI.Controls.UIStudio;
-using Sony.CamEditor.GUI.Controls.UIStudio.Common;
 
 
 
@@ -28,79 +24,61 @@ namespace Sony.CamEditor.CppWrapper {
         }
 
         //切换画面时传递状态
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         private struct InverseLutExportFormState {
             /// <summary>
-            /// The fields sit at fixed offsets in steps of 4, each IntPtr included. The native
-            /// layout therefore matches only when pointers are 4 bytes wide.
+            /// Sequential layout: each IntPtr takes the process's pointer size, as in the native
+            /// struct.
             /// </summary>
-            [FieldOffset(0)]
             public IntPtr IBitDepth;
 
-            [FieldOffset(4)]
             public Int32 IBitDepthLength;
 
-            [FieldOffset(8)]
             public IntPtr IMappingEXP;
 
-            [FieldOffset(12)]
             public Int32 IMappingExpLength;
 
-            [FieldOffset(16)]
             public Int32 IWhiteXEXP;
 
-            [FieldOffset(20)]
             public Int32 IBlackXEXP;
 
-            [FieldOffset(24)]
             public Int32 IWhiteYEXP;
 
-            [FieldOffset(28)]
             public Int32 IBlackYEXP;
 
-            [FieldOffset(32)]
             public Int32 IXMapEXP;
 
-            [FieldOffset(36)]
             public Int32 IYMapEXP;
         };
 
         //对话框参数([0]:buttons参数;[1]:icon参数，[2]:titleMSG,[3]:showMSG)
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         private struct CfeDialogParamStruct {
             /// <summary>
             /// Layout is two ints (buttons, icon), two lengths at 8 and 12, then the title and
-            /// message string pointers at 16 and 20. The order must match the native reader.
+            /// message string pointers from 16 on. The order must match the native reader.
             /// </summary>
-            [FieldOffset(0)]
             public Int32 Buttons;
 
-            [FieldOffset(4)]
             public Int32 ICON;
 
-            [FieldOffset(8)]
             public Int32 TitleMSGLength;
 
-            [FieldOffset(12)]
             public Int32 ShowMSGLength;
 
-            [FieldOffset(16)]
             public IntPtr TitleMSG;
 
-            [FieldOffset(20)]
             public IntPtr ShowMSG;
         };
 
         //切换画面时传递当前Gamma文件名
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         private struct CurUserGammaNameStruct {
             /// <summary>
-            /// The name pointer comes first and its character count follows at offset 4.
+            /// The name pointer comes first and its character count follows it.
             /// </summary>
-            [FieldOffset(0)]
             public IntPtr curUserGammaName;
 
-            [FieldOffset(4)]
             public Int32 curUserGammaNameSize;
         };
 
@@ -198,7 +176,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void ImportMLUTOrCDL_Method(IntPtr pCfe, ImExporterFileType style, string filePath, string fileName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath) && !string.IsNullOrEmpty(fileName)) {
-                ImportMLUTOrCDL(pCfe, style, filePath.ToCharArray(), fileName.ToCharArray());
+                ImportMLUTOrCDL(pCfe, style, (filePath + "\0").ToCharArray(), (fileName + "\0").ToCharArray());
             }
         }
 
@@ -209,7 +187,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void ImportQuantelLUT_Method(IntPtr pCfe, ImExporterFileType style, string filePath, string fileName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath) && !string.IsNullOrEmpty(fileName)) {
-                ImportQuantelLUT(pCfe, style, filePath.ToCharArray(), fileName.ToCharArray());
+                ImportQuantelLUT(pCfe, style, (filePath + "\0").ToCharArray(), (fileName + "\0").ToCharArray());
             }
         }//~public static void ImportQuantelLUT_Method(IntPtr pCfe, string filePath, string fileName) {
 
@@ -220,7 +198,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void CheckCDLFile_Method(IntPtr pCfe, ImExporterFileType style, string filePath) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath)) {
-                CheckCDLFile(pCfe, style, filePath.ToCharArray());
+                CheckCDLFile(pCfe, style, (filePath + "\0").ToCharArray());
             }
         }
 
@@ -231,7 +209,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void CheckQuantelLutFile_Method(IntPtr pCfe, ImExporterFileType style, string filePath) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath)) {
-                CheckQuantelLutFile(pCfe, style, filePath.ToCharArray());
+                CheckQuantelLutFile(pCfe, style, (filePath + "\0").ToCharArray());
             }
         }
 
@@ -252,7 +230,7 @@ namespace Sony.CamEditor.CppWrapper {
             }
 
             if (IntPtr.Zero != pCfe) {
-                ExportMLUTOrCDL(pCfe, style, filePath.ToCharArray(), name.ToCharArray());
+                ExportMLUTOrCDL(pCfe, style, (filePath + "\0").ToCharArray(), (name + "\0").ToCharArray());
             }
         }
 
@@ -263,7 +241,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void EditMLUTComment_Method(IntPtr pCfe, int monitorLutID, string comment) {
             if (IntPtr.Zero != pCfe && null != comment) {
-                EditMLUTComment(pCfe, monitorLutID, comment.ToCharArray());
+                EditMLUTComment(pCfe, monitorLutID, (comment + "\0").ToCharArray());
             }
         }
 
@@ -284,7 +262,7 @@ namespace Sony.CamEditor.CppWrapper {
                 // the pointer. The returned value is the copy read after the call.
                 IntPtr cDLPropertyStructPtr = Marshal.AllocHGlobal(Marshal.SizeOf(cdlPropertyStruct));
                 Marshal.StructureToPtr(cdlPropertyStruct, cDLPropertyStructPtr, false);
-                GetCDLPropertyDataByName(pCfe, monitorLutName.ToCharArray(), cDLPropertyStructPtr);
+                GetCDLPropertyDataByName(pCfe, (monitorLutName + "\0").ToCharArray(), cDLPropertyStructPtr);
 
                 cdlPropertyStruct = (CDLPropertyDataCollection)Marshal.PtrToStructure(cDLPropertyStructPtr, typeof(CDLPropertyDataCollection));
                 Marshal.FreeHGlobal(cDLPropertyStructPtr);
@@ -303,7 +281,7 @@ namespace Sony.CamEditor.CppWrapper {
             double cdlPropertyValue = 0;
 
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                cdlPropertyValue = GetCurrentCDLPropertyValue(pCfe, monitorLutName.ToCharArray(), currentState);
+                cdlPropertyValue = GetCurrentCDLPropertyValue(pCfe, (monitorLutName + "\0").ToCharArray(), currentState);
             }
 
             return cdlPropertyValue;
@@ -319,7 +297,7 @@ namespace Sony.CamEditor.CppWrapper {
             if (IntPtr.Zero != pCfe &&
                     !string.IsNullOrEmpty(monitorLutName) &&
                     !string.IsNullOrEmpty(cameraGammaName)) {
-                SetCameraGamOfMLUTByName(pCfe, monitorLutName.ToCharArray(), cameraGammaName.ToCharArray());
+                SetCameraGamOfMLUTByName(pCfe, (monitorLutName + "\0").ToCharArray(), (cameraGammaName + "\0").ToCharArray());
             }
         }//~public static void SetCameraGamOfMLUTByName_Method(IntPtr pCfe, string monitorLutName, string cameraGammaName) {
 
@@ -339,7 +317,7 @@ namespace Sony.CamEditor.CppWrapper {
                 if (isLibFile) {
                     isLibFileFlag = 1;
                 }
-                SetDisplayGamOfMLUTByName(pCfe, monitorLutName.ToCharArray(), displayGammaName.ToCharArray(), isLibFileFlag);
+                SetDisplayGamOfMLUTByName(pCfe, (monitorLutName + "\0").ToCharArray(), (displayGammaName + "\0").ToCharArray(), isLibFileFlag);
             }
         }
 
@@ -350,7 +328,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void SetCDLModifyStatus_Method(IntPtr pCfe, string monitorLutName, CDLMonifyState CDLState) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                SetCDLModifyStatus(pCfe, monitorLutName.ToCharArray(), CDLState);
+                SetCDLModifyStatus(pCfe, (monitorLutName + "\0").ToCharArray(), CDLState);
             }
         }
 
@@ -361,7 +339,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void SwitchToCDLSubAdjMode_Method(IntPtr pCfe, CDLParaType substate, string monitorLutName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                SwitchToCDLSubAdjMode(pCfe, substate, monitorLutName.ToCharArray());
+                SwitchToCDLSubAdjMode(pCfe, substate, (monitorLutName + "\0").ToCharArray());
             }
         }
 
@@ -378,7 +356,7 @@ namespace Sony.CamEditor.CppWrapper {
             int cdlSubState = -1;
             if (IntPtr.Zero != pCfe &&
                     !string.IsNullOrEmpty(monitorLutName)) {
-                cdlSubState = GetCDLSubStateByName(pCfe, monitorLutName.ToCharArray());
+                cdlSubState = GetCDLSubStateByName(pCfe, (monitorLutName + "\0").ToCharArray());
             }
 
             return (CDLParaType)cdlSubState;
@@ -394,7 +372,7 @@ namespace Sony.CamEditor.CppWrapper {
             int slogState = -1;
             if (IntPtr.Zero != pCfe &&
                     !string.IsNullOrEmpty(monitorLutName)) {
-                slogState = GetMLUTSlogState(pCfe, monitorLutName.ToCharArray());
+                slogState = GetMLUTSlogState(pCfe, (monitorLutName + "\0").ToCharArray());
             }
             return (SLogState)slogState;
 
@@ -410,7 +388,7 @@ namespace Sony.CamEditor.CppWrapper {
             int quantelLUT = -1;
             if (IntPtr.Zero != pCfe &&
                     !string.IsNullOrEmpty(monitorLutName)) {
-                quantelLUT = GetQuantelLUTState(pCfe, monitorLutName.ToCharArray());
+                quantelLUT = GetQuantelLUTState(pCfe, (monitorLutName + "\0").ToCharArray());
             }
             return quantelLUT;
         }
@@ -450,25 +428,25 @@ namespace Sony.CamEditor.CppWrapper {
                     // comment, update, type. Each value is written at an explicit offset, so this
                     // write order, not the field order of MLUTListViewColumnWidthTransfer, sets
                     // the layout the callback sees.
-                    IntPtr nameWidthPtr = new IntPtr(dataPtr.ToInt32());
+                    IntPtr nameWidthPtr = new IntPtr(dataPtr.ToInt64());
                     Marshal.WriteInt32(nameWidthPtr, columnWidth.nameWidth);
 
-                    IntPtr mainGammaWidthPtr = new IntPtr((dataPtr.ToInt32() + 4));
+                    IntPtr mainGammaWidthPtr = new IntPtr((dataPtr.ToInt64() + 4));
                     Marshal.WriteInt32(mainGammaWidthPtr, columnWidth.mainGammaWidth);
 
-                    IntPtr CDLWidthPtr = new IntPtr((dataPtr.ToInt32() + 8));
+                    IntPtr CDLWidthPtr = new IntPtr((dataPtr.ToInt64() + 8));
                     Marshal.WriteInt32(CDLWidthPtr, columnWidth.CDLWidth);
 
-                    IntPtr displayGammaWidthPtr = new IntPtr((dataPtr.ToInt32() + 12));
+                    IntPtr displayGammaWidthPtr = new IntPtr((dataPtr.ToInt64() + 12));
                     Marshal.WriteInt32(displayGammaWidthPtr, columnWidth.displayGammaWidth);
 
-                    IntPtr commentWidthPtr = new IntPtr((dataPtr.ToInt32() + 16));
+                    IntPtr commentWidthPtr = new IntPtr((dataPtr.ToInt64() + 16));
                     Marshal.WriteInt32(commentWidthPtr, columnWidth.commentWidth);
 
-                    IntPtr updateWidthPtr = new IntPtr((dataPtr.ToInt32() + 20));
+                    IntPtr updateWidthPtr = new IntPtr((dataPtr.ToInt64() + 20));
                     Marshal.WriteInt32(updateWidthPtr, columnWidth.updateWidth);
 
-                    IntPtr typeWidthPtr = new IntPtr((dataPtr.ToInt32() + 24));
+                    IntPtr typeWidthPtr = new IntPtr((dataPtr.ToInt64() + 24));
                     Marshal.WriteInt32(typeWidthPtr, columnWidth.typeWidth);
 
                     // The block is handed to the callback and freed only after it returns, so the
@@ -494,7 +472,7 @@ namespace Sony.CamEditor.CppWrapper {
                     // first. Any failure, including the lookup, is swallowed and nothing is
                     // renamed.
                     MonitorLutPropertyDataCollection monitorLutProperty = CfeWrapper.GetMLUTPropertyDataByName_Method(pCfe, oldName);
-                    RenameMonitorLut(pCfe, monitorLutProperty.MonitorLutID, newName.ToCharArray());
+                    RenameMonitorLut(pCfe, monitorLutProperty.MonitorLutID, (newName + "\0").ToCharArray());
                 }
             } catch {
             }
@@ -573,7 +551,7 @@ namespace Sony.CamEditor.CppWrapper {
                         para = (ChangedItem)11825;
                         break;
                 }
-                AdjustCDLThroughPanel(pCfe, monitorLutName.ToCharArray(), para, CDLValue);
+                AdjustCDLThroughPanel(pCfe, (monitorLutName + "\0").ToCharArray(), para, CDLValue);
             }
         }
 
@@ -584,7 +562,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void SetMLUTInterception_Method(IntPtr pCfe, string monitorLutName, bool flag) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                SetMLUTInterception(pCfe, monitorLutName.ToCharArray(), flag);
+                SetMLUTInterception(pCfe, (monitorLutName + "\0").ToCharArray(), flag);
             }
         }
 
@@ -595,7 +573,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void MLUTUndo_Method(IntPtr pCfe, string monitorLutName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                MLUTUndo(pCfe, monitorLutName.ToCharArray());
+                MLUTUndo(pCfe, (monitorLutName + "\0").ToCharArray());
             }
         }
 
@@ -606,7 +584,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void MLUTRedo_Method(IntPtr pCfe, string monitorLutName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                MLUTRedo(pCfe, monitorLutName.ToCharArray());
+                MLUTRedo(pCfe, (monitorLutName + "\0").ToCharArray());
             }
         }
 
@@ -617,7 +595,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void MLUTRestore_Method(IntPtr pCfe, string monitorLutName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(monitorLutName)) {
-                MLUTRestore(pCfe, monitorLutName.ToCharArray());
+                MLUTRestore(pCfe, (monitorLutName + "\0").ToCharArray());
             }
         }
 
@@ -628,7 +606,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void PreImportLibCurve_Method(IntPtr pCfe, string filePath, string newCurveName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(filePath) && !string.IsNullOrEmpty(newCurveName)) {
-                PreImportLibCurve(pCfe, filePath.ToCharArray(), newCurveName.ToCharArray());
+                PreImportLibCurve(pCfe, (filePath + "\0").ToCharArray(), (newCurveName + "\0").ToCharArray());
             }
         }
 
@@ -650,7 +628,7 @@ namespace Sony.CamEditor.CppWrapper {
         ///*******************************************************************
         public static void MLUTMouseUpAction_Method(IntPtr pCfe, string MLUTName) {
             if (IntPtr.Zero != pCfe && !string.IsNullOrEmpty(MLUTName)) {
-                MLUTMouseUpAction(pCfe, MLUTName.ToCharArray());
+                MLUTMouseUpAction(pCfe, (MLUTName + "\0").ToCharArray());
             }
         }
 
@@ -670,7 +648,7 @@ namespace Sony.CamEditor.CppWrapper {
                 // values rather than the current ones.
                 IntPtr cDLPropertyStructPtr = Marshal.AllocHGlobal(Marshal.SizeOf(cdlPropertyStruct));
                 Marshal.StructureToPtr(cdlPropertyStruct, cDLPropertyStructPtr, false);
-                GetCDLOriginProperty(pCfe, MLUTName.ToCharArray(), cDLPropertyStructPtr);
+                GetCDLOriginProperty(pCfe, (MLUTName + "\0").ToCharArray(), cDLPropertyStructPtr);
 
                 cdlPropertyStruct = (CDLPropertyDataCollection)Marshal.PtrToStructure(cDLPropertyStructPtr, typeof(CDLPropertyDataCollection));
                 Marshal.FreeHGlobal(cDLPropertyStructPtr);
@@ -769,7 +747,7 @@ namespace Sony.CamEditor.CppWrapper {
         public static void SetSLogStateOfCurrentMLUT_Method(IntPtr pCfe, string mLUTName, int state) {
             // Only the name is checked here. pCfe goes to the engine even when it is zero.
             if (!string.IsNullOrEmpty(mLUTName)) {
-                SetSLogStateOfCurrentMLUT(pCfe, mLUTName.ToCharArray(), state);
+                SetSLogStateOfCurrentMLUT(pCfe, (mLUTName + "\0").ToCharArray(), state);
             }
         }
 
@@ -785,7 +763,7 @@ namespace Sony.CamEditor.CppWrapper {
             int result;
             if (!string.IsNullOrEmpty(mLUTName)) {
                 // pCfe is not checked before this call.
-                result = IsDefaultCDLParameter(pCfe, mLUTName.ToCharArray(), editType, channelType);
+                result = IsDefaultCDLParameter(pCfe, (mLUTName + "\0").ToCharArray(), editType, channelType);
                 if (1 == result) {
                     flag = true;
                 } else {
@@ -807,9 +785,9 @@ namespace Sony.CamEditor.CppWrapper {
             if (!string.IsNullOrEmpty(mLUTName)) {
                 if (bBoundaryFalg) {
                     isBoundaryFlag = 1;
-                    SetBoundaryFlag(pCfe, mLUTName.ToCharArray(), isBoundaryFlag);
+                    SetBoundaryFlag(pCfe, (mLUTName + "\0").ToCharArray(), isBoundaryFlag);
                 } else {
-                    SetBoundaryFlag(pCfe, mLUTName.ToCharArray(), isBoundaryFlag);
+                    SetBoundaryFlag(pCfe, (mLUTName + "\0").ToCharArray(), isBoundaryFlag);
                 }
             }
         }
@@ -822,7 +800,7 @@ namespace Sony.CamEditor.CppWrapper {
         public static void AdjustCDLThroughMouseUP_Method(IntPtr pCfe, string mLUTName, MLUTCDLEditType editType, CurveChannelType channelType, double value) {
             // Unlike the panel path, these mouse handlers check only the name, not pCfe.
             if (!string.IsNullOrEmpty(mLUTName)) {
-                AdjustCDLThroughMouseUP(pCfe, mLUTName.ToCharArray(), editType, channelType, value);
+                AdjustCDLThroughMouseUP(pCfe, (mLUTName + "\0").ToCharArray(), editType, channelType, value);
             }
         }
 
@@ -834,7 +812,7 @@ namespace Sony.CamEditor.CppWrapper {
 
         public static void AdjustCDLThroughMouseMove_Method(IntPtr pCfe, string mLUTName, MLUTCDLEditType editType, CurveChannelType channelType, double value) {
             if (!string.IsNullOrEmpty(mLUTName)) {
-                AdjustCDLThroughMouseMove(pCfe, mLUTName.ToCharArray(), editType, channelType, value);
+                AdjustCDLThroughMouseMove(pCfe, (mLUTName + "\0").ToCharArray(), editType, channelType, value);
             }
         }
 
@@ -848,7 +826,7 @@ namespace Sony.CamEditor.CppWrapper {
 
             if ((IntPtr.Zero != pCfe) && !string.IsNullOrEmpty(gammaName)) {
                 // Only a result of 1 means yes. Any other value, or a skipped call, gives false.
-                int result = IsGammaMLUTDisplayGamma(pCfe, gammaName.ToCharArray());
+                int result = IsGammaMLUTDisplayGamma(pCfe, (gammaName + "\0").ToCharArray());
                 if (1 == result) {
                     isSuccess = true;
                 }
@@ -890,7 +868,7 @@ namespace Sony.CamEditor.CppWrapper {
             // With an empty buffer the native check is skipped and pTransfer is left as it is.
             // This happens when the callback runs outside CheckMLUTFile_Method.
             if (SPECIAL_NAME_BUFFER.Length > 0) {
-                CheckMLUTFile(pCfe, SPECIAL_NAME_BUFFER.ToCharArray(), pTransfer);
+                CheckMLUTFile(pCfe, (SPECIAL_NAME_BUFFER + "\0").ToCharArray(), pTransfer);
             }
         }
 
@@ -907,7 +885,7 @@ namespace Sony.CamEditor.CppWrapper {
 
             IntPtr ocMinMaxDataPtr = Marshal.AllocHGlobal(Marshal.SizeOf(minMaxData));
             Marshal.StructureToPtr(minMaxData, ocMinMaxDataPtr, false);
-            GetMLUTDminDmaxByName(pCfe, mlutName.ToCharArray(), ocMinMaxDataPtr);
+            GetMLUTDminDmaxByName(pCfe, (mlutName + "\0").ToCharArray(), ocMinMaxDataPtr);
 
             minMaxData = (DLLMLUTDMinMaxDataStruct)Marshal.PtrToStructure(ocMinMaxDataPtr, typeof(DLLMLUTDMinMaxDataStruct));
             // The native-layout struct is copied field by field into the public type, so a new
@@ -937,7 +915,7 @@ namespace Sony.CamEditor.CppWrapper {
                 (null == MLUTName || 0 == MLUTName.Length)) {
                 throw new ArgumentNullException("SetMLUTDefaultDminDmaxByName_Method : pCfe");
             }
-            SetMLUTDefaultDminDmax(pCfe, MLUTName.ToCharArray());
+            SetMLUTDefaultDminDmax(pCfe, (MLUTName + "\0").ToCharArray());
         }
 
         /// <summary>
@@ -949,7 +927,7 @@ namespace Sony.CamEditor.CppWrapper {
                                                                    double newValue) {
             // Only the name is checked here. pCfe goes through as given.
             if (!string.IsNullOrEmpty(mlutName)) {
-                AdjustMLUTDminDmaxByName(pCfe, mlutName.ToCharArray(), newType, newValue);
+                AdjustMLUTDminDmaxByName(pCfe, (mlutName + "\0").ToCharArray(), newType, newValue);
             }
         }
 
@@ -965,7 +943,7 @@ namespace Sony.CamEditor.CppWrapper {
                 if (bComplete) {
                     bCompleteFlag = 1;
                 }
-                CompleteSetDminDmax(pCfe, mlutName.ToCharArray(), bCompleteFlag);
+                CompleteSetDminDmax(pCfe, (mlutName + "\0").ToCharArray(), bCompleteFlag);
             }
         }
 
@@ -979,7 +957,7 @@ namespace Sony.CamEditor.CppWrapper {
                 if (bIDTOFF) {
                     idtOnFlag = 1;
                 }
-                SetMLUTIDTSwitch(pCfe, mlutName.ToCharArray(), idtOnFlag);
+                SetMLUTIDTSwitch(pCfe, (mlutName + "\0").ToCharArray(), idtOnFlag);
             }
         }
 
@@ -989,7 +967,7 @@ namespace Sony.CamEditor.CppWrapper {
                 if (bODTOFF) {
                     odtOffFlag = 1;
                 }
-                SetMLUTODTOFF(pCfe, mlutName.ToCharArray(), odtOffFlag);
+                SetMLUTODTOFF(pCfe, (mlutName + "\0").ToCharArray(), odtOffFlag);
             }
         }
 
@@ -1000,7 +978,7 @@ namespace Sony.CamEditor.CppWrapper {
             // When the call is skipped, 0 is used, which reads as false. Only 1 gives true.
             int idtState = 0;
             if (!string.IsNullOrEmpty(mLutName) && IntPtr.Zero != pCfe) {
-                idtState = GetMLUTIDTSwitch(pCfe, mLutName.ToCharArray());
+                idtState = GetMLUTIDTSwitch(pCfe, (mLutName + "\0").ToCharArray());
             }
             bool idtStateSucc = false;
             if (1 == idtState) {
@@ -1013,7 +991,7 @@ namespace Sony.CamEditor.CppWrapper {
             // Same as above: a skipped call or any value other than 1 gives false.
             int odtState = 0;
             if (!string.IsNullOrEmpty(mLutName) && IntPtr.Zero != pCfe) {
-                odtState = GetMLUTODTOFF(pCfe, mLutName.ToCharArray());
+                odtState = GetMLUTODTOFF(pCfe, (mLutName + "\0").ToCharArray());
             }
             bool odtStateSucc = false;
             if (1 == odtState) {

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
-using Sony.CamEditor.Utility;
 using Sony.CamEditor.GUI.UIStudio;
-using Sony.CamEditor.CppWrapper.ValueStruct;
 
 namespace Sony.CamEditor.CppWrapper
 {
@@ -749,7 +747,7 @@ namespace Sony.CamEditor.CppWrapper
         private static extern int GetUserGammaType(IntPtr pCfe, char[] userGammaName);
 
         [DllImport("CvpFileEditor_CM.dll", CharSet = CharSet.Unicode)]
-        private static extern StringBuilder GetWarningValueByKey(IntPtr pCfe, IntPtr lpWarningValueStruct, char[] wchKey);
+        private static extern void GetWarningValueByKey(IntPtr pCfe, IntPtr lpWarningValueStruct, char[] wchKey);
 
         /// <summary>
         /// This frees the warning struct filled by GetWarningValueByKey.

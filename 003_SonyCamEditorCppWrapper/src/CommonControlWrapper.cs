@@ -188,7 +188,7 @@ namespace Sony.CamEditor.CppWrapper
                 Directory.CreateDirectory(tempLoggerDir.ToString()); 
             }
             //set logger work directory
-            InitialLoggerWorkDirectory(tempLoggerDir.ToString().ToCharArray());
+            InitialLoggerWorkDirectory((tempLoggerDir.ToString() + "\0").ToCharArray());
             
             //Check whether log directory exist.
             StringBuilder tempLogDir = new StringBuilder(tempUserDir).Append(logDir);
@@ -197,7 +197,7 @@ namespace Sony.CamEditor.CppWrapper
                 Directory.CreateDirectory(tempLogDir.ToString());
             }
             //set log directory
-            InitialLogDirectory(tempLogDir.ToString().ToCharArray());
+            InitialLogDirectory((tempLogDir.ToString() + "\0").ToCharArray());
 
             //Check whether gamma file directory exist.
             StringBuilder tempGammaFileDir = new StringBuilder(tempUserDir).Append(gammaMemoryDir);
@@ -206,7 +206,7 @@ namespace Sony.CamEditor.CppWrapper
                 Directory.CreateDirectory(tempGammaFileDir.ToString());
             }
             //set gamma file directory
-            InitialGammaFileDirectory(tempGammaFileDir.ToString().ToCharArray());
+            InitialGammaFileDirectory((tempGammaFileDir.ToString() + "\0").ToCharArray());
 
             //Check whether cmd file directory exist.
             StringBuilder tempCmdFileDir = new StringBuilder(tempUserDir).Append(cmdFileDir);
@@ -215,7 +215,7 @@ namespace Sony.CamEditor.CppWrapper
                 Directory.CreateDirectory(tempCmdFileDir.ToString());
             }
             //set cmd file directory
-            InitialCmdFileDirectory(tempCmdFileDir.ToString().ToCharArray());
+            InitialCmdFileDirectory((tempCmdFileDir.ToString() + "\0").ToCharArray());
 
             //Check whether rst file directory exist.
             StringBuilder tempRstFileDir = new StringBuilder(tempUserDir).Append(rstFileDir);
@@ -224,7 +224,7 @@ namespace Sony.CamEditor.CppWrapper
                 Directory.CreateDirectory(tempRstFileDir.ToString());
             }
             //set rst file directory
-            InitialRstFileDirectory(tempRstFileDir.ToString().ToCharArray());
+            InitialRstFileDirectory((tempRstFileDir.ToString() + "\0").ToCharArray());
 
             // The control is created only after every folder path has been set.
             IntPtr pCfeCommonControl = CreateCommonControl();
@@ -259,8 +259,8 @@ namespace Sony.CamEditor.CppWrapper
                     Path.DirectorySeparatorChar).Append(UIStudioUtility.CVPFILEEDITORDEFAULTWARNING_XML);
                 }
 
-                InitialWarningXMLPath(pCfeCommonControl, tempWarningXMLFile.ToString().ToCharArray());
-                InitialApplicationPath(pCfeCommonControl, UIStudioUtility.LocalDocumentDirectory.ToCharArray());
+                InitialWarningXMLPath(pCfeCommonControl, (tempWarningXMLFile.ToString() + "\0").ToCharArray());
+                InitialApplicationPath(pCfeCommonControl, (UIStudioUtility.LocalDocumentDirectory + "\0").ToCharArray());
             }
             catch (Exception ex)
             {
@@ -292,7 +292,7 @@ namespace Sony.CamEditor.CppWrapper
             // An empty path is not sent to the engine and gives IntPtr.Zero.
             if (cfeFullPath.Length > 0)
             {
-                tempIntPtr = GetCfePointerByFullPath(CommonControl, cfeFullPath.ToCharArray());
+                tempIntPtr = GetCfePointerByFullPath(CommonControl, (cfeFullPath + "\0").ToCharArray());
             }
             return tempIntPtr;
         }

@@ -6,43 +6,28 @@ using Sony.CamEditor.GUI.UIStudio;
 
 namespace Sony.CamEditor.CppWrapper {
     /// <summary>
-    /// Offsets step by 4 after each IntPtr, so this layout matches native code only in a 32-bit
-    /// process; in a 64-bit process each 8-byte pointer would overlap the length field after it.
-    /// Any new field must keep this spacing and the native struct's order.
+    /// Sequential layout: each IntPtr takes the process's pointer size, as in the native struct.
+    /// Any new field must keep the native struct's order.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct MLUTPropertyDataStruct{
-        [FieldOffset(0)]
 	    public IntPtr MLutName;
-        [FieldOffset(4)]
         public int MLutNameLength;
-        [FieldOffset(8)]
         public IntPtr MainGammaName;
-        [FieldOffset(12)]
         public int MainGammaNameLength;
-        [FieldOffset(16)]
         public IntPtr DisplayGammaName;
-        [FieldOffset(20)]
         public int DisplayGammaNameLength;
-        [FieldOffset(24)]
         public IntPtr MLUTComment;
-        [FieldOffset(28)]
         public int MLUTCommentLength;
-        [FieldOffset(32)]
         public IntPtr MLUTUpdate;
-        [FieldOffset(36)]
         public int MLUTUpdateLength;
         /// <summary>
         /// The integer fields start at 40, straight after the last pointer and length pair, and the
         /// struct ends at 56 bytes.
         /// </summary>
-        [FieldOffset(40)]
         public int CDLState;
-        [FieldOffset(44)]
         public int MLUTID;
-        [FieldOffset(48)]
         public int FileType;
-        [FieldOffset(52)]
         public int DisplayLibType;
     }
 
@@ -71,55 +56,36 @@ namespace Sony.CamEditor.CppWrapper {
     }
 
     /// <summary>
-    /// This uses the same 4-byte pointer spacing as MLUTPropertyDataStruct and ends at 36 bytes.
+    /// This uses the same sequential pointer layout as MLUTPropertyDataStruct.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct UserMLUTPropertyDataStruct{
-        [FieldOffset(0)]
         public IntPtr UserMLUTName;
-        [FieldOffset(4)]
         public int UserMLUTNameLength;
-        [FieldOffset(8)]
         public IntPtr UserMLUTComment1;
-        [FieldOffset(12)]
         public int UserMLUTComment1Length;
-        [FieldOffset(16)]
         public IntPtr UserMLUTComment2;
-        [FieldOffset(20)]
         public int UserMLUTComment2Length;
-        [FieldOffset(24)]
         public IntPtr UserMLUTUpdate;
-        [FieldOffset(28)]
         public int UserMLUTUpdateLength;
-        [FieldOffset(32)]
         public int UserMLUTID;
     }
 
     /// <summary>
-    /// The version integer sits between the name pair and the first comment pair, so the pointers
-    /// here fall at 0, 12, 20 and 28, not every 8 bytes.
+    /// The version integer sits between the name pair and the first comment pair, so the first
+    /// comment pointer follows two ints instead of one.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct UserGammaPropertyDataStruct{
-        [FieldOffset(0)]
         public IntPtr UserGammaName;
-        [FieldOffset(4)]
         public int UserGammaNameLength;
-        [FieldOffset(8)]
         public int UserGammaVersion;
-        [FieldOffset(12)]
         public IntPtr UserGammaComment1;
-        [FieldOffset(16)]
         public int UserGammaComment1Length;
-        [FieldOffset(20)]
         public IntPtr UserGammaComment2;
-        [FieldOffset(24)]
         public int UserGammaComment2Length;
-        [FieldOffset(28)]
         public IntPtr UserGammaUpdate;
-        [FieldOffset(32)]
         public int UserGammaUpdateLength;
-        [FieldOffset(36)]
         public int UserGammaID;
     }
 
@@ -127,11 +93,9 @@ namespace Sony.CamEditor.CppWrapper {
     /// length is the number of PointDStruct entries at lpPointDStruct, not a byte count. With 3
     /// points the buffer holds 3 × 16 = 48 bytes.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct PointDCollectionStruct{
-        [FieldOffset(0)]
         public int length;
-        [FieldOffset(4)]
         public IntPtr lpPointDStruct;
     }
 
@@ -198,20 +162,15 @@ namespace Sony.CamEditor.CppWrapper {
     }
 
     /// <summary>
-    /// The three pointers are at 8, 12 and 16, which again assumes 4-byte pointers. Each one is
+    /// The three pointers follow the two ints, each of the process's pointer size. Each one is
     /// expected to address a PointDCollectionStruct.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct PointDCollectionTransferStruct {
-        [FieldOffset(0)]
         public int curvePointType;
-        [FieldOffset(4)]
         public int curvePointColor;
-        [FieldOffset(8)]
         public IntPtr lpControlPoints;
-        [FieldOffset(12)]
         public IntPtr lpSamplePoints;
-        [FieldOffset(16)]
         public IntPtr lpOriginalPoints;
     }
 

@@ -141,7 +141,7 @@ namespace Sony.CamEditor.CppWrapper
 
             // Passed as a char array under Unicode marshalling, so the engine receives UTF-16
             // characters.
-            SetServerIP(serverIP.ToCharArray());
+            SetServerIP((serverIP + "\0").ToCharArray());
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Sony.CamEditorX.GUI.Ruler
 
 		private int m_FontSize = 9;
 		private bool m_Bottom = true;
-		private Status m_CurveStatus = null;
+		private Status m_CurveStatus = Status.Normal;
 		#region 储存标尺显示的数据
 
 		// Bitmap 对象 和 Dc 对象

@@ -27,7 +27,7 @@ namespace Sony.CamEditorX.GUI.Ruler
 
 		private int m_FontSize = 9;
 		private bool m_Left = true;
-		private Status m_CurveStatus = null;
+		private Status m_CurveStatus = Status.Normal;
 		#region　用来记录标尺用的数据
 
 		/// <summary>

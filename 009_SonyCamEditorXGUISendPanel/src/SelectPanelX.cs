@@ -9,10 +9,7 @@ using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.GUI.GuiLib;
 
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
-using Sony.CamEditorX.IF;
 
-using Sony.CamEditorX.GUI.Common;
-using Sony.CamEditorX.GUI.UIStudio.Viewer;
 
 namespace Sony.CamEditorX.GUI.SendPanel
 {

@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
-using Sony.Common;
 using Sony.CamEditor.GUI.UIStudio;
-using Sony.CamEditor.Utils;
-using Sony.CamEditor.GUI.UIStudio.SituationControl;
 using Sony.CamEditorX.GUI.MLUTEditor.Resources;
 
 
@@ -303,82 +300,82 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             Graphics PreviewDC = DC;
             switch (m_type)
             {
-                case CDLParaType.RedSlope:
+                case CDLParaType.CDL_SLOP_R:
                     {
                         DrawSlopPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.SlopeR, RedPen);
                     }
                     break;
-                case CDLParaType.GreenSlope:
+                case CDLParaType.CDL_SLOP_G:
                     {
                         DrawSlopPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.SlopeG, GreenPen);
                     }
                     break;
-                case CDLParaType.BlueSlope:
+                case CDLParaType.CDL_SLOP_B:
                     {
                         DrawSlopPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.SlopeB, BluePen);
                     }
                     break;
-                case CDLParaType.MasterSlope:
+                case CDLParaType.CDL_SLOP_M:
                     {
                         DrawSlopPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.SlopeM, BlackPen);
                     }
                     break;
-                case CDLParaType.RedLift:
+                case CDLParaType.CDL_LIFT_R:
                     {
                         DrawLiftPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.LiftR, RedPen);
                     }
                     break;
-                case CDLParaType.GreenLift:
+                case CDLParaType.CDL_LIFT_G:
                     {
                         DrawLiftPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.LiftG, GreenPen);
                     }
                     break;
-                case CDLParaType.BlueLift:
+                case CDLParaType.CDL_LIFT_B:
                     {
                         DrawLiftPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.LiftB, BluePen);
                     }
                     break;
-                case CDLParaType.MasterLift:
+                case CDLParaType.CDL_LIFT_M:
                     {
                         DrawLiftPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.LiftM, BlackPen);
                     }
                     break;
-                case CDLParaType.RedOffset:
+                case CDLParaType.CDL_OFFSET_R:
                     {
                         DrawOffsetPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.OffsetR, RedPen);
                     }
                     break;
-                case CDLParaType.GreenOffset:
+                case CDLParaType.CDL_OFFSET_G:
                     {
                         DrawOffsetPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.OffsetG, GreenPen);
                     }
                     break;
-                case CDLParaType.BlueOffset:
+                case CDLParaType.CDL_OFFSET_B:
                     {
                         DrawOffsetPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.OffsetB, BluePen);
                     }
                     break;
-                case CDLParaType.MasterOffset:
+                case CDLParaType.CDL_OFFSET_M:
                     {
                         DrawOffsetPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.OffsetM, BlackPen);
                     }
                     break;
-                case CDLParaType.RedPower:
+                case CDLParaType.CDL_POWER_R:
                     {
                         DrawPowerPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.PowerR, RedPen);
                     }
                     break;
-                case CDLParaType.GreenPower:
+                case CDLParaType.CDL_POWER_G:
                     {
                         DrawPowerPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.PowerG, GreenPen);
                     }
                     break;
-                case CDLParaType.BluePower:
+                case CDLParaType.CDL_POWER_B:
                     {
                         DrawPowerPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.PowerB, BluePen);
                     }
                     break;
-                case CDLParaType.MasterPower:
+                case CDLParaType.CDL_POWER_M:
                     {
                         DrawPowerPriviewCurve(PreviewDC, m_PreviewCT, paraStruct.PowerM, BlackPen);
                     }
@@ -494,41 +491,41 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         {
             switch (m_Type)
             {
-                case CDLParaType.RedSlope:
-                case CDLParaType.BlueSlope:
-                case CDLParaType.GreenSlope:
-                case CDLParaType.MasterSlope:
+                case CDLParaType.CDL_SLOP_R:
+                case CDLParaType.CDL_SLOP_B:
+                case CDLParaType.CDL_SLOP_G:
+                case CDLParaType.CDL_SLOP_M:
                     {
-                        DrawSlopeCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.Current);
+                        DrawSlopeCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.CDLParaCurve);
                         DrawControlPoint(DC);
                     }
                     break;
-                case CDLParaType.RedLift:
-                case CDLParaType.BlueLift:
-                case CDLParaType.GreenLift:
-                case CDLParaType.MasterLift:
+                case CDLParaType.CDL_LIFT_R:
+                case CDLParaType.CDL_LIFT_B:
+                case CDLParaType.CDL_LIFT_G:
+                case CDLParaType.CDL_LIFT_M:
                     {
-                        DrawLiftCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.Current);
+                        DrawLiftCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.CDLParaCurve);
                         DrawControlPoint(DC);
                     }
                     break;
-                case CDLParaType.RedOffset:
-                case CDLParaType.BlueOffset:
-                case CDLParaType.GreenOffset:
-                case CDLParaType.MasterOffset:
+                case CDLParaType.CDL_OFFSET_R:
+                case CDLParaType.CDL_OFFSET_B:
+                case CDLParaType.CDL_OFFSET_G:
+                case CDLParaType.CDL_OFFSET_M:
                     {
-                        drawOffsetCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.Current);
+                        drawOffsetCurve(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.CDLParaCurve);
                         // The marker comes from m_MidControlPointStruct, which drawOffsetCurve has
                         // just updated.
                         DrawOffsetControlPoint(DC, paraStruct.OffsetM);
                     }
                     break;
-                case CDLParaType.RedPower:
-                case CDLParaType.BluePower:
-                case CDLParaType.GreenPower:
-                case CDLParaType.MasterPower:
+                case CDLParaType.CDL_POWER_R:
+                case CDLParaType.CDL_POWER_B:
+                case CDLParaType.CDL_POWER_G:
+                case CDLParaType.CDL_POWER_M:
                     {
-                        DrawPowerCure(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.Current);
+                        DrawPowerCure(DC, m_Type, m_OriginP, paraStruct, CDLCurveType.CDLParaCurve);
                         // The marker comes from m_MidControlPointStruct, which DrawPowerCure has
                         // just updated.
                         DrawPowerControlPoint(DC, paraStruct.PowerM);
@@ -549,36 +546,36 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         {
             switch (m_Type)
             {
-                case CDLParaType.RedSlope:
-                case CDLParaType.BlueSlope:
-                case CDLParaType.GreenSlope:
-                case CDLParaType.MasterSlope:
+                case CDLParaType.CDL_SLOP_R:
+                case CDLParaType.CDL_SLOP_B:
+                case CDLParaType.CDL_SLOP_G:
+                case CDLParaType.CDL_SLOP_M:
                     {
-                        DrawSlopeCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.Origin);
+                        DrawSlopeCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.CDLOriginCurve);
                     }
                     break;
-                case CDLParaType.RedLift:
-                case CDLParaType.BlueLift:
-                case CDLParaType.GreenLift:
-                case CDLParaType.MasterLift:
+                case CDLParaType.CDL_LIFT_R:
+                case CDLParaType.CDL_LIFT_B:
+                case CDLParaType.CDL_LIFT_G:
+                case CDLParaType.CDL_LIFT_M:
                     {
-                        DrawLiftCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.Origin);
+                        DrawLiftCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.CDLOriginCurve);
                     }
                     break;
-                case CDLParaType.RedOffset:
-                case CDLParaType.BlueOffset:
-                case CDLParaType.GreenOffset:
-                case CDLParaType.MasterOffset:
+                case CDLParaType.CDL_OFFSET_R:
+                case CDLParaType.CDL_OFFSET_B:
+                case CDLParaType.CDL_OFFSET_G:
+                case CDLParaType.CDL_OFFSET_M:
                     {
-                        drawOffsetCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.Origin);
+                        drawOffsetCurve(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.CDLOriginCurve);
                     }
                     break;
-                case CDLParaType.RedPower:
-                case CDLParaType.BluePower:
-                case CDLParaType.GreenPower:
-                case CDLParaType.MasterPower:
+                case CDLParaType.CDL_POWER_R:
+                case CDLParaType.CDL_POWER_B:
+                case CDLParaType.CDL_POWER_G:
+                case CDLParaType.CDL_POWER_M:
                     {
-                        DrawPowerCure(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.Origin);
+                        DrawPowerCure(DC, m_Type, m_OriginP, OriginParaStruct, CDLCurveType.CDLOriginCurve);
                     }
                     break;
                 default:
@@ -859,7 +856,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         private void DrawSlopeCurve(Graphics DC, CDLParaType type, PointF originP, CDLTypeStruct paraStruct, CDLCurveType curveType)
         {
             float tempSlop = 0f;
-            if (curveType == CDLCurveType.Current)
+            if (curveType == CDLCurveType.CDLParaCurve)
             {
                 GetCurrentPenStyle(type, BlackPen);
             }
@@ -869,16 +866,16 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             }
             switch (type)
             {
-                case CDLParaType.RedSlope:
+                case CDLParaType.CDL_SLOP_R:
                     tempSlop = paraStruct.SlopeR;
                     break;
-                case CDLParaType.GreenSlope:
+                case CDLParaType.CDL_SLOP_G:
                     tempSlop = paraStruct.SlopeG;
                     break;
-                case CDLParaType.BlueSlope:
+                case CDLParaType.CDL_SLOP_B:
                     tempSlop = paraStruct.SlopeB;
                     break;
-                case CDLParaType.MasterSlope:
+                case CDLParaType.CDL_SLOP_M:
                     tempSlop = paraStruct.SlopeM;
                     break;
             }
@@ -1253,7 +1250,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         private void DrawLiftCurve(Graphics DC, CDLParaType type, PointF originP, CDLTypeStruct paraStruct, CDLCurveType curveType)
         {
             float tempLift = 0f;
-            if (curveType == CDLCurveType.Current)
+            if (curveType == CDLCurveType.CDLParaCurve)
             {
                 GetCurrentPenStyle(type, BlackPen);
             }
@@ -1263,16 +1260,16 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             }
             switch (type)
             {
-                case CDLParaType.RedLift:
+                case CDLParaType.CDL_LIFT_R:
                     tempLift = paraStruct.LiftR;
                     break;
-                case CDLParaType.GreenLift:
+                case CDLParaType.CDL_LIFT_G:
                     tempLift = paraStruct.LiftG;
                     break;
-                case CDLParaType.BlueLift:
+                case CDLParaType.CDL_LIFT_B:
                     tempLift = paraStruct.LiftB;
                     break;
-                case CDLParaType.MasterLift:
+                case CDLParaType.CDL_LIFT_M:
                     tempLift = paraStruct.LiftM;
                     break;
             }
@@ -1303,7 +1300,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             try
             {
                 float tempPower = 0;
-                if (curveType == CDLCurveType.Current)
+                if (curveType == CDLCurveType.CDLParaCurve)
                 {
                     GetCurrentPenStyle(type, BlackPen);
                 }
@@ -1313,16 +1310,16 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 }
                 switch (type)
                 {
-                    case CDLParaType.RedPower:
+                    case CDLParaType.CDL_POWER_R:
                         tempPower = paraStruct.PowerR;
                         break;
-                    case CDLParaType.GreenPower:
+                    case CDLParaType.CDL_POWER_G:
                         tempPower = paraStruct.PowerG;
                         break;
-                    case CDLParaType.BluePower:
+                    case CDLParaType.CDL_POWER_B:
                         tempPower = paraStruct.PowerB;
                         break;
-                    case CDLParaType.MasterPower:
+                    case CDLParaType.CDL_POWER_M:
                         tempPower = paraStruct.PowerM;
                         break;
                 }
@@ -1383,7 +1380,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             try
             {
                 float offset = 0f;
-                if (curveType == CDLCurveType.Current)
+                if (curveType == CDLCurveType.CDLParaCurve)
                 {
                     GetCurrentPenStyle(type, BlackPen);
                 }
@@ -1393,16 +1390,16 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 }
                 switch (type)
                 {
-                    case CDLParaType.RedOffset:
+                    case CDLParaType.CDL_OFFSET_R:
                         offset = paraStruct.OffsetR;
                         break;
-                    case CDLParaType.GreenOffset:
+                    case CDLParaType.CDL_OFFSET_G:
                         offset = paraStruct.OffsetG;
                         break;
-                    case CDLParaType.BlueOffset:
+                    case CDLParaType.CDL_OFFSET_B:
                         offset = paraStruct.OffsetB;
                         break;
-                    case CDLParaType.MasterOffset:
+                    case CDLParaType.CDL_OFFSET_M:
                         offset = paraStruct.OffsetM;
                         break;
                 }
@@ -1446,31 +1443,31 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         {
             switch (m_Type)
             {
-                case CDLParaType.RedLift:
-                case CDLParaType.RedOffset:
-                case CDLParaType.RedPower:
-                case CDLParaType.RedSlope:
+                case CDLParaType.CDL_LIFT_R:
+                case CDLParaType.CDL_OFFSET_R:
+                case CDLParaType.CDL_POWER_R:
+                case CDLParaType.CDL_SLOP_R:
                     m_Pen.Brush = Brushes.Red;
                     m_Pen.Width = (float)m_RedLineWidth;
                     break;
-                case CDLParaType.GreenLift:
-                case CDLParaType.GreenOffset:
-                case CDLParaType.GreenPower:
-                case CDLParaType.GreenSlope:
+                case CDLParaType.CDL_LIFT_G:
+                case CDLParaType.CDL_OFFSET_G:
+                case CDLParaType.CDL_POWER_G:
+                case CDLParaType.CDL_SLOP_G:
                     m_Pen.Brush = Brushes.Green;
                     m_Pen.Width = (float)m_GreenLineWidth;
                     break;
-                case CDLParaType.BlueLift:
-                case CDLParaType.BlueOffset:
-                case CDLParaType.BluePower:
-                case CDLParaType.BlueSlope:
+                case CDLParaType.CDL_LIFT_B:
+                case CDLParaType.CDL_OFFSET_B:
+                case CDLParaType.CDL_POWER_B:
+                case CDLParaType.CDL_SLOP_B:
                     m_Pen.Brush = Brushes.Blue;
                     m_Pen.Width = (float)m_BlueLineWidth;
                     break;
-                case CDLParaType.MasterLift:
-                case CDLParaType.MasterOffset:
-                case CDLParaType.MasterPower:
-                case CDLParaType.MasterSlope:
+                case CDLParaType.CDL_LIFT_M:
+                case CDLParaType.CDL_OFFSET_M:
+                case CDLParaType.CDL_POWER_M:
+                case CDLParaType.CDL_SLOP_M:
                     m_Pen.Brush = Brushes.Black;
                     m_Pen.Width = (float)m_MasterLineWidth;
                     break;
@@ -1517,20 +1514,20 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         {
             switch (type)
             {
-                case CDLParaType.RedSlope:
-                case CDLParaType.RedLift:
+                case CDLParaType.CDL_SLOP_R:
+                case CDLParaType.CDL_LIFT_R:
                     m_RGBTopRightPointStruct.R_TopRight = new PointF(topRightPoint.X, topRightPoint.Y);
                     break;
-                case CDLParaType.GreenSlope:
-                case CDLParaType.GreenLift:
+                case CDLParaType.CDL_SLOP_G:
+                case CDLParaType.CDL_LIFT_G:
                     m_RGBTopRightPointStruct.G_TopRight = new PointF(topRightPoint.X, topRightPoint.Y);
                     break;
-                case CDLParaType.BlueSlope:
-                case CDLParaType.BlueLift:
+                case CDLParaType.CDL_SLOP_B:
+                case CDLParaType.CDL_LIFT_B:
                     m_RGBTopRightPointStruct.B_TopRight = new PointF(topRightPoint.X, topRightPoint.Y);
                     break;
-                case CDLParaType.MasterSlope:
-                case CDLParaType.MasterLift:
+                case CDLParaType.CDL_SLOP_M:
+                case CDLParaType.CDL_LIFT_M:
                     m_RGBTopRightPointStruct.M_TopRight = new PointF(topRightPoint.X, topRightPoint.Y);
                     break;
             }
@@ -1546,16 +1543,16 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             PointF tempPt = PointF.Empty;
             switch (type)
             {
-                case CDLParaType.RedOffset:
-                case CDLParaType.BlueOffset:
-                case CDLParaType.GreenOffset:
-                case CDLParaType.MasterOffset:
+                case CDLParaType.CDL_OFFSET_R:
+                case CDLParaType.CDL_OFFSET_B:
+                case CDLParaType.CDL_OFFSET_G:
+                case CDLParaType.CDL_OFFSET_M:
                     tempPt = midPt;
                     break;
-                case CDLParaType.RedPower:
-                case CDLParaType.BluePower:
-                case CDLParaType.GreenPower:
-                case CDLParaType.MasterPower:
+                case CDLParaType.CDL_POWER_R:
+                case CDLParaType.CDL_POWER_B:
+                case CDLParaType.CDL_POWER_G:
+                case CDLParaType.CDL_POWER_M:
                     tempPt = midPt;
                     break;
             }
@@ -1563,20 +1560,20 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             PointF tempMid_P = m_CT.TransferToLocation(tempPt);
             switch (type)
             {
-                case CDLParaType.RedOffset:
-                case CDLParaType.RedPower:
+                case CDLParaType.CDL_OFFSET_R:
+                case CDLParaType.CDL_POWER_R:
                     m_MidControlPointStruct.R_MidPt = tempMid_P;
                     break;
-                case CDLParaType.GreenOffset:
-                case CDLParaType.GreenPower:
+                case CDLParaType.CDL_OFFSET_G:
+                case CDLParaType.CDL_POWER_G:
                     m_MidControlPointStruct.G_MidPt = tempMid_P;
                     break;
-                case CDLParaType.BlueOffset:
-                case CDLParaType.BluePower:
+                case CDLParaType.CDL_OFFSET_B:
+                case CDLParaType.CDL_POWER_B:
                     m_MidControlPointStruct.B_MidPt = tempMid_P;
                     break;
-                case CDLParaType.MasterOffset:
-                case CDLParaType.MasterPower:
+                case CDLParaType.CDL_OFFSET_M:
+                case CDLParaType.CDL_POWER_M:
                     m_MidControlPointStruct.M_MidPt = tempMid_P;
                     break;
             }

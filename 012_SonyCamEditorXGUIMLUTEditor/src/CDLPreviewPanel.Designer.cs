@@ -365,7 +365,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             this.m_CDLContentPanel.Controls.Add(this.m_ODTLabelBtn);
             this.m_CDLContentPanel.Controls.Add(this.m_CDLLabel);
             this.m_CDLContentPanel.Controls.Add(this.m_QuantelASCCDLBtn);
-            this.m_CDLContentPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.ALL;
+            this.m_CDLContentPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.HasBorder;
             this.m_CDLContentPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.SIMPLE;
             resources.ApplyResources(this.m_CDLContentPanel, "m_CDLContentPanel");
             this.m_CDLContentPanel.Name = "m_CDLContentPanel";
@@ -397,7 +397,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             //
             this.m_PowerMBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_PowerMBtn, "m_PowerMBtn");
-            this.m_PowerMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Power_M;
+            this.m_PowerMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_POWER_M;
             this.m_PowerMBtn.FlatAppearance.BorderSize = 0;
             this.m_PowerMBtn.IsModified = false;
             this.m_PowerMBtn.Name = "m_PowerMBtn";
@@ -409,7 +409,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_PowerBBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_PowerBBtn, "m_PowerBBtn");
-            this.m_PowerBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Power_B;
+            this.m_PowerBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_POWER_B;
             this.m_PowerBBtn.FlatAppearance.BorderSize = 0;
             this.m_PowerBBtn.IsModified = false;
             this.m_PowerBBtn.Name = "m_PowerBBtn";
@@ -421,7 +421,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_LiftMBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_LiftMBtn, "m_LiftMBtn");
-            this.m_LiftMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Lift_M;
+            this.m_LiftMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_LIFT_M;
             this.m_LiftMBtn.FlatAppearance.BorderSize = 0;
             this.m_LiftMBtn.IsModified = false;
             this.m_LiftMBtn.Name = "m_LiftMBtn";
@@ -433,7 +433,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_LiftBBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_LiftBBtn, "m_LiftBBtn");
-            this.m_LiftBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Lift_B;
+            this.m_LiftBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_LIFT_B;
             this.m_LiftBBtn.FlatAppearance.BorderSize = 0;
             this.m_LiftBBtn.IsModified = false;
             this.m_LiftBBtn.Name = "m_LiftBBtn";
@@ -445,7 +445,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_OffsetMBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_OffsetMBtn, "m_OffsetMBtn");
-            this.m_OffsetMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Offset_M;
+            this.m_OffsetMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_OFFSET_M;
             this.m_OffsetMBtn.FlatAppearance.BorderSize = 0;
             this.m_OffsetMBtn.IsModified = false;
             this.m_OffsetMBtn.Name = "m_OffsetMBtn";
@@ -457,7 +457,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_OffsetBBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_OffsetBBtn, "m_OffsetBBtn");
-            this.m_OffsetBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Offset_B;
+            this.m_OffsetBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_OFFSET_B;
             this.m_OffsetBBtn.FlatAppearance.BorderSize = 0;
             this.m_OffsetBBtn.IsModified = false;
             this.m_OffsetBBtn.Name = "m_OffsetBBtn";
@@ -469,7 +469,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_SlopMBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_SlopMBtn, "m_SlopMBtn");
-            this.m_SlopMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Slope_M;
+            this.m_SlopMBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_SLOP_M;
             this.m_SlopMBtn.FlatAppearance.BorderSize = 0;
             this.m_SlopMBtn.IsModified = false;
             this.m_SlopMBtn.Name = "m_SlopMBtn";
@@ -481,7 +481,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_SlopBBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_SlopBBtn, "m_SlopBBtn");
-            this.m_SlopBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Slope_B;
+            this.m_SlopBBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_SLOP_B;
             this.m_SlopBBtn.FlatAppearance.BorderSize = 0;
             this.m_SlopBBtn.IsModified = false;
             this.m_SlopBBtn.Name = "m_SlopBBtn";
@@ -493,7 +493,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_PowerGBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_PowerGBtn, "m_PowerGBtn");
-            this.m_PowerGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Power_G;
+            this.m_PowerGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_POWER_G;
             this.m_PowerGBtn.FlatAppearance.BorderSize = 0;
             this.m_PowerGBtn.IsModified = false;
             this.m_PowerGBtn.Name = "m_PowerGBtn";
@@ -505,7 +505,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_LiftGBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_LiftGBtn, "m_LiftGBtn");
-            this.m_LiftGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Lift_G;
+            this.m_LiftGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_LIFT_G;
             this.m_LiftGBtn.FlatAppearance.BorderSize = 0;
             this.m_LiftGBtn.IsModified = false;
             this.m_LiftGBtn.Name = "m_LiftGBtn";
@@ -517,7 +517,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_OffsetGBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_OffsetGBtn, "m_OffsetGBtn");
-            this.m_OffsetGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Offset_G;
+            this.m_OffsetGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_OFFSET_G;
             this.m_OffsetGBtn.FlatAppearance.BorderSize = 0;
             this.m_OffsetGBtn.IsModified = false;
             this.m_OffsetGBtn.Name = "m_OffsetGBtn";
@@ -529,7 +529,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_SlopGBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_SlopGBtn, "m_SlopGBtn");
-            this.m_SlopGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Slope_G;
+            this.m_SlopGBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_SLOP_G;
             this.m_SlopGBtn.FlatAppearance.BorderSize = 0;
             this.m_SlopGBtn.IsModified = false;
             this.m_SlopGBtn.Name = "m_SlopGBtn";
@@ -541,7 +541,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_SlopRBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_SlopRBtn, "m_SlopRBtn");
-            this.m_SlopRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Slope_R;
+            this.m_SlopRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_SLOP_R;
             this.m_SlopRBtn.FlatAppearance.BorderSize = 0;
             this.m_SlopRBtn.IsModified = false;
             this.m_SlopRBtn.Name = "m_SlopRBtn";
@@ -553,7 +553,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_PowerRBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_PowerRBtn, "m_PowerRBtn");
-            this.m_PowerRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Power_R;
+            this.m_PowerRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_POWER_R;
             this.m_PowerRBtn.FlatAppearance.BorderSize = 0;
             this.m_PowerRBtn.IsModified = false;
             this.m_PowerRBtn.Name = "m_PowerRBtn";
@@ -565,7 +565,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_OffsetRBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_OffsetRBtn, "m_OffsetRBtn");
-            this.m_OffsetRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Offset_R;
+            this.m_OffsetRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_OFFSET_R;
             this.m_OffsetRBtn.FlatAppearance.BorderSize = 0;
             this.m_OffsetRBtn.IsModified = false;
             this.m_OffsetRBtn.Name = "m_OffsetRBtn";
@@ -577,7 +577,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // 
             this.m_LiftRBtn.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.m_LiftRBtn, "m_LiftRBtn");
-            this.m_LiftRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.Type_Lift_R;
+            this.m_LiftRBtn.CDLType = Sony.CamEditor.GUI.UIStudio.CDLParaType.CDL_LIFT_R;
             this.m_LiftRBtn.FlatAppearance.BorderSize = 0;
             this.m_LiftRBtn.IsModified = false;
             this.m_LiftRBtn.Name = "m_LiftRBtn";

@@ -246,7 +246,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             {
                 if (Flag)
                 {
-                    monifyState = CDLMonifyState.Monify_Cdl_Off;
+                    monifyState = CDLMonifyState.CDLOFF;
                 }
                 else
                 {
@@ -258,7 +258,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             {
                 if (Flag)
                 {
-                    monifyState = CDLMonifyState.Monify_Cdl_On;
+                    monifyState = CDLMonifyState.CDLON;
                     // Turning the grade on asks for confirmation unless the display gamma is
                     // "ITU-R709" and DisplayLibType is true. If the user declines, the checkbox is
                     // unchecked and the method returns before SetCDLModifyStatus_Method, so the
@@ -867,7 +867,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             // checkbox, display selector and log combo are disabled and the combo selection is
             // cleared.
             MLUTVectorStyle modelStatus = CfeWrapper.GetMLUTModelDrawZoneStatus_Method(m_CfeIntPtr);
-            if ((int)modelStatus == (int)MLUTVectorStyle.VectorStyle_None || (int)modelStatus == (int)MLUTVectorStyle.VectorStyle_ASCInvalid)//voctorNone
+            if ((int)modelStatus == (int)MLUTVectorStyle.VECTOREMPTY || (int)modelStatus == (int)MLUTVectorStyle.VectorStyle_ASCInvalid)//voctorNone
             {
                 m_CDLOnOffCheckBox.Enabled = false;
                 m_OutDevTransBtn.BtnEnabled = false;
@@ -920,7 +920,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 MLUTVectorStyle oldModifyStatus = m_MLutModifyStatus;
 
                 m_MLutModifyStatus = CfeWrapper.GetMLUTModelDrawZoneStatus_Method(m_CfeIntPtr);
-                if ((int)m_MLutModifyStatus != (int)MLUTVectorStyle.VectorStyle_None && (int)m_MLutModifyStatus != (int)MLUTVectorStyle.VectorStyle_ASCInvalid)
+                if ((int)m_MLutModifyStatus != (int)MLUTVectorStyle.VECTOREMPTY && (int)m_MLutModifyStatus != (int)MLUTVectorStyle.VectorStyle_ASCInvalid)
                 {
                     // When the modification type or camera gamma has been changed, the display
                     // gamma selector is locked. Any other valid style unlocks it.
@@ -973,9 +973,9 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                             m_SLogState = SLogState.SceneLinear;
                             m_OutDevTransBtn.Text = "Scene Linear to " + mlutState.DiaplayGammaName;
                             break;
-                        case SLogState.Cineon:
+                        case SLogState.CineonLog:
                             ChangeSlogToCbSelIndex((int)SelectItem.Cinen);
-                            m_SLogState = SLogState.Cineon;
+                            m_SLogState = SLogState.CineonLog;
                             m_OutDevTransBtn.Text = "Cineon to " + mlutState.DiaplayGammaName;
                             break;
                         case SLogState.SLog:
@@ -993,7 +993,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                     }
                     // A Quantel-type LUT hides and disables the grid whatever the on/off state,
                     // and shows the LUT name on the substitute button instead.
-                    if (UserMLUTFileType.MLUTFileTypeQuantel == mlutState.FileType)
+                    if (UserMLUTFileType.QuantelLUTFile == mlutState.FileType)
                     {
                         //Disable the tooltip        
                         BindButtonToolTip(false);
@@ -1074,7 +1074,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 // Each query compares one parameter of the current LUT to its default. The master
                 // (M) rows and saturation are queried with the R channel, the only channel passed
                 // for those types.
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_S, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_SLOPE, CurveChannelType.R_CHANNEL))
                 {
                     m_SlopRBtn.IsModified = true;
                 }
@@ -1082,7 +1082,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_SlopRBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_S, CurveChannelType.Ch_G))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_SLOPE, CurveChannelType.G_CHANNEL))
                 {
                     m_SlopGBtn.IsModified = true;
                 }
@@ -1090,7 +1090,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_SlopGBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_S, CurveChannelType.Ch_B))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_SLOPE, CurveChannelType.B_CHANNEL))
                 {
                     m_SlopBBtn.IsModified = true;
                 }
@@ -1098,7 +1098,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_SlopBBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_M, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_MASTER_SLOPE, CurveChannelType.R_CHANNEL))
                 {
                     m_SlopMBtn.IsModified = true;
                 }
@@ -1106,7 +1106,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_SlopMBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_L, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_LIFT, CurveChannelType.R_CHANNEL))
                 {
                     m_LiftRBtn.IsModified = true;
                 }
@@ -1114,7 +1114,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_LiftRBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_L, CurveChannelType.Ch_G))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_LIFT, CurveChannelType.G_CHANNEL))
                 {
                     m_LiftGBtn.IsModified = true;
                 }
@@ -1122,7 +1122,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_LiftGBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_L, CurveChannelType.Ch_B))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_LIFT, CurveChannelType.B_CHANNEL))
                 {
                     m_LiftBBtn.IsModified = true;
                 }
@@ -1130,7 +1130,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_LiftBBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_LM, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_MASTER_LIFT, CurveChannelType.R_CHANNEL))
                 {
                     m_LiftMBtn.IsModified = true;
                 }
@@ -1138,7 +1138,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_LiftMBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_O, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_OFFSET, CurveChannelType.R_CHANNEL))
                 {
                     m_OffsetRBtn.IsModified = true;
                 }
@@ -1146,7 +1146,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_OffsetRBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_O, CurveChannelType.Ch_G))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_OFFSET, CurveChannelType.G_CHANNEL))
                 {
                     m_OffsetGBtn.IsModified = true;
                 }
@@ -1154,7 +1154,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_OffsetGBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_O, CurveChannelType.Ch_B))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_OFFSET, CurveChannelType.B_CHANNEL))
                 {
                     m_OffsetBBtn.IsModified = true;
                 }
@@ -1162,7 +1162,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_OffsetBBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_OM, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_MASTER_OFFSET, CurveChannelType.R_CHANNEL))
                 {
                     m_OffsetMBtn.IsModified = true;
                 }
@@ -1171,7 +1171,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                     m_OffsetMBtn.IsModified = false;
                 }
 
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_P, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_POWER, CurveChannelType.R_CHANNEL))
                 {
                     m_PowerRBtn.IsModified = true;
                 }
@@ -1179,7 +1179,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_PowerRBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_P, CurveChannelType.Ch_G))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_POWER, CurveChannelType.G_CHANNEL))
                 {
                     m_PowerGBtn.IsModified = true;
                 }
@@ -1187,7 +1187,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_PowerGBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_P, CurveChannelType.Ch_B))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_POWER, CurveChannelType.B_CHANNEL))
                 {
                     m_PowerBBtn.IsModified = true;
                 }
@@ -1195,7 +1195,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                 {
                     m_PowerBBtn.IsModified = false;
                 }
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_PM, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_MASTER_POWER, CurveChannelType.R_CHANNEL))
                 {
                     m_PowerMBtn.IsModified = true;
                 }
@@ -1204,7 +1204,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                     m_PowerMBtn.IsModified = false;
                 }
 
-                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.E_MLUT_CDL_TYPE_SATURATION, CurveChannelType.Ch_R))
+                if (!CfeWrapper.IsDefaultCDLParameter_Method(m_CfeIntPtr, CurrentMlutName, MLUTCDLEditType.CDL_SATURATION, CurveChannelType.R_CHANNEL))
                 {
                     m_SatEditBtn.IsModified = true;
                 }
@@ -1221,27 +1221,27 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         private void UpdateSLOPBtnValue(CDLTypeStruct typeStruct)
         {
             // Every value is formatted with 3 decimals according to its parameter kind.
-            m_SlopRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeR, 3, SLOPType.E_SLOP_SLOPE_TYPE);
-            m_SlopGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeG, 3, SLOPType.E_SLOP_SLOPE_TYPE);
-            m_SlopBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeB, 3, SLOPType.E_SLOP_SLOPE_TYPE);
-            m_SlopMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeM, 3, SLOPType.E_SLOP_SLOPE_TYPE);
+            m_SlopRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeR, 3, SLOPType.SLOP);
+            m_SlopGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeG, 3, SLOPType.SLOP);
+            m_SlopBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeB, 3, SLOPType.SLOP);
+            m_SlopMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.SlopeM, 3, SLOPType.SLOP);
 
-            m_LiftRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftR,3,SLOPType.E_SLOP_LIFT_TYPE);
-            m_LiftGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftG, 3, SLOPType.E_SLOP_LIFT_TYPE);
-            m_LiftBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftB, 3, SLOPType.E_SLOP_LIFT_TYPE);
-            m_LiftMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftM, 3, SLOPType.E_SLOP_LIFT_TYPE);
+            m_LiftRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftR,3,SLOPType.LIFT);
+            m_LiftGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftG, 3, SLOPType.LIFT);
+            m_LiftBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftB, 3, SLOPType.LIFT);
+            m_LiftMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.LiftM, 3, SLOPType.LIFT);
 
-            m_OffsetRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetR, 3, SLOPType.E_SLOP_OFFSET_TYPE);
-            m_OffsetGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetG, 3, SLOPType.E_SLOP_OFFSET_TYPE);
-            m_OffsetBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetB, 3, SLOPType.E_SLOP_OFFSET_TYPE);
-            m_OffsetMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetM, 3, SLOPType.E_SLOP_OFFSET_TYPE);
+            m_OffsetRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetR, 3, SLOPType.OFFSET);
+            m_OffsetGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetG, 3, SLOPType.OFFSET);
+            m_OffsetBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetB, 3, SLOPType.OFFSET);
+            m_OffsetMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.OffsetM, 3, SLOPType.OFFSET);
 
-            m_PowerRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerR, 3, SLOPType.E_SLOP_POWER_TYPE);
-            m_PowerGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerG, 3, SLOPType.E_SLOP_POWER_TYPE);
-            m_PowerBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerB, 3, SLOPType.E_SLOP_POWER_TYPE);
-            m_PowerMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerM, 3, SLOPType.E_SLOP_POWER_TYPE);
+            m_PowerRBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerR, 3, SLOPType.POWER);
+            m_PowerGBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerG, 3, SLOPType.POWER);
+            m_PowerBBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerB, 3, SLOPType.POWER);
+            m_PowerMBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.PowerM, 3, SLOPType.POWER);
 
-            m_SatEditBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.Saturation, 3, SLOPType.E_SLOP_SATURATION_TYPE);
+            m_SatEditBtn.ParamValue = UIStudioUtility.FloatValueToUIStringCDL(typeStruct.Saturation, 3, SLOPType.SATURATION);
             // The saturation button also gets the raw float, bounded in the designer by
             // MaxSatValue 2.
             m_SatEditBtn.SatValue = typeStruct.Saturation;
@@ -1297,119 +1297,119 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
         /// </summary>
         private void m_SlopRBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Slope_R);
+            SwitchCDLEditPanel(CDLParaType.CDL_SLOP_R);
         }
         /// <summary>
         /// cdl switch to Slope G edit mode
         /// </summary>
         private void m_SlopGBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Slope_G);
+            SwitchCDLEditPanel(CDLParaType.CDL_SLOP_G);
         }
         /// <summary>
         /// cdl switch to Slope B edit mode
         /// </summary>
         private void m_SlopBBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Slope_B);
+            SwitchCDLEditPanel(CDLParaType.CDL_SLOP_B);
         }
         /// <summary>
         /// cdl switch to Offset R edit mode
         /// </summary>
         private void m_OffsetRBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Offset_R);
+            SwitchCDLEditPanel(CDLParaType.CDL_OFFSET_R);
         }
         /// <summary>
         /// cdl switch to Offset G edit mode
         /// </summary>
         private void m_OffsetGBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Offset_G);
+            SwitchCDLEditPanel(CDLParaType.CDL_OFFSET_G);
         }
         /// <summary>
         /// cdl switch to Offset B edit mode
         /// </summary>
         private void m_OffsetBBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Offset_B);
+            SwitchCDLEditPanel(CDLParaType.CDL_OFFSET_B);
         }
         /// <summary>
         /// cdl switch to Lift R edit mode
         /// </summary>
         private void m_LiftRBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Lift_R);
+            SwitchCDLEditPanel(CDLParaType.CDL_LIFT_R);
         }
         /// <summary>
         /// cdl switch to Lift G edit mode
         /// </summary>
         private void m_LiftGBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Lift_G);
+            SwitchCDLEditPanel(CDLParaType.CDL_LIFT_G);
         }
         /// <summary>
         /// cdl switch to Lift B edit mode
         /// </summary>
         private void m_LiftBBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Lift_B);
+            SwitchCDLEditPanel(CDLParaType.CDL_LIFT_B);
         }
         /// <summary>
         /// cdl switch to Power R edit mode
         /// </summary>
         private void m_PowerRBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Power_R);
+            SwitchCDLEditPanel(CDLParaType.CDL_POWER_R);
         }
         /// <summary>
         /// cdl switch to Power G edit mode
         /// </summary>
         private void m_PowerGBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Power_G);
+            SwitchCDLEditPanel(CDLParaType.CDL_POWER_G);
         }
         /// <summary>
         /// cdl switch to Power B edit mode
         /// </summary>
         private void m_PowerBBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Power_B);
+            SwitchCDLEditPanel(CDLParaType.CDL_POWER_B);
         }
         /// <summary>
         /// cdl switch to Slope M edit mode
         /// </summary>
         private void m_SlopMBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Slope_M);
+            SwitchCDLEditPanel(CDLParaType.CDL_SLOP_M);
         }
         /// <summary>
         /// cdl switch to Offset M edit mode
         /// </summary>
         private void m_OffsetMBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Offset_M);
+            SwitchCDLEditPanel(CDLParaType.CDL_OFFSET_M);
         }
         /// <summary>
         /// cdl switch to Lift M edit mode
         /// </summary>
         private void m_LiftMBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Lift_M);
+            SwitchCDLEditPanel(CDLParaType.CDL_LIFT_M);
         }
         /// <summary>
         /// cdl switch to Power M edit mode
         /// </summary>
         private void m_PowerMBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Power_M);
+            SwitchCDLEditPanel(CDLParaType.CDL_POWER_M);
         }
         /// <summary>
         /// cdl switch to Saturation edit mode
         /// </summary>
         private void m_SatEditBtn_Click(object sender, EventArgs e)
         {
-            SwitchCDLEditPanel(CDLParaType.Type_Saturation);
+            SwitchCDLEditPanel(CDLParaType.CDL_SATURATION);
         }
         #endregion
         #region Events
@@ -1476,7 +1476,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             switch (m_SlogToCb.SelectedIndex)
             {
                 case 0: m_SLogState = SLogState.SceneLinear; break;
-                case 1: m_SLogState = SLogState.Cineon; break;
+                case 1: m_SLogState = SLogState.CineonLog; break;
                 case 2: m_SLogState = SLogState.SLog; break;
             }
 

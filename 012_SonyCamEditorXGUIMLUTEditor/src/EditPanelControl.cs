@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Sony.CamEditor.GUI.CommonLib.Command;
-using Sony.CamEditor.GUI.CommonLib.Command.CommandLine_ReqRes;
 
 
 namespace Sony.CamEditorX.GUI.MLUTEditor

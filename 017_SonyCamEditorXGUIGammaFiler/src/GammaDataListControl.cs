@@ -9,7 +9,7 @@ using System.Security.Permissions;
 using Sony.CamEditor.CppWrapper;  //CfeWrapperI
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer;
-using Sony.CamEditorX.ImportCeFiles;
+using PropertyServicerI = Sony.CamEditorX.Control.PropertyServicer.Warning;
 using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
 
 namespace Sony.CamEditorX.GUI.GammaFiler

@@ -8,7 +8,6 @@ namespace Sony.CamEditorX.GUI.GammaFiler
     using Sony.CamEditor.GUI.UIStudio;
     using SpecialBox;
     using CFE = System.IntPtr;
-    using Sony.CamEditor.GUI.PropertyServer;
 
     /// <summary>
     /// UserTable control.

@@ -817,7 +817,7 @@ namespace Sony.CamEditor.GUI.UIStudio
                         area = new Rectangle((int)pf1.X, (int)pf1.Y - m_YLength,
                             0 + m_CoordinateArea.Width, 0 + m_CoordinateArea.Height + 1);
                     }
-                    else if (Status.Off == m_CT.CurveStatus)
+                    else if (Status.Normal == m_CT.CurveStatus)
                     {
                         area = m_CoordinateArea;
                     }

@@ -32,7 +32,7 @@ namespace Sony.CamEditor.GUI.UIStudio
         /// <summary>
         /// Default quadrant index
         /// </summary>
-        private readonly QuadrantIndex default_quad = QuadrantIndex.BottomRight;
+        private readonly QuadrantIndex default_quad = QuadrantIndex.FORTH_QUAD;
 
         /// <summary>
         /// default proportion of x

@@ -49,27 +49,27 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
         {
             switch (m_DminDmaxChangedItem)
             {
-                case ChangedItem.CHANGE_DMINMAX_ReflectDmin:
-                    ProcessValueInput(m_ReflectionDminTB, m_ReflectionDmin, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_ReflectDmin);
+                case ChangedItem.MLUT_DMINMAX_REFLCTMIN:
+                    ProcessValueInput(m_ReflectionDminTB, m_ReflectionDmin, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_REFLCTMIN);
                     break;
-                case ChangedItem.CHANGE_DMINMAX_ReflectDmax:
-                    ProcessValueInput(m_ReflectionDmaxTB, m_ReflectionDmax, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_ReflectDmax);
+                case ChangedItem.MLUT_DMINMAX_REFLCTMAX:
+                    ProcessValueInput(m_ReflectionDmaxTB, m_ReflectionDmax, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_REFLCTMAX);
                     break;
-                case ChangedItem.CHANGE_DMINMAX_XDmax:
-                    ProcessValueInput(m_VideoIPDmaxTB, m_VideoIPDmax, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_XDmax);
+                case ChangedItem.MLUT_DMINMAX_VIDEOMAX:
+                    ProcessValueInput(m_VideoIPDmaxTB, m_VideoIPDmax, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_VIDEOMAX);
                     break;
-                case ChangedItem.CHANGE_DMINMAX_XDmin:
-                    ProcessValueInput(m_VideoIPDminTB, m_VideoIPDmin, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_XDmin);
+                case ChangedItem.MLUT_DMINMAX_VIDEOMIN:
+                    ProcessValueInput(m_VideoIPDminTB, m_VideoIPDmin, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_VIDEOMIN);
                     break;
-                case ChangedItem.CHANGE_DMINMAX_CodeDmax:
-                    ProcessValueInput(m_CodeValueDmaxTB, m_CodeValueDmax, m_TextLen2, m_DecLen2, ChangedItem.CHANGE_DMINMAX_CodeDmax);
+                case ChangedItem.MLUT_DMINMAX_CODEVMAX:
+                    ProcessValueInput(m_CodeValueDmaxTB, m_CodeValueDmax, m_TextLen2, m_DecLen2, ChangedItem.MLUT_DMINMAX_CODEVMAX);
                     break;
-                case ChangedItem.CHANGE_DMINMAX_CodeDmin:
-                    ProcessValueInput(m_CodeValueDminTB, m_CodeValueDmin, m_TextLen2, m_DecLen2, ChangedItem.CHANGE_DMINMAX_CodeDmin);
+                case ChangedItem.MLUT_DMINMAX_CODEVMIN:
+                    ProcessValueInput(m_CodeValueDminTB, m_CodeValueDmin, m_TextLen2, m_DecLen2, ChangedItem.MLUT_DMINMAX_CODEVMIN);
                     break;
             }
             // Cleared so that a later Enter with no new Leave does not send the same field again.
-            m_DminDmaxChangedItem = ChangedItem.EMPTY_ITEM;
+            m_DminDmaxChangedItem = ChangedItem.ForFoxCop;
         }
 
         private void m_VideoIPDminTB_Enter(object sender, EventArgs e)
@@ -135,32 +135,32 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
         /// </summary>
         private void m_VideoIPDminTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_XDmin;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_VIDEOMIN;
         }
 
         private void m_VideoIPDmaxTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_XDmax;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_VIDEOMAX;
         }
 
         private void m_ReflectionDminTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_ReflectDmin;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_REFLCTMIN;
         }
 
         private void m_ReflectionDmaxTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_ReflectDmax;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_REFLCTMAX;
         }
 
         private void m_CodeValueDminTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_CodeDmin;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_CODEVMIN;
         }
 
         private void m_CodeValueDmaxTB_Leave(object sender, EventArgs e)
         {
-            m_DminDmaxChangedItem = ChangedItem.CHANGE_DMINMAX_CodeDmax;
+            m_DminDmaxChangedItem = ChangedItem.MLUT_DMINMAX_CODEVMAX;
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             {
                 bitDepth = 12;
             }
-            CfeWrapper.AdjustMLUTDminDmaxByName_Method(m_CfePtr, m_MlutName, ChangedItem.CHANGE_DMINMAX_BitDepth, (double)bitDepth);
+            CfeWrapper.AdjustMLUTDminDmaxByName_Method(m_CfePtr, m_MlutName, ChangedItem.MLUT_DMINMAX_BITDEPTH, (double)bitDepth);
             ReloadDminMaxSettings();
         }
 
@@ -188,7 +188,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_VideoIPDminTB, m_VideoIPDmin, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_XDmin);
+                ProcessValueInput(m_VideoIPDminTB, m_VideoIPDmin, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_VIDEOMIN);
             }
             else
             {
@@ -223,7 +223,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_VideoIPDmaxTB, m_VideoIPDmax, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_XDmax);
+                ProcessValueInput(m_VideoIPDmaxTB, m_VideoIPDmax, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_VIDEOMAX);
             }
             else
             {
@@ -254,7 +254,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_ReflectionDminTB, m_ReflectionDmin, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_ReflectDmin);
+                ProcessValueInput(m_ReflectionDminTB, m_ReflectionDmin, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_REFLCTMIN);
             }
             else
             {
@@ -285,7 +285,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_ReflectionDmaxTB, m_ReflectionDmax, m_TextLen1, m_DecLen1, ChangedItem.CHANGE_DMINMAX_ReflectDmax);
+                ProcessValueInput(m_ReflectionDmaxTB, m_ReflectionDmax, m_TextLen1, m_DecLen1, ChangedItem.MLUT_DMINMAX_REFLCTMAX);
             }
             else
             {
@@ -316,7 +316,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_CodeValueDminTB, m_CodeValueDmin, m_TextLen2, m_DecLen2, ChangedItem.CHANGE_DMINMAX_CodeDmin);
+                ProcessValueInput(m_CodeValueDminTB, m_CodeValueDmin, m_TextLen2, m_DecLen2, ChangedItem.MLUT_DMINMAX_CODEVMIN);
             }
             else
             {
@@ -343,7 +343,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Return)
             {
-                ProcessValueInput(m_CodeValueDmaxTB, m_CodeValueDmax, m_TextLen2, m_DecLen2, ChangedItem.CHANGE_DMINMAX_CodeDmax);
+                ProcessValueInput(m_CodeValueDmaxTB, m_CodeValueDmax, m_TextLen2, m_DecLen2, ChangedItem.MLUT_DMINMAX_CODEVMAX);
             }
             else
             {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using Sony.CamEditorX.GUI.GuiLib;
-using Sony.CamEditorX.Utility;
 
 namespace ImportLibraryButton
 {

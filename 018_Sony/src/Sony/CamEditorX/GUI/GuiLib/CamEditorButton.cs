@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Sony.CamEditorX.Util;
-using Sony.CamEditorX.Util.layout.constants;
 
 namespace Sony.CamEditorX.GUI.GuiLib
 {

@@ -16,7 +16,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
     public class DrangeButton : CamEditorButton
     {
         private IContainer components;
-        private CursorState m_DispCursor = CursorState.NormalState;
+        private CursorState m_DispCursor = CursorState.NoPointSelectedArea;
         private ImageList m_ImageList;
         private bool m_IsApproached;
         private bool m_IsSelected;
@@ -110,11 +110,11 @@ namespace Sony.CamEditorX.GUI.GuiLib
                 CursorState state = value;
                 switch (state)
                 {
-                    case CursorState.ZoominState:
+                    case CursorState.ZoomIn:
                         base.Cursor = this.m_ZoomInCursor;
                         return;
 
-                    case CursorState.ZoomoutState:
+                    case CursorState.ZoomOut:
                         base.Cursor = this.m_ZoomOutCursor;
                         return;
                 }

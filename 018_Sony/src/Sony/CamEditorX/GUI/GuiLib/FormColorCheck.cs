@@ -33,7 +33,19 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// <summary>
         /// Fill
         /// </summary>
-        Fill
+        Fill,
+        /// <summary>Look-and-feel styles of the panels and toolbars: drawn like any style other than LeftBottom.</summary>
+        Blue = 7,
+        NormalStyle = 8,
+        PanelCaptionStyle = 9,
+        SIMPLE = 10,
+        ToolBar = 11,
+        Flat = 12,
+        ListView = 13,
+        MainPanel = 14,
+        SubPanel = 15,
+        NONE = 16,
+        MainFormToolBar = 17
     }
     /// <summary>
     /// Control Border.
@@ -47,6 +59,10 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// <summary>
         /// Has Border.
         /// </summary>
-        HasBorder
+        HasBorder,
+        /// <summary>Border on the top edge only (009 NetWorkPanelX); CamEditorPanel draws a border only for HasBorder.</summary>
+        Top = 2,
+        /// <summary>Border of a closable panel (008 GammaEditorXPanel); CamEditorPanel draws a border only for HasBorder.</summary>
+        CloseShow = 3
     }
 }

@@ -18,6 +18,10 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// <summary>
         /// Triangle.
         /// </summary>
-        Triangle
+        Triangle,
+        /// <summary>Prompt for a slope problem (008 GammaEditorXPanel).</summary>
+        RedBack = 3,
+        /// <summary>Prompt for a max-point problem (008 GammaEditorXPanel).</summary>
+        YellowBack = 4
     }
 }

@@ -20,7 +20,7 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
         /// Starts disconnected, so the button shows the disabled image until a caller reports a
         /// working connection.
         /// </summary>
-        private FTPConnection m_NetworkStatus = FTPConnection.LCKWVA_ERROR_DISCONNECT;
+        private FTPConnection m_NetworkStatus = FTPConnection.DisConnected;
         public FTPConnection Status
         {
             set
@@ -36,7 +36,7 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
             }
         }
 
-        private CAMERAMLUTSTATE m_CameraMlutState = CAMERAMLUTSTATE.MLUT_ERROR;
+        private CAMERAMLUTSTATE m_CameraMlutState = CAMERAMLUTSTATE.DISABLE;
 
         public CAMERAMLUTSTATE CameraMlutState
         {
@@ -81,14 +81,14 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
             // mouse event redraws.
             if (this.m_IconChangeAble)
             {
-                if (FTPConnection.LCKWVA_ERROR_NONE == this.m_NetworkStatus)
+                if (FTPConnection.Connected == this.m_NetworkStatus)
                 {
                     switch (this.m_CameraMlutState)
                     {
-                        case CAMERAMLUTSTATE.MLUT_ON:
+                        case CAMERAMLUTSTATE.ON:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-ON_normal");
                             break;
-                        case CAMERAMLUTSTATE.MLUT_OFF:
+                        case CAMERAMLUTSTATE.OFF:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-OFF_normal");
                             break;
                         default:
@@ -118,14 +118,14 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
         {
             if (MouseButtons.Left == mevent.Button)
             {
-                if (FTPConnection.LCKWVA_ERROR_NONE == this.m_NetworkStatus)
+                if (FTPConnection.Connected == this.m_NetworkStatus)
                 {
                     switch (this.m_CameraMlutState)
                     {
-                        case CAMERAMLUTSTATE.MLUT_ON:
+                        case CAMERAMLUTSTATE.ON:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-ON_push");
                             break;
-                        case CAMERAMLUTSTATE.MLUT_OFF:
+                        case CAMERAMLUTSTATE.OFF:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-OFF_push");
                             break;
                         default:
@@ -149,14 +149,14 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
         {
             if (MouseButtons.Left == mevent.Button)
             {
-                if (FTPConnection.LCKWVA_ERROR_NONE == this.m_NetworkStatus)
+                if (FTPConnection.Connected == this.m_NetworkStatus)
                 {
                     switch (this.m_CameraMlutState)
                     {
-                        case CAMERAMLUTSTATE.MLUT_ON:
+                        case CAMERAMLUTSTATE.ON:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-ON_normal");
                             break;
-                        case CAMERAMLUTSTATE.MLUT_OFF:
+                        case CAMERAMLUTSTATE.OFF:
                             this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-OFF_normal");
                             break;
                         default:
@@ -201,14 +201,14 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
         {
             // Hover takes over the image, so status updates are ignored until the mouse leaves.
             this.m_IconChangeAble = false;
-            if (FTPConnection.LCKWVA_ERROR_NONE == this.m_NetworkStatus)
+            if (FTPConnection.Connected == this.m_NetworkStatus)
             {
                 switch (this.m_CameraMlutState)
                 {
-                    case CAMERAMLUTSTATE.MLUT_ON:
+                    case CAMERAMLUTSTATE.ON:
                         this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-ON_mouseover");
                         break;
-                    case CAMERAMLUTSTATE.MLUT_OFF:
+                    case CAMERAMLUTSTATE.OFF:
                         this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-OFF_mouseover");
                         break;
                     default:
@@ -225,14 +225,14 @@ namespace Sony.CamEditorX.GUI.GuiLib.Button_Resources
 
         protected override void OnMouseLeave(EventArgs e)
         {
-            if (FTPConnection.LCKWVA_ERROR_NONE == this.m_NetworkStatus)
+            if (FTPConnection.Connected == this.m_NetworkStatus)
             {
                 switch (this.m_CameraMlutState)
                 {
-                    case CAMERAMLUTSTATE.MLUT_ON:
+                    case CAMERAMLUTSTATE.ON:
                         this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-ON_normal");
                         break;
-                    case CAMERAMLUTSTATE.MLUT_OFF:
+                    case CAMERAMLUTSTATE.OFF:
                         this.BackgroundImage = (Image)this.m_MyResources.GetObject("btn_MonitorLUT-OFF_normal");
                         break;
                     default:

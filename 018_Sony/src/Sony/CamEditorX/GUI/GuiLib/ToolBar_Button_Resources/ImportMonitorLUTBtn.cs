@@ -1,4 +1,3 @@
-using Sony.CamEditorX.Util;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -10,7 +10,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
     /// Toolbar whose visible area is cut to a rectangle inset from its edges by the top, bottom and
     /// side margins below.
     /// </summary>
-    public class CamEditorToolBarX : ToolStrip
+    public class CamEditorToolBar : ToolStrip
     {
         private System.ComponentModel.IContainer components;
         private GraphicsPath FormPath;
@@ -40,10 +40,10 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CamEditorToolBarX));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CamEditorToolBar));
             this.SuspendLayout();
             // 
-            // CamEditorToolBarX
+            // CamEditorToolBar
             //
             this.AutoSize = false;
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
@@ -83,7 +83,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// The path is built before InitializeComponent sets the 606x27 size, so the first region
         /// uses the default size; OnSizeChanged then recalculates it.
         /// </summary>
-        public CamEditorToolBarX()
+        public CamEditorToolBar()
         {
             FormPath = new GraphicsPath();
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);

@@ -1,0 +1,4 @@
+// Network module (helper N4). Skeleton: fill in.
+#include "engine.h"
+
+void NetShutdown(NetModel& n) { /* skeleton: no threads yet */ }

@@ -1,0 +1,71 @@
+using System.IO;
+using System.Windows.Forms;
+using Sony.CamEditor.GUI.UIStudio;
+using Sony.CamEditorX.Control.PropertyServicer.Warning;
+using Xunit;
+using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CamEditorX.Tests
+{
+    /// <summary>
+    /// The message catalogue and the UIStudio rules that the jobs rest on.
+    /// </summary>
+    [Collection("UI")]
+    public class UIStudioTests
+    {
+        public UIStudioTests()
+        {
+            TestInstall.Ensure();
+        }
+
+        [Fact]
+        public void CatalogueLooksUpKnownKeyAndReturnsMissingKeyAsItIs()
+        {
+            UIStudioUtility.LanguageName = "en-US";
+            Assert.Equal("The file has already been opened.", Service.GetMessageString("TheFileHasBeenOpened"));
+            Assert.Equal("NoSuchKey", Service.GetMessageString("NoSuchKey"));
+        }
+
+        [Fact]
+        public void CatalogueReadsTheJapaneseFileOnlyForJapanese()
+        {
+            string file = Path.Combine(UIStudioUtility.ApplicationStartupPath, "CvpFileEditorWarning_ja-JP.xml");
+            bool shipped = File.Exists(file);
+            string saved = shipped ? File.ReadAllText(file) : null;
+            File.WriteAllText(file, "<Warnings><Message Key=\"Warning\">JA</Message></Warnings>");
+            try
+            {
+                UIStudioUtility.LanguageName = "ja-JP";
+                Assert.Equal("JA", Service.GetMessageString("Warning"));
+                UIStudioUtility.LanguageName = "zh-CN";
+                Assert.Equal("Warning", Service.GetMessageString("Warning"));
+            }
+            finally
+            {
+                UIStudioUtility.LanguageName = "en-US";
+                if (shipped) File.WriteAllText(file, saved); else File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MessageBoxReturnsTheButtonPressed()
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is MessageBox)
+                    {
+                        timer.Stop();
+                        ((IButtonControl)form.CancelButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            Assert.Equal(DialogResult.No, MessageBox.Show("Delete?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
+        }
+    }
+}

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
@@ -66,6 +68,28 @@ namespace CamEditorX.Tests
             };
             timer.Start();
             Assert.Equal(DialogResult.No, MessageBox.Show("Delete?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
+        }
+    
+        [Fact]
+        public void PasteRenameCleansTheNameAndRefusesTakenOrBlankNames()
+        {
+            using (PasteRename dialog = new PasteRename("old"))
+            {
+                dialog.IsGroup = false;
+                dialog.NameList = new ArrayList { "Gamma1" };
+                TextBox box = (TextBox)typeof(PasteRename).GetField("m_RenameTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Button ok = (Button)typeof(PasteRename).GetField("m_OKBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+
+                box.Text = ".Ga*mma/2";
+                Assert.Equal("Gamma2", dialog.ItemName);
+                Assert.True(ok.Enabled);
+
+                box.Text = " gamma1 ";
+                Assert.False(ok.Enabled);
+
+                box.Text = "   ";
+                Assert.False(ok.Enabled);
+            }
         }
     }
 }

@@ -7,6 +7,10 @@ namespace Sony.CamEditor.GUI.UIStudio
 	{
 		NewGammaData,
 		ComposeRGB,
-		NoCommand
+		NoCommand,
+		/// <summary>
+		/// The draw panel switched the minus part of the graph on or off.
+		/// </summary>
+		UpdateZoomManagerDrawManesFlag = 3,
 	}
 }

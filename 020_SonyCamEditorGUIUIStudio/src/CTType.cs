@@ -8,5 +8,6 @@ namespace Sony.CamEditor.GUI.UIStudio
 		None = 0,
 		DrawZoon = 1,
 		ZoomManager = 2,
+		RABT_TYPE = 3,
 	}
 }

@@ -11,6 +11,17 @@ namespace Sony.CamEditor.GUI.UIStudio
 		ModifyMaxYWithY		= 3,
 		MoveCurve			= 4,
 		PrepareMoveCurve	= 5,
-		Error				= 6
+		Error				= 6,
+		/// <summary>
+		/// Further editing states kept by the GUI.
+		/// </summary>
+		acMovePoint = 7,
+		acMovePointInNormal = 8,
+		CMS_MoveEndPoint = 9,
+		CMS_MoveStartPoint = 10,
+		HCGModified = 11,
+		RGBModified = 12,
+		MatrixModify = 13,
+		ADD_SELCT_POINT = 14,
 	}
 }

@@ -20,6 +20,7 @@ namespace Sony.CamEditor.GUI.UIStudio
         private PictureBox m_IconBox;
         private Label m_TextLabel;
         private FlowLayoutPanel m_ButtonPanel;
+        private int m_MaxTextWidth;
 
         #endregion
 
@@ -34,24 +35,19 @@ namespace Sony.CamEditor.GUI.UIStudio
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.Padding = new Padding(12);
+            this.StartPosition = FormStartPosition.CenterScreen;
 
             this.m_IconBox = new PictureBox();
             this.m_IconBox.Size = new Size(32, 32);
             this.m_IconBox.Location = new Point(12, 12);
 
             this.m_TextLabel = new Label();
-            this.m_TextLabel.AutoSize = true;
-            this.m_TextLabel.MaximumSize = new Size(MAX_TEXT_WIDTH, 0);
-            this.m_TextLabel.Location = new Point(56, 20);
+            this.m_TextLabel.Location = new Point(56, 12);
 
             this.m_ButtonPanel = new FlowLayoutPanel();
-            this.m_ButtonPanel.AutoSize = true;
             this.m_ButtonPanel.FlowDirection = FlowDirection.RightToLeft;
             this.m_ButtonPanel.WrapContents = false;
+            this.m_MaxTextWidth = MAX_TEXT_WIDTH;
 
             this.Controls.Add(this.m_IconBox);
             this.Controls.Add(this.m_TextLabel);
@@ -113,8 +109,8 @@ namespace Sony.CamEditor.GUI.UIStudio
             this.Text = caption;
             this.m_TextLabel.Text = text;
             this.m_IconBox.Image = IconOf(icon);
-            this.m_IconBox.Visible = (this.m_IconBox.Image != null);
-            if (!this.m_IconBox.Visible)
+            this.m_IconBox.Visible = (null != this.m_IconBox.Image);
+            if (null == this.m_IconBox.Image)
             {
                 this.m_TextLabel.Left = 12;
             }
@@ -135,7 +131,14 @@ namespace Sony.CamEditor.GUI.UIStudio
                     this.CancelButton = button;
                 }
             }
-            this.m_ButtonPanel.Location = new Point(12, Math.Max(this.m_TextLabel.Bottom, this.m_IconBox.Bottom) + 16);
+            this.ActiveControl = (Control)this.AcceptButton;
+            Size textSize = TextRenderer.MeasureText(text, this.m_TextLabel.Font, new Size(this.m_MaxTextWidth, 0), TextFormatFlags.WordBreak);
+            this.m_TextLabel.Size = new Size(textSize.Width + 4, Math.Max(textSize.Height, 32));
+            int buttonsWidth = results.Length * 81 + 6;
+            int width = Math.Max(this.m_TextLabel.Right + 12, buttonsWidth + 24);
+            this.m_ButtonPanel.Size = new Size(buttonsWidth, 32);
+            this.m_ButtonPanel.Location = new Point(width - buttonsWidth - 12, Math.Max(this.m_TextLabel.Bottom, this.m_IconBox.Bottom) + 12);
+            this.ClientSize = new Size(width, this.m_ButtonPanel.Bottom + 8);
             return this.ShowDialog(owner);
         }
 
@@ -182,11 +185,12 @@ namespace Sony.CamEditor.GUI.UIStudio
         }
 
         /// <summary>
-        /// Lets a derived box change how wide the message may grow.
+        /// How wide the message may grow before it wraps.
         /// </summary>
-        protected Label TextLabel
+        protected int MaxTextWidth
         {
-            get { return this.m_TextLabel; }
+            get { return this.m_MaxTextWidth; }
+            set { this.m_MaxTextWidth = value; }
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace Sony.CamEditor.GUI.UIStudio
         {
             using (MessageBoxB box = new MessageBoxB())
             {
-                box.TextLabel.MaximumSize = new Size(Screen.PrimaryScreen.WorkingArea.Width - 100, 0);
+                box.MaxTextWidth = Screen.PrimaryScreen.WorkingArea.Width - 100;
                 return box.ShowBox(null, text, caption, buttons, icon);
             }
         }

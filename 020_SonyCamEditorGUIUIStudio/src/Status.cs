@@ -23,6 +23,13 @@ namespace Sony.CamEditor.GUI.UIStudio
 		/// <summary>
 		/// Represents logarithmic scale for the plot in both dimensions.
 		/// </summary>
-		Log
+		Log,
+		/// <summary>
+		/// Other scale states of the curve graph.
+		/// </summary>
+		acHigh = 4,
+		acMiddle = 5,
+		acLow = 6,
+		ParametricCurve = 7,
 	}
 }

@@ -34,15 +34,15 @@ namespace Sony.CamEditor.GUI.CamEditorX
         private const string m_ManualName   = "CvpFileEditor_Manual.pdf";
         private const string OPENFILEFILTER = "All Files(*.ce2;*.cfe)|*.ce2;*.cfe" + "|CE2 Files(*.ce2)|*.ce2" + "|CFE Files (*.cfe)|*.cfe";
 
-        private const string Flg_CamEditorX = "CamEditorX";
+        internal const string Flg_CamEditorX = "CamEditorX";
         private const string OPENCE2FILEMSG = "Open CE2 file";
         private const string SAVECE2FILEMSG = "Save CE2 file";
         private const string SAVEASCE2FILEMSG = "Save as CE2 file";
         private const string CONNECTBTNMSG = "Connect";
 
         // for multiple starts
-        private const Int32 Flg_V0FFF       = 4095;           // 2 ^ 12 - 1
-        private const int   WM_COPYDATA     = 0x004A;
+        internal const Int32 Flg_V0FFF      = 4095;           // 2 ^ 12 - 1
+        internal const int  WM_COPYDATA     = 0x004A;
         private const int   WM_HOTKEY       = 0x0312;
         private const int WM_MDIACTIVATE    = 0x0222;
         #endregion
@@ -211,43 +211,43 @@ namespace Sony.CamEditor.GUI.CamEditorX
             {
                 switch (m)
                 {
-                    case HotKeyType.Save:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.S);
+                    case HotKeyType.CTRL_S:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.S);
                         break;
-                    case HotKeyType.Open:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.O);
+                    case HotKeyType.CTRL_O:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.O);
                         break;
-                    case HotKeyType.Undo:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.Z);
+                    case HotKeyType.CTRL_Z:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.Z);
                         break;
-                    case HotKeyType.Redo:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.Y);
+                    case HotKeyType.CTRL_Y:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.Y);
                         break;
-                    case HotKeyType.Print:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.P);
+                    case HotKeyType.CTRL_P:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.P);
                         break;
-                    case HotKeyType.New:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.N);
+                    case HotKeyType.CTRL_N:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.N);
                         break;
-                    case HotKeyType.Plus:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.Oemplus);
+                    case HotKeyType.CTRL_In:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.Oemplus);
                         break;
-                    case HotKeyType.NumPadPlus:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.Add);
+                    case HotKeyType.CTRL_SIn:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.Add);
                         break;
-                    case HotKeyType.Minus:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.OemMinus);
+                    case HotKeyType.CTRL_Out:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.OemMinus);
                         break;
-                    case HotKeyType.NumPadMinus:
-                        _register.Register(m, SpecialKey.Ctrl, Keys.Subtract);
+                    case HotKeyType.CTRL_SOut:
+                        _register.Register(m, SpecialKey.MOD_CONTROL, Keys.Subtract);
                         break;
-                    case HotKeyType.Close:
-                        _register.Register(m, SpecialKey.Alt, Keys.F4);
+                    case HotKeyType.ALT_F4:
+                        _register.Register(m, SpecialKey.MOD_ALT, Keys.F4);
                         break;
-                    case HotKeyType.CloseDocument:
-                        _register.Register(m, SpecialKey.Alt, Keys.W);
+                    case HotKeyType.ALT_W:
+                        _register.Register(m, SpecialKey.MOD_ALT, Keys.W);
                         break;
-                    case HotKeyType.F5:
+                    case HotKeyType.NONE_F5:
                         RegisterF5AsHotKey();
                         break;
                 }
@@ -261,7 +261,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
         [Conditional("TRACE")]
         private void RegisterF5AsHotKey()
         {
-            _register.Register(HotKeyType.F5, SpecialKey.None, Keys.F5);
+            _register.Register(HotKeyType.NONE_F5, SpecialKey.None, Keys.F5);
         }
         /// <summary>
         /// Under the same Conditional rule as RegisterF5AsHotKey, this is only called when TRACE is
@@ -270,7 +270,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
         [Conditional("TRACE")]
         private void UnregisterF5()
         {
-            _register.Unregister(HotKeyType.F5);
+            _register.Unregister(HotKeyType.NONE_F5);
         }
 
         private void UnregisterHotKeys()
@@ -282,7 +282,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             {
                 switch (m)
                 {
-                    case HotKeyType.F5:
+                    case HotKeyType.NONE_F5:
                         UnregisterF5();
                         break;
                     default:
@@ -529,7 +529,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             this.m_ConnectToCamera.FlatAppearance.BorderSize = 0;
             this.m_ConnectToCamera.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.m_ConnectToCamera.Name = "m_ConnectToCamera";
-            this.m_ConnectToCamera.Status = Sony.CamEditor.GUI.UIStudio.FTPConnection.Disconnected;
+            this.m_ConnectToCamera.Status = Sony.CamEditor.GUI.UIStudio.FTPConnection.DisConnected;
             this.m_ConnectToCamera.TabStop = false;
             this.m_ToolTip.SetToolTip(this.m_ConnectToCamera, resources.GetString("m_ConnectToCamera.ToolTip"));
             this.m_ConnectToCamera.UseVisualStyleBackColor = false;
@@ -1038,7 +1038,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
                     HotKeyType hotKeyType = (HotKeyType)m.WParam.ToInt32();
                     switch (hotKeyType)
                     {
-                        case HotKeyType.New:
+                        case HotKeyType.CTRL_N:
                             // New and Open are ignored while the manager reports a print click.
                             // Open menus of both this form and the active child are closed first,
                             // so no dropdown stays over the dialog or new window.
@@ -1052,7 +1052,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
                                 Newmenu_Click(null, null);
                             }
                             break;
-                        case HotKeyType.Open:
+                        case HotKeyType.CTRL_O:
                             if (!_manager.IsPrintClick())
                             {
                                 HideMainFormMenu();
@@ -1063,10 +1063,10 @@ namespace Sony.CamEditor.GUI.CamEditorX
                                 Openmenu_Click(null, null);
                             }
                             break;
-                        case HotKeyType.Close:
+                        case HotKeyType.ALT_F4:
                             this.Close();
                             break;
-                        case HotKeyType.CloseDocument:
+                        case HotKeyType.ALT_W:
                             // This shortcut opens the Window menu rather than closing a document.
                             // It rebuilds the list first because calling ShowDropDown directly
                             // does not raise DropDownOpening.

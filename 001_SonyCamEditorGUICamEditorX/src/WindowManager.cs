@@ -5,7 +5,7 @@ using System.IO;
 using System.Security.Permissions;
 using Sony.CamEditorX.Command;
 using Sony.CamEditorX.GUI.CFEFormX;
-using Sony.CamEditorX.Control.PropertyServicer;
+using PropertyServicer = Sony.CamEditorX.Control.PropertyServicer;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditor.CppWrapper;
 
@@ -313,7 +313,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
                         foreach (CFEFormX form in this.GetWindows(WindowType.CFEFormX) as WindowCollection)
                         {
                             formFilePath = form.FilePath;
-                            int indx = formFilePath.LastIndexOf("\\");
+                            int indx = formFilePath.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != indx)
                             {
                                 formFilePath = formFilePath.Substring(indx + 1);
@@ -458,7 +458,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             }
             else
             {
-                _container.ConnBtn.Status = FTPConnection.UnConnected;
+                _container.ConnBtn.Status = FTPConnection.DisConnected;
             }
         }
 
@@ -552,7 +552,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
                 if (m_ActiveCFEFormX != null && m_ActiveCFEFormX.Manager != null)
                 {
                     UIStudio.ReadOnlyFlag readOnlyFlag = m_ActiveCFEFormX.Manager.IsReadonly;
-                    if (UIStudio.ReadOnlyFlag.ReadOnly == readOnlyFlag)
+                    if (UIStudio.ReadOnlyFlag.OPENBYREADONLY == readOnlyFlag)
                     {
                         // Untitled (new) files show only the application name, because their path
                         // is a temporary file.
@@ -651,7 +651,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             if (m_ActiveCFEFormX != null && m_ActiveCFEFormX.Manager != null)
             {
                 UIStudio.ReadOnlyFlag readOnlyFlag = m_ActiveCFEFormX.Manager.IsReadonly;
-                if (UIStudio.ReadOnlyFlag.ReadOnly == readOnlyFlag)
+                if (UIStudio.ReadOnlyFlag.OPENBYREADONLY == readOnlyFlag)
                 {
                     if (!m_ActiveCFEFormX.NewCreated)
                     {
@@ -730,7 +730,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
                 foreach (CFEFormX form in _manager.GetWindows(WindowType.CFEFormX) as WindowCollection)
                 {
                     formFilePath = form.FilePath;
-                    int indx = formFilePath.LastIndexOf("\\");
+                    int indx = formFilePath.LastIndexOf(Path.DirectorySeparatorChar);
                     if (-1 != indx)
                     {
                         formFilePath = formFilePath.Substring(indx + 1);

@@ -20,7 +20,12 @@ namespace Sony.CamEditor.GUI.UIStudio
   NONE = 0,
   ON = 1,
   OFF = 2,
-  DISABLE = 3
+  DISABLE = 3,
+  /// <summary>
+  /// States the list views check for; the engine does not report them.
+  /// </summary>
+  INVALID = 4,
+  CDL_STATE_BUSY = 5
  }
 
  /// <summary>
@@ -62,7 +67,12 @@ namespace Sony.CamEditor.GUI.UIStudio
   QUANTELON = 3,
   QUANTELOFF = 2,
   CDLON = 1,
-  CDLOFF = 0
+  CDLOFF = 0,
+  /// <summary>
+  /// Toggles of the CDL on/off box (CDLPreviewPanel): disable the CDL, switch it off entirely.
+  /// </summary>
+  Monify_Cdl_Disabled = 4,
+  Monify_Off = 5
  };
 
  /// <summary>

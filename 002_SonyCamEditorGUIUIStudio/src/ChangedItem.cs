@@ -242,6 +242,24 @@ namespace Sony.CamEditor.GUI.UIStudio
 		MLUT_DMINMAX_CODEVMIN = 11010,
 		MLUT_DMINMAX_CODEVMAX = 11020,
 		MLUT_DMINMAX_BITDEPTH = 11030,
-		
+		/// <summary>
+		/// Point items without a fixed engine code: the engine moves the point selected by ProcessExistAdjPtMouseClicked.
+		/// </summary>
+		Changed_BlkGmL = 12010,
+		Changed_BlkGmS = 12020,
+		Changed_BlkOfsL = 12030,
+		Changed_BlkOfsS = 12040,
+		Changed_BlkSlpRatio = 12050,
+		Changed_CameraKnee = 12060,
+		Changed_KneePoint = 12070,
+		Changed_KneeSlope = 12080,
+		Changed_Origine = 12090,
+		Changed_WhtGmStL = 12100,
+		Changed_WhtGmStS = 12110,
+		BlackGammaBreakPoint = 12120,
+		BlackGammaLevelLimitPoint = 12130,
+		KneePoint = 12140,
+		SkinDTL = 12150,
+		SoftClipEndPoint = 12160,
 	}
 }

@@ -13,5 +13,9 @@ namespace Sony.CamEditor.GUI.UIStudio
         HDWF900	=	10230,
         HDCF950	=	10240,
         GENESIS	=	10250,
+        /// <summary>
+        /// Hue/saturation vectorscope; never a draw-zone status of the engine.
+        /// </summary>
+        HueSaturationVectscope = 10260,
     } 
 }

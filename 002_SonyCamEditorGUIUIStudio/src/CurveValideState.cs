@@ -11,5 +11,18 @@ namespace Sony.CamEditor.GUI.UIStudio
         OnePointLower = 3,
         MouseOutOfRange = 4,
         Error = 5,
+        /// <summary>
+        /// The maximum point went past its limit or onto another point.
+        /// </summary>
+        MaxPointExceed = 6,
+        MaxPointCollision = 7,
+        /// <summary>
+        /// The engine refused a value typed into the point boxes.
+        /// </summary>
+        NodeDataInputError = 8,
+        /// <summary>
+        /// The engine refused a point move.
+        /// </summary>
+        NodeDataModifyError = 9,
     }
 }

@@ -14,6 +14,12 @@ namespace Sony.CamEditor.GUI.UIStudio
         SATURATION_CONTRAST_SIDE = 11070,
         GAMMA_FLOATING_SIDE = 11080,
         SATURATION_CURVE = 11090,
+        /// <summary>
+        /// Several curves shown on the graph; camera-mark 8-bit and 3x3 modes. Not produced by the engine.
+        /// </summary>
+        CVSMULTICUREVE = 11110,
+        CAMARK_8BIT = 11120,
+        CAMARK_3X3 = 11130,
         
     }
 }

@@ -12,5 +12,10 @@ namespace Sony.CamEditor.GUI.UIStudio
         HDCF950 = 4,
         GENESIS = 5,
         SRW9000 = 6,
+        /// <summary>
+        /// SDTI device and the camera itself; not produced by the engine.
+        /// </summary>
+        SDTI = 7,
+        Camera = 8,
     }
 }

@@ -9,5 +9,13 @@ namespace Sony.CamEditor.GUI.UIStudio
         GammaFileV3 = 1,
         GammaFileV2 = 2,
         UnkownGammaFileVersion = -1,
+        /// <summary>
+        /// Version-1 (pre type-2 series) gamma; not produced by the engine.
+        /// </summary>
+        VER1 = 3,
+        /// <summary>
+        /// Plane gamma (third list icon); not produced by the engine.
+        /// </summary>
+        PLANE = 4,
     }
 }

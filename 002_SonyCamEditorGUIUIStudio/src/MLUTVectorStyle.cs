@@ -17,5 +17,17 @@ namespace Sony.CamEditor.GUI.UIStudio
         STYLE_MODEL21 = 11131,
         STYLE_MODEL41 = 11141,
         STYLE_MODEL51 = 11161,
+        /// <summary>
+        /// MLUT draw-zone states the stand-in engine never reports (012, 013, 014 callers).
+        /// </summary>
+        VectorStyle_ASCInvalid = 11171,
+        VectorStyle_ASCModTypeModified = 11181,
+        VectorStyle_ASCCameraGammaModified = 11191,
+        VectorStyle_ASCTypeAndGammaModified = 11201,
+        VECTOR_USER_GROUP = 11211,
+        SMT_NormalDelete = 11221,
+        SMT_MSDelete = 11231,
+        SMT_RGBDelta = 11241,
+        SMT_TransitLowLumi = 11251,
     }
  }

@@ -355,6 +355,42 @@ namespace Sony.CamEditor.GUI.UIStudio
    set { m_AdminMode = value; }
   }
 
+  /// <summary>
+  /// Camera-model modes UME0330/0331/0332 (library gammas saved per camera model for a USB
+  /// memory); off until the program switches one on.
+  /// </summary>
+  private static bool m_UME0330Enable = false;
+  private static bool m_UME0331Enable = false;
+  private static bool m_UME0332Enable = false;
+  private static string m_CameraModelName = string.Empty;
+
+  public static bool UME0330Enable
+  {
+   get { return m_UME0330Enable; }
+   set { m_UME0330Enable = value; }
+  }
+
+  public static bool UME0331Enable
+  {
+   get { return m_UME0331Enable; }
+   set { m_UME0331Enable = value; }
+  }
+
+  public static bool UME0332Enable
+  {
+   get { return m_UME0332Enable; }
+   set { m_UME0332Enable = value; }
+  }
+
+  /// <summary>
+  /// Camera model whose library folder (below LIBRARY_DIR) the UME modes use.
+  /// </summary>
+  public static string CameraModelName
+  {
+   get { return m_CameraModelName; }
+   set { m_CameraModelName = value; }
+  }
+
   #endregion
 
   #region private definition for admin mode

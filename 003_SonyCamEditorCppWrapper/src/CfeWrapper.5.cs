@@ -199,7 +199,7 @@ namespace Sony.CamEditor.CppWrapper
                 {
                     // Each value must be a String, or the cast throws inside the try and ends the
                     // loop.
-                    PasteGammaData(pCommonControl, (key + "\0").ToCharArray(), ((String)curveName[key]).ToCharArray(), pCfe);
+                    PasteGammaData(pCommonControl, (key + "\0").ToCharArray(), ((String)curveName[key] + "\0").ToCharArray(), pCfe);
                 }
             }
             catch

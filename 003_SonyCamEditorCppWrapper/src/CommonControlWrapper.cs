@@ -307,8 +307,8 @@ namespace Sony.CamEditor.CppWrapper
             // engine must not write more than that.
             IntPtr pCameraInfo = Marshal.AllocHGlobal(200);
             GetCameraInfoString(pCameraInfo);
-            // On Windows PtrToStringAuto reads UTF-16 up to the first null character.
-            string cameraInfo = Marshal.PtrToStringAuto(pCameraInfo);
+            // PtrToStringUni reads UTF-16 up to the first null character.
+            string cameraInfo = Marshal.PtrToStringUni(pCameraInfo);
             Marshal.FreeHGlobal(pCameraInfo);
             // Each carriage return becomes a line feed, so "\r\n" becomes two line breaks.
             cameraInfo = cameraInfo.Replace('\r', '\n');

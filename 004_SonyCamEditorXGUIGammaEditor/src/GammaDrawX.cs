@@ -131,10 +131,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         // Plane-gamma curves are drawn by the parameter drawer; user gamma uses
                         // its own drawer, and every other style falls through to the standard
                         // gamma drawer.
-                        case CurvesVectorStyle.VIDEO_TYPE_PLANEGAMMA:
+                        case CurvesVectorStyle.VectorParamEdit:
                             DrawingSpecialCurve(m_ParameterDraw, dc, drawSamplingPts, ct);
                             break;
-                        case CurvesVectorStyle.VIDEO_TYPE_USERGAMMA:
+                        case CurvesVectorStyle.VectorUserGammaPreview:
                             DrawingSpecialCurve(m_UserGammaDraw, dc, drawSamplingPts, ct);
                             break;
                         default:

@@ -118,22 +118,22 @@ CursorState cursorState);
 
                     switch(drawStatus)
                     {
-                        case CurvesVectorStyle.CURVES_EMPTY:
+                        case CurvesVectorStyle.VectorEmpty:
                             m_DrawZoneState = DrawZoneState.Empty;
                             
  break;
-                        case CurvesVectorStyle.CURVES_EDITINGGAMMA:
+                        case CurvesVectorStyle.VectorCustomEdit:
                         // Both native editing modes, gamma and parameter, collapse to the single
                         // Edit state; CurveType is what tells them apart.
-                        case CurvesVectorStyle.CURVES_EDITINGPARAMETER:
+                        case CurvesVectorStyle.VectorParamEdit:
                             m_DrawZoneState
  = DrawZoneState.Edit;
                             break;
-                        case CurvesVectorStyle.CURVES_PREVIEW:
+                        case CurvesVectorStyle.VectorPreview:
                             m_DrawZoneState
  = DrawZoneState.Preview;
                             break;
-                        case CurvesVectorStyle.CURVES_USERGAMMAPREVIEW:
+                        case CurvesVectorStyle.VectorUserGammaPreview:
                             m_DrawZoneState
  = DrawZoneState.UserGammaPreview;
                             break;
@@ -174,7 +174,7 @@ CursorState cursorState);
                     switch((int)drawStatus)
                     {
                         case
- (int)CurvesVectorStyle.CURVES_EDITINGPARAMETER:
+ (int)CurvesVectorStyle.VectorParamEdit:
                             m_CurveType
  = CurveStyle.Parameter;
                             break;
@@ -331,7 +331,7 @@ GammaCurveModifyStatus
 m_CurrentCurve.CurveModifyState;
                 }
                 return 
-CamEditor.GUI.UIStudio.CurveModifyStatus.NoModify;
+CamEditor.GUI.UIStudio.CurveModifyStatus.Nomal;
             }
             set
             {
@@ -684,7 +684,7 @@ Point scrollPos)
  scrollPos);
 
             CursorState curState
- = CursorState.Default;
+ = CursorState.NoPointSelectedArea;
 
             // With no button held, this pass only works out hover state and the cursor; nothing is
             // sent to the engine.
@@ -698,12 +698,12 @@ Point scrollPos)
                     DrawingCurveData nearCurve = null;
                     
                     CurveStateStyle curveIsActivate =
- CurveStateStyle.CURVE_NORMAL;
+ CurveStateStyle.Normal;
 
                     foreach(DrawingCurveData tempData in m_CurveDataSet)
                     {
                        
- curveIsActivate = CurveStateStyle.CURVE_NORMAL;
+ curveIsActivate = CurveStateStyle.Normal;
                         curveIsActivate
  = tempData.CurveIsActivated(mousePosition, scrollPos);
 
@@ -711,18 +711,18 @@ Point scrollPos)
                         // after the break keep their old near state, which ResetCurveNearState
                         // then corrects.
                         tempData.CurveNearState
- = CurveStateStyle.CURVE_NORMAL;
+ = CurveStateStyle.Normal;
                        
  
                        
- if(CurveStateStyle.CURVE_NEAREST == curveIsActivate)
+ if(CurveStateStyle.Near == curveIsActivate)
                        
  {
                             nearCurve =
  tempData;
                             ResetCurveNearState(tempData);
                            
- curState = CursorState.Move;
+ curState = CursorState.MoveArea;
                            
  
                             // Both branches break; the comparison only decides whether the stored
@@ -773,7 +773,7 @@ Point scrollPos)
                        
  // Point hit-testing happens only when the hovered curve is the selected (SET) one, so hovering an
  // unselected curve shows the move cursor.
- if(CurveStateStyle.CURVE_SET == nearCurve.CurveState
+ if(CurveStateStyle.Selected == nearCurve.CurveState
  && (null != CurrentCurve))
                        
  {
@@ -909,10 +909,10 @@ Point scrollPos)
                     if (CurveStyle.Parameter !=
  CurveType)
                     {
-                        if(CurveStateStyle.CURVE_NEAREST
+                        if(CurveStateStyle.Near
  == tempData.CurveNearState)
                         {   
-                            if(CurveStateStyle.CURVE_SET
+                            if(CurveStateStyle.Selected
  == tempData.CurveState && DrawZoneState.Edit == Draw_Zone_State)
                             {
                                
@@ -981,7 +981,7 @@ Point scrollPos)
  
                                 break;
                             }
-                            else if (CurveStateStyle.CURVE_NORMAL == 
+                            else if (CurveStateStyle.Normal == 
 tempData.CurveState && DrawZoneState.Edit == Draw_Zone_State)
                             {
                                
@@ -1007,7 +1007,7 @@ tempData.CurveState && DrawZoneState.Edit == Draw_Zone_State)
  
                                 break;
                             }
-                            else if (CurveStateStyle.CURVE_NORMAL == 
+                            else if (CurveStateStyle.Normal == 
 tempData.CurveState && DrawZoneState.Preview == Draw_Zone_State)
                             {
                                 try
@@ -1162,13 +1162,13 @@ m_CurrentCurve.MouseUpAction(btn, clientOrigin);
             {
                 CurvesVectorStyle drawState =
  CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr);
-                if((int)CurvesVectorStyle.CURVES_EDITINGPARAMETER
+                if((int)CurvesVectorStyle.VectorParamEdit
  == (int)drawState)
                 {                   
                    
  CvpAdjustPointStyleType selectedPointType = m_CurrentCurve.SelectedPointType;
                    
- if(CvpAdjustPointStyleType.INVALID_POINT == selectedPointType)
+ if(CvpAdjustPointStyleType.ADJUSTPOINTNONE == selectedPointType)
                    
  {
                         //Nothing to do.
@@ -1223,33 +1223,33 @@ m_CurrentCurve.MouseUpAction(btn, clientOrigin);
 
                        // Any key other than the four arrows is treated as Down.
                        key 
-= KeyDirectionType.DOWN_DIRECTION;
+= KeyDirectionType.DOWN;
                        switch(keys)
   
                         {
                            
  case Keys.Up:
                                
- key = KeyDirectionType.UP_DIRECTION;
+ key = KeyDirectionType.UP;
                                
  break;
                            
  case Keys.Down:
   
                                 key = 
-KeyDirectionType.DOWN_DIRECTION;
+KeyDirectionType.DOWN;
                                
  break;
                            
  case Keys.Left:
                                
- key = KeyDirectionType.LEFT_DIRECTION;
+ key = KeyDirectionType.LEFT;
                                
  break;
                            
  case Keys.Right:
                                
- key = KeyDirectionType.RIGHT_DIRECTION;
+ key = KeyDirectionType.RIGHT;
                                
  break;
                        }
@@ -1259,8 +1259,8 @@ KeyDirectionType.DOWN_DIRECTION;
                        
  // Knee, soft-clip end and skin detail react only to Up and Down; the black gamma points react
  // only to Left and Right.
- if(((int)KeyDirectionType.UP_DIRECTION == (int)key) || 
-((int)KeyDirectionType.DOWN_DIRECTION == (int)key))
+ if(((int)KeyDirectionType.UP == (int)key) || 
+((int)KeyDirectionType.DOWN == (int)key))
                        
  {
                            
@@ -1543,9 +1543,9 @@ m_CurrentCurve.MoveMaxPoint(yValue);
                
  {
                     data.CurveNearState
- = CurveStateStyle.CURVE_NORMAL;
+ = CurveStateStyle.Normal;
                     
- data.NearPointType = CvpAdjustPointStyleType.INVALID_POINT;
+ data.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
                
  }
             }
@@ -1580,7 +1580,7 @@ m_CurrentCurve.PointCanBeDelete();
             if(null != m_CurrentCurve)
             {
                 m_CurrentCurve.SelectedPointType
- = CvpAdjustPointStyleType.INVALID_POINT;
+ = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
             }
         }
 
@@ -1595,12 +1595,12 @@ m_CurrentCurve.PointCanBeDelete();
  cd))
                 {
                    
- cd.CurveNearState = CurveStateStyle.CURVE_NORMAL;
+ cd.CurveNearState = CurveStateStyle.Normal;
                 }
                 else
                 {
                     cd.CurveNearState
- = CurveStateStyle.CURVE_NEAREST;
+ = CurveStateStyle.Near;
                    
                 }
             }
@@ -1612,7 +1612,7 @@ m_CurrentCurve.PointCanBeDelete();
         /// treats a curve as newly near.
         /// </summary>
         private static CursorState m_originalMouseState = 
-CursorState.Default;
+CursorState.NoPointSelectedArea;
         private static string m_originalNearCurveName = string.Empty;
         
 /// <summary>
@@ -1634,9 +1634,9 @@ CursorState.Default;
                        
  // The old field curve and its list entry are the same object once found by reference, so both
  // assignments set one state.
- m_CurrentCurve.CurveState = CurveStateStyle.CURVE_NORMAL;
+ m_CurrentCurve.CurveState = CurveStateStyle.Normal;
                        
- dc.CurveState = CurveStateStyle.CURVE_NORMAL;
+ dc.CurveState = CurveStateStyle.Normal;
                        
  break;
                     }
@@ -1645,7 +1645,7 @@ CursorState.Default;
 
             // The new curve is marked SET before it is moved to the front, so later hover tests
             // see it as selected.
-            temp.CurveState = CurveStateStyle.CURVE_SET;
+            temp.CurveState = CurveStateStyle.Selected;
             m_CurrentCurve = temp;
 
             // bring the within focus curve to FRONT point.
@@ -1739,7 +1739,7 @@ m_CurveModifyState || CamEditor.GUI.UIStudio.CurveModifyStatus.RGBModified ==
 m_CurveModifyState)
             {
                
- m_CurveModifyState = CamEditor.GUI.UIStudio.CurveModifyStatus.NoModify;
+ m_CurveModifyState = CamEditor.GUI.UIStudio.CurveModifyStatus.Nomal;
             }
         }
 

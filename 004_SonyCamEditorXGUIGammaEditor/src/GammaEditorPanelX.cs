@@ -191,7 +191,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         private bool m_ShowSamplingData = true;
 
         // current curve modify state
-        CurveModifyStatus m_GammaCurveModifyStatus = CurveModifyStatus.NoStatus;
+        CurveModifyStatus m_GammaCurveModifyStatus = CurveModifyStatus.Nomal;
         public CurveModifyStatus GammaCurveModifuStatus
         {
             get { return m_GammaCurveModifyStatus; }
@@ -350,7 +350,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             resources.ApplyResources(this.m_YRulerPanel, "m_YRulerPanel");
             this.m_YRulerPanel.BackColor = System.Drawing.Color.White;
             this.m_YRulerPanel.BackgroundImage = null;
-            this.m_YRulerPanel.CurveStatus = Status.NormalStatus;
+            this.m_YRulerPanel.CurveStatus = Status.Normal;
             this.m_YRulerPanel.EndCoordinate = 0F;
             this.m_YRulerPanel.Interval = 0F;
             this.m_YRulerPanel.Name = "m_YRulerPanel";
@@ -366,7 +366,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             this.m_XRulerPanel.BackColor = System.Drawing.Color.White;
             this.m_XRulerPanel.BackgroundImage = null;
             this.m_XRulerPanel.CrossWidth = 20;
-            this.m_XRulerPanel.CurveStatus = Status.NormalStatus;
+            this.m_XRulerPanel.CurveStatus = Status.Normal;
             this.m_XRulerPanel.EndCoordinate = 0F;
             this.m_XRulerPanel.Interval = 0F;
             this.m_XRulerPanel.Name = "m_XRulerPanel";
@@ -451,11 +451,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         {
             // In the constructor the status is still NoStatus, so this branch only matters if the
             // method is called again later.
-            if (CurveModifyStatus.SetGammaIntensity ==
+            if (CurveModifyStatus.MoveCurve ==
                 this.m_GammaCurveModifyStatus)
             {
                 this.m_GTDrawFormControl.SetModifyModel(
-                        CurveModifyStatus.SetGammaIntensity);
+                        CurveModifyStatus.MoveCurve);
             }
 
             m_GtDrawPanel = new GammaDrawPanelX(m_GTDrawFormControl);
@@ -478,6 +478,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             this.Controls.Add(this.m_GtDrawPanel);
             this.Controls.Add(this.m_YRulerPanel);
             this.Controls.Add(this.m_XRulerPanel);
+            // Mono's Add leaves a control that is already a child where it is; SendToBack moves
+            // the rulers to the end as .NET's Add does.
+            this.m_YRulerPanel.SendToBack();
+            this.m_XRulerPanel.SendToBack();
 
             this.m_XRulerPanel.CrossWidth = this.m_YRulerPanel.Width;
             // The view width is MAX_X_LIMIT and the height is the current maximum Y.
@@ -570,7 +574,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             if (this.m_GtDrawPanel != null &&
                 (!this.m_GtDrawPanel.IsDisposed))
             {
-                if (CurveModifyStatus.SetGammaIntensity ==
+                if (CurveModifyStatus.MoveCurve ==
                     this.m_GammaCurveModifyStatus)
                 {
                     if (!object.ReferenceEquals(
@@ -691,7 +695,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         public void MoveGammaCurve(float yValue)
         {
             // Curve moving is accepted only in the gamma-intensity or matrix modify modes.
-            if (this.GammaCurveModifuStatus == CurveModifyStatus.SetGammaIntensity || this.GammaCurveModifuStatus == CurveModifyStatus.MatrixModify)
+            if (this.GammaCurveModifuStatus == CurveModifyStatus.MoveCurve || this.GammaCurveModifuStatus == CurveModifyStatus.MatrixModify)
             {
                 if (this.GTDrawFormControl.CurrentCurve != null)
                 {
@@ -773,18 +777,18 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         [System.Security.Permissions.EnvironmentPermission(System.Security.Permissions.SecurityAction.LinkDemand, Unrestricted = true)]
         public void SwitchToLogModel()
         {
-            this.m_XRulerPanel.CurveStatus = Status.LogStatus;
-            this.m_YRulerPanel.CurveStatus = Status.LogStatus;
-            m_GTDrawFormControl.LogSituation = Status.LogStatus;
+            this.m_XRulerPanel.CurveStatus = Status.Log;
+            this.m_YRulerPanel.CurveStatus = Status.Log;
+            m_GTDrawFormControl.LogSituation = Status.Log;
             m_GtDrawPanel.SwitchToLogModel();
         }
 
         [System.Security.Permissions.EnvironmentPermission(System.Security.Permissions.SecurityAction.LinkDemand, Unrestricted = true)]
         public void SwitchToNormalModel()
         {
-            this.m_XRulerPanel.CurveStatus = Status.NormalStatus;
-            this.m_YRulerPanel.CurveStatus = Status.NormalStatus;
-            m_GTDrawFormControl.LogSituation = Status.NormalStatus;
+            this.m_XRulerPanel.CurveStatus = Status.Normal;
+            this.m_YRulerPanel.CurveStatus = Status.Normal;
+            m_GTDrawFormControl.LogSituation = Status.Normal;
             m_GtDrawPanel.SwitchToNormalModel();
         }
 
@@ -952,7 +956,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             // This dereferences the draw panel before the null and disposed test below.
             this.m_GtDrawPanel.ZoomCenter(0);
 
-            CursorState temp = CursorState.Normal;
+            CursorState temp = CursorState.NoPointSelectedArea;
             if (this.m_GtDrawPanel != null && !this.m_GtDrawPanel.IsDisposed)
             {
                 this.m_GtDrawPanel.ResetZoomStatus(temp);
@@ -1025,7 +1029,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                                                        changeFlag, changeFlag);
                             }
                             this.m_GtDrawPanel.ResetZoomStatus(
-                                                    CursorState.Normal);
+                                                    CursorState.NoPointSelectedArea);
                         }
                     }
                 }
@@ -1058,7 +1062,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                                          changeFlag, changeFlag);
                             }
                             this.m_GtDrawPanel.ResetZoomStatus(
-                                                    CursorState.Normal);
+                                                    CursorState.NoPointSelectedArea);
                         }
                     }
                 }
@@ -1142,7 +1146,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 this.m_GtDrawPanel.ResetZoomStatus(cursorType);
                 // Entering zoom-in clears the curve modify status and pushes NoStatus to the data
                 // control, ending any curve-move or intensity edit.
-                m_GammaCurveModifyStatus = CurveModifyStatus.NoStatus;
+                m_GammaCurveModifyStatus = CurveModifyStatus.Nomal;
                 m_GTDrawFormControl.GammaCurveModifyStatus = m_GammaCurveModifyStatus;
             }
 
@@ -1268,20 +1272,20 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             // normal.
             ResetToolBarButtons();
 
-            CursorState cursorType = CursorState.Normal;
+            CursorState cursorType = CursorState.NoPointSelectedArea;
             if (this.m_GtDrawPanel != null && !this.m_GtDrawPanel.IsDisposed)
             {
                 this.m_GtDrawPanel.ResetZoomStatus(cursorType);
-                m_GammaCurveModifyStatus = CurveModifyStatus.NoStatus;
+                m_GammaCurveModifyStatus = CurveModifyStatus.Nomal;
                 m_GTDrawFormControl.GammaCurveModifyStatus = m_GammaCurveModifyStatus;
-                m_GammaCurveModifyStatus = CurveModifyStatus.NoStatus;
-                m_GTDrawFormControl.SetModifyModel(CurveModifyStatus.NoStatus);
+                m_GammaCurveModifyStatus = CurveModifyStatus.Nomal;
+                m_GTDrawFormControl.SetModifyModel(CurveModifyStatus.Nomal);
             }
         }
 
         private void CurveMoveModel()
         {
-            CursorState cursorType = CursorState.Normal;
+            CursorState cursorType = CursorState.NoPointSelectedArea;
             if (!object.ReferenceEquals(this.ChangeZoomOutStatusEvent, null))
             {
                 this.ChangeZoomOutStatusEvent(
@@ -1308,9 +1312,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 this.m_GtDrawPanel.ResetZoomStatus(cursorType);
                 // Curve-move mode is the gamma-intensity modify status. SetCurveMoveModel toggles
                 // between this and arrow mode on each call.
-                m_GammaCurveModifyStatus = CurveModifyStatus.SetGammaIntensity;
+                m_GammaCurveModifyStatus = CurveModifyStatus.MoveCurve;
                 this.m_GTDrawFormControl.SetModifyModel(
-                            CurveModifyStatus.SetGammaIntensity);
+                            CurveModifyStatus.MoveCurve);
             }
 
             this.m_GtDrawPanel.RefreshCurve();
@@ -1410,7 +1414,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             m_DRangeAdjRight = false;
             // CurrentCurve is dereferenced without a null test here, unlike the MouseUp and tick
             // handlers.
-            m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.DRangePointStyle;
+            m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
             m_DRangeTimer.Start();
         }
 
@@ -1428,7 +1432,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
             m_TickCount = 0;
             m_DRangeAdjRight = true;
-            m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.DRangePointStyle;
+            m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
             m_DRangeTimer.Start();
         }
 
@@ -1445,10 +1449,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     (CursorState.ZoomOut != m_GtDrawPanel.MouseStatus))
                 {
                     m_DRangeButton.ProcessMouseMsg = true;
-                    m_DRangeButton.DispCursor = CursorState.Hand;
+                    m_DRangeButton.DispCursor = CursorState.MoveArea;
                     if (m_GTDrawFormControl.CurrentCurve != null)
                     {
-                        m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.DRangePointStyle;
+                        m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
                     }
 
                     m_GtDrawPanel.ReDrawCurve();
@@ -1475,10 +1479,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     (CursorState.ZoomOut != m_GtDrawPanel.MouseStatus))
                 {
                     m_DRangeButton.ProcessMouseMsg = true;
-                    m_DRangeButton.DispCursor = CursorState.Hand;
+                    m_DRangeButton.DispCursor = CursorState.MoveArea;
                     if (m_GTDrawFormControl.CurrentCurve != null)
                     {
-                        m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.DRangePointStyle;
+                        m_GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
                     }
 
                     m_GtDrawPanel.ReDrawCurve();
@@ -1502,10 +1506,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     (CursorState.ZoomOut != m_GtDrawPanel.MouseStatus))
                 {
                     m_DRangeButton.ProcessMouseMsg = true;
-                    m_DRangeButton.DispCursor = CursorState.Hand;
+                    m_DRangeButton.DispCursor = CursorState.MoveArea;
                     if (m_GTDrawFormControl.CurrentCurve != null)
                     {
-                        m_GTDrawFormControl.CurrentCurve.NearPointType = CvpAdjustPointStyleType.DRangePointStyle;
+                        m_GTDrawFormControl.CurrentCurve.NearPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
                     }
 
                     // Hover only changes the near-point highlight, so the cached bitmap is redrawn
@@ -1529,7 +1533,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 {
                     if (m_GTDrawFormControl.CurrentCurve != null)
                     {
-                        m_GTDrawFormControl.CurrentCurve.NearPointType = CvpAdjustPointStyleType.UnKnownPointStyle;
+                        m_GTDrawFormControl.CurrentCurve.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
                     }
 
                     m_GtDrawPanel.ReDrawBmp();
@@ -1550,7 +1554,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     string curveName = curve.CurveName;
 
                     PointF dRangePoint = curve.GetPointByTypeFromAdjustPoints(
-                                        CvpAdjustPointStyleType.DRangePointStyle);
+                                        CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                     // Left moves the dynamic-range point toward lower X; right mirrors this with
                     // +=.
@@ -1559,7 +1563,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     try
                     {
                         float dMaxValue = 1000f;
-                        if(curve.FileVersion != GammaFileVersion.Original)
+                        if(curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
                         }
@@ -1574,10 +1578,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         this.m_GtDrawPanel.RestrictRepaint(false);
 
                         CfeWrapper.ProcessExistAdjPtMouseClicked_Method(m_DllCfePtr, curveName,
-                            CvpAdjustPointStyleType.DRangePointStyle);
+                            CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                         CfeWrapper.AdjustCurveThroughMouse_Method(m_DllCfePtr, curveName,
-                           ChangedItem.DynamicRangeAdjust, dRangePoint.X, 0);
+                           ChangedItem.GammaDataItem_D_Range, dRangePoint.X, 0);
 
                         CfeWrapper.MouseUpAction_Method(m_DllCfePtr, curveName);
 
@@ -1605,14 +1609,14 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     string curveName = curve.CurveName;
 
                     PointF dRangePoint = curve.GetPointByTypeFromAdjustPoints(
-                                        CvpAdjustPointStyleType.DRangePointStyle);
+                                        CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                     dRangePoint.X += m_First3SecondsStep;
 
                     try
                     {
                         float dMaxValue = 1000f;
-                        if(curve.FileVersion != GammaFileVersion.Original)
+                        if(curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
                         }
@@ -1625,10 +1629,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         this.m_GtDrawPanel.RestrictRepaint(false);
 
                         CfeWrapper.ProcessExistAdjPtMouseClicked_Method(m_DllCfePtr, curveName,
-                            CvpAdjustPointStyleType.DRangePointStyle);
+                            CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                         CfeWrapper.AdjustCurveThroughMouse_Method(m_DllCfePtr, curveName,
-                           ChangedItem.DynamicRangeAdjust, dRangePoint.X, 0);
+                           ChangedItem.GammaDataItem_D_Range, dRangePoint.X, 0);
 
                         CfeWrapper.MouseUpAction_Method(m_DllCfePtr, curveName);
 
@@ -1704,7 +1708,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     string curveName = curve.CurveName;
 
                     PointF dRangePoint = curve.GetPointByTypeFromAdjustPoints(
-                                        CvpAdjustPointStyleType.DRangePointStyle);
+                                        CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                     if (m_DRangeAdjRight)
                     {
@@ -1721,7 +1725,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         // version. SetDRangeButtonState uses MAX_X_LIMIT or 600 for Version2
                         // instead, so the two limits can differ.
                         float dMaxValue = 1000f;
-                        if (curve.FileVersion != GammaFileVersion.Original)
+                        if (curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
                         }
@@ -1745,10 +1749,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         // move it to the new X, then end the mouse action. They simulate a full
                         // press-drag-release on the native curve, once per tick.
                         CfeWrapper.ProcessExistAdjPtMouseClicked_Method(m_DllCfePtr, curveName,
-                            CvpAdjustPointStyleType.DRangePointStyle);
+                            CvpAdjustPointStyleType.PARAMETER_DRANGE);
 
                         CfeWrapper.AdjustCurveThroughMouse_Method(m_DllCfePtr, curveName,
-                           ChangedItem.DynamicRangeAdjust, dRangePoint.X, 0);
+                           ChangedItem.GammaDataItem_D_Range, dRangePoint.X, 0);
 
                         CfeWrapper.MouseUpAction_Method(m_DllCfePtr, curveName);
 
@@ -1915,7 +1919,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
             if (m_GTDrawFormControl.CurrentCurve != null)
             {
-                if ((int)CvpAdjustPointStyleType.DRangePointStyle != (int)m_GTDrawFormControl.CurrentCurve.SelectedPointType)
+                if ((int)CvpAdjustPointStyleType.PARAMETER_DRANGE != (int)m_GTDrawFormControl.CurrentCurve.SelectedPointType)
                 {
                     isVisible = false;
                 }
@@ -1939,14 +1943,14 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             if (m_GTDrawFormControl.CurrentCurve != null)
             {
                 bool isNear = false;
-                if ((int)CvpAdjustPointStyleType.DRangePointStyle
+                if ((int)CvpAdjustPointStyleType.PARAMETER_DRANGE
                     == (int)this.m_GTDrawFormControl.CurrentCurve.NearPointType)
                 {
                     isNear = true;
                 }
 
                 bool isSelected = false;
-                if ((int)CvpAdjustPointStyleType.DRangePointStyle
+                if ((int)CvpAdjustPointStyleType.PARAMETER_DRANGE
                     == (int)this.m_GTDrawFormControl.CurrentCurve.SelectedPointType)
                 {
                     isSelected = true;
@@ -1972,7 +1976,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
                 float dMaxValue = UIStudioUtility.MAX_X_LIMIT;
                 if (m_GTDrawFormControl.CurrentCurve != null
-                    && m_GTDrawFormControl.CurrentCurve.FileVersion == GammaFileVersion.Version2)
+                    && m_GTDrawFormControl.CurrentCurve.FileVersion == GammaFileVersion.GammaFileV2)
                 {
                     dMaxValue = 600f;
                 }

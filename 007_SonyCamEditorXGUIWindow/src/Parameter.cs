@@ -11,7 +11,6 @@ namespace Sony.CamEditorX.GUI.Window
 	using dnDouble = System.Double;
 	using dnFloat = System.Single;
 
-	public delegate void RestrictDRangeFlickerEventHandler (bool restrictDRangeFlicker);
 	/// <summary>
 	/// This class defines the parameter GUI functions.
 	/// </summary>
@@ -384,7 +383,7 @@ namespace Sony.CamEditorX.GUI.Window
 				float drange_showon = m_D_Range;
 
 				//Stop & nit
-				if (Status.stop == m_ScaleStatus)
+				if (Status.Log == m_ScaleStatus)
 				{
 					drange_showon = (float)Math.Log(m_D_Range/UIStudioUtility.Denominator, 2);
 				}
@@ -397,15 +396,15 @@ namespace Sony.CamEditorX.GUI.Window
 				int baseSelectIndex = -1;
 				switch (ParameterData.ParameterBaseCurve)
 				{
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_POWERFUNC:
+					case ParameterBaseCurveType.PowerCurve:
 						m_B = (float)CfeWrapper.GetParamCurveCoffBValue_Method(m_DllCfePtr, m_CurrentParameterCurveName);
 						baseSelectIndex = 0; 
 						break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_HYPERGAMMA:
+					case ParameterBaseCurveType.HyperGammaCurve:
 						m_B = (float)CfeWrapper.GetParamCurveBValue_Method(m_DllCfePtr, m_CurrentParameterCurveName);
 						baseSelectIndex = 1; 
 						break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_LOG:
+					case ParameterBaseCurveType.LogCurve:
 						baseSelectIndex = 2; 
 						break;
 				}
@@ -415,16 +414,16 @@ namespace Sony.CamEditorX.GUI.Window
 				int smoothSelectIndex = -1;
 				switch (ParameterData.ParameterSmoothing)
 				{
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_STRONG:
+					case ParameterSmoothAmendRateType.Wide:
 						smoothSelectIndex = 0;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_WEAK:
+					case ParameterSmoothAmendRateType.Narrow:
 						smoothSelectIndex = 1;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_NORMAL:
+					case ParameterSmoothAmendRateType.Midium:
 						smoothSelectIndex = 2;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_IGNORE:
+					case ParameterSmoothAmendRateType.Off:
 						smoothSelectIndex = 3;
 						break;
 				}
@@ -438,10 +437,10 @@ namespace Sony.CamEditorX.GUI.Window
 					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_0_5:
 						gainSelectIndex = 1;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_1:
+					case ParameterGainType.DB_0:
 						gainSelectIndex = 2;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_2:
+					case ParameterGainType.DB_6:
 						gainSelectIndex = 3;
 						break;
 					// GAIN_6_85 has no combo entry, so gainSelectIndex stays -1 and the gain box
@@ -469,7 +468,7 @@ namespace Sony.CamEditorX.GUI.Window
 					float drangeDifference = m_D_Range;
 
 					//stop & nit
-					if (Status.stop == m_ScaleStatus)
+					if (Status.Log == m_ScaleStatus)
 					{
 						// In f-stop mode the model value is turned into the same log2 form the
 						// user typed, so the two are compared in the same unit. Without this, a
@@ -489,7 +488,7 @@ namespace Sony.CamEditorX.GUI.Window
 						}
 
 						//draw D-Range
-						if (Status.stop == m_ScaleStatus)
+						if (Status.Log == m_ScaleStatus)
 						{
 							// The typed text is compared as an exact string, so only these three
 							// spellings map straight to the named UIStudioUtility limits. Any
@@ -516,7 +515,7 @@ namespace Sony.CamEditorX.GUI.Window
 							}
 						}
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_DRANGE, (double)drange_showon);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_D_Range, (double)drange_showon);
                         if (null != RestrictDRangeFlickerEventHandler)
 						{
 							RestrictDRangeFlickerEventHandler(true);
@@ -561,7 +560,7 @@ namespace Sony.CamEditorX.GUI.Window
 					{
 						//draw WhiteLimit curve
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_WHITELIMIT, (double)white);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_WhiteLimit, (double)white);
 						UpdateParemterUI();
 					}
 					else
@@ -592,7 +591,7 @@ namespace Sony.CamEditorX.GUI.Window
 					if (0 != UIStudioUtility.CompareUIAndModelData(grayvalue,m_PercentGray,UIStudioUtility.UIDataStringLength))
 					{
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_GRAY, (double)grayvalue);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_Percent18Gray, (double)grayvalue);
 						UpdateParemterUI();
 					}
 					else
@@ -624,7 +623,7 @@ namespace Sony.CamEditorX.GUI.Window
 					{
 						//Black値の更新
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_BLACK, (double)black);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_Black, (double)black);
 						UpdateParemterUI();
 					}
 					else
@@ -656,7 +655,7 @@ namespace Sony.CamEditorX.GUI.Window
 					{
 						//draw initial
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_IntialGain, (double)initial);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_InitialGain, (double)initial);
 						UpdateParemterUI();
 					}
 					else
@@ -689,7 +688,7 @@ namespace Sony.CamEditorX.GUI.Window
 					if (0 != UIStudioUtility.CompareUIAndModelData(b, m_B,4))
 					{
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_BValue, Convert.ToDouble(b));
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_B, Convert.ToDouble(b));
 						// A B change refreshes only the B box, not the whole panel.
 						SetCoefficentBPanelUI();
 					}
@@ -765,7 +764,7 @@ namespace Sony.CamEditorX.GUI.Window
 			bool select_one = false;
 			// The panel is enabled for any show-on status. It is refilled from the engine only
 			// when exactly one curve is on the graph.
-			if (vectorSytle == CurvesVectorStyle.SHOW_ON_STATUS)
+			if (vectorSytle == CurvesVectorStyle.VectorParamEdit)
 			{
 				select_one = true;
 				Hashtable onGraphHashtable = new Hashtable(5);
@@ -813,15 +812,15 @@ namespace Sony.CamEditorX.GUI.Window
 				int baseSelectIndex = -1;
 				switch (ParameterData.ParameterBaseCurve)
 				{
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_POWERFUNC:
+					case ParameterBaseCurveType.PowerCurve:
 						m_B = (float)CfeWrapper.GetParamCurveCoffBValue_Method(m_DllCfePtr, m_CurrentParameterCurveName);
 						baseSelectIndex = 0; 
 						break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_HYPERGAMMA:
+					case ParameterBaseCurveType.HyperGammaCurve:
 						m_B = (float)CfeWrapper.GetParamCurveBValue_Method(m_DllCfePtr, m_CurrentParameterCurveName);
 						baseSelectIndex = 1; 
 						break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_LOG:
+					case ParameterBaseCurveType.LogCurve:
 						baseSelectIndex = 2; 
 						break;
 				}
@@ -829,16 +828,16 @@ namespace Sony.CamEditorX.GUI.Window
 				int smoothSelectIndex = -1;
 				switch (ParameterData.ParameterSmoothing)
 				{
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_STRONG:
+					case ParameterSmoothAmendRateType.Wide:
 						smoothSelectIndex = 0;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_WEAK:
+					case ParameterSmoothAmendRateType.Narrow:
 						smoothSelectIndex = 1;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_NORMAL:
+					case ParameterSmoothAmendRateType.Midium:
 						smoothSelectIndex = 2;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_IGNORE:
+					case ParameterSmoothAmendRateType.Off:
 						smoothSelectIndex = 3;
 						break;
 				}
@@ -852,10 +851,10 @@ namespace Sony.CamEditorX.GUI.Window
 					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_0_5:
 						gainSelectIndex = 1;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_1:
+					case ParameterGainType.DB_0:
 						gainSelectIndex = 2;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_2:
+					case ParameterGainType.DB_6:
 						gainSelectIndex = 3;
 						break;
 					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_6_85:
@@ -878,7 +877,7 @@ namespace Sony.CamEditorX.GUI.Window
 			SetParamEditImage();
 			float drange_showon = m_D_Range;
 
-			if (Status.stop == m_ScaleStatus)
+			if (Status.Log == m_ScaleStatus)
 			{
 				drange_showon = (float)Math.Log(m_D_Range/UIStudioUtility.Denominator, 2);
 			}
@@ -1094,17 +1093,17 @@ namespace Sony.CamEditorX.GUI.Window
             try
 			{
 				// This is the value sent when the combo text matches none of the three item names.
-				ParameterBaseCurveType newBaseCurve = ParameterBaseCurveType.CVPF_PARAM_BASECURVE_HYPERGAMMA;
+				ParameterBaseCurveType newBaseCurve = ParameterBaseCurveType.HyperGammaCurve;
 				switch(m_cBoxBaseCurve.Text)
 				{
 					case "Power":
-						newBaseCurve = ParameterBaseCurveType.CVPF_PARAM_BASECURVE_POWERFUNC;
+						newBaseCurve = ParameterBaseCurveType.PowerCurve;
 						break;
 					case "Hyper Gamma":
-						newBaseCurve = ParameterBaseCurveType.CVPF_PARAM_BASECURVE_HYPERGAMMA;
+						newBaseCurve = ParameterBaseCurveType.HyperGammaCurve;
 						break;
 					case "Log":
-						newBaseCurve = ParameterBaseCurveType.CVPF_PARAM_BASECURVE_LOG;
+						newBaseCurve = ParameterBaseCurveType.LogCurve;
 						break;
 				}
 				// When the index was set from the engine's own value, as in SetParemeterPanelUI,
@@ -1112,20 +1111,20 @@ namespace Sony.CamEditorX.GUI.Window
 				if (ParameterData.ParameterBaseCurve != newBaseCurve)
 				{
 					//each gross is apllied b-value and draw range calculatoin
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_BASE_CURVE, (int)newBaseCurve);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_BaseCurveType, (int)newBaseCurve);
 				}
 			}
 			catch(Exception ex)
 			{
 				switch (ParameterData.ParameterBaseCurve)
 				{
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_POWERFUNC:
+					case ParameterBaseCurveType.PowerCurve:
 						m_cBoxBaseCurve.SelectedIndex = 0; 
 				  		break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_HYPERGAMMA:
+					case ParameterBaseCurveType.HyperGammaCurve:
 						m_cBoxBaseCurve.SelectedIndex = 1; 
 						break;
-					case ParameterBaseCurveType.CVPF_PARAM_BASECURVE_LOG:
+					case ParameterBaseCurveType.LogCurve:
 						m_cBoxBaseCurve.SelectedIndex = 2; 
 						break;
 					default:
@@ -1159,17 +1158,17 @@ namespace Sony.CamEditorX.GUI.Window
 						newGain = ParameterGainType.CVPF_PARAM_INTIAL_GAIN_0_5; 
 						break;
 					case 2:
-						newGain = ParameterGainType.CVPF_PARAM_INTIAL_GAIN_1; 
+						newGain = ParameterGainType.DB_0; 
 						break;
 					case 3:
-						newGain = ParameterGainType.CVPF_PARAM_INTIAL_GAIN_2; 
+						newGain = ParameterGainType.DB_6; 
 						break;
 				}
 				// The engine is called only when the selection differs from its stored gain, which
 				// keeps a refresh from the engine from sending the same value back.
 				if (ParameterData.ParameterGain != newGain)
 				{
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_GAIN, (int)newGain);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_Gain, (int)newGain);
 				}
 			}
 			catch(Exception ex)
@@ -1182,10 +1181,10 @@ namespace Sony.CamEditorX.GUI.Window
 					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_0_5:
 						m_comBoxGain.SelectedIndex = 1;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_1:
+					case ParameterGainType.DB_0:
 						m_comBoxGain.SelectedIndex = 2;
 						break;
-					case ParameterGainType.CVPF_PARAM_INTIAL_GAIN_2:
+					case ParameterGainType.DB_6:
 						m_comBoxGain.SelectedIndex = 3;
 						break;
 					default:
@@ -1207,46 +1206,46 @@ namespace Sony.CamEditorX.GUI.Window
             try
 			{
 				//Smoothin
-				ParameterSmoothAmendRateType newSmooth = ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_NORMAL;
+				ParameterSmoothAmendRateType newSmooth = ParameterSmoothAmendRateType.Midium;
 				// Items 0 to 3 are Strong, Weak, Normal and Ignore. This order must match the item
 				// order in the resources and the switches in RestoreCoefficient and
 				// SetParemeterPanelUI.
 				switch (m_comboBoxSoomth.SelectedIndex)
 				{
 					case 0:
-						newSmooth = ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_STRONG; 
+						newSmooth = ParameterSmoothAmendRateType.Wide; 
 						break;
 					case 1:
-						newSmooth = ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_WEAK; 
+						newSmooth = ParameterSmoothAmendRateType.Narrow; 
 						break;
 					case 2:
-						newSmooth = ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_NORMAL; 
+						newSmooth = ParameterSmoothAmendRateType.Midium; 
 						break;
 					case 3:
-						newSmooth = ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_IGNORE; 
+						newSmooth = ParameterSmoothAmendRateType.Off; 
 						break;
 				}
 				// The engine is called only on a real change, because setting SelectedIndex from
 				// code also lands here.
 				if (ParameterData.ParameterSmoothing != newSmooth)
 				{
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_SMOOTHING, (int)newSmooth);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_Smoothing, (int)newSmooth);
 				}
 			}
 			catch(Exception ex)
 			{
 			    switch (ParameterData.ParameterSmoothing)
  				{
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_STRONG:
+					case ParameterSmoothAmendRateType.Wide:
 						m_comboBoxSoomth.SelectedIndex = 0;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_WEAK:
+					case ParameterSmoothAmendRateType.Narrow:
 						m_comboBoxSoomth.SelectedIndex = 1;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_NORMAL:
+					case ParameterSmoothAmendRateType.Midium:
 						m_comboBoxSoomth.SelectedIndex = 2;
 						break;
-					case ParameterSmoothAmendRateType.CVPF_PARAM_SMOOTHING_IGNORE:
+					case ParameterSmoothAmendRateType.Off:
 						m_comboBoxSoomth.SelectedIndex = 3;
 						break;
 					default:
@@ -1273,7 +1272,7 @@ namespace Sony.CamEditorX.GUI.Window
 				float drangeDifference = m_D_Range;
 
 				//stop & nit
-				if (Status.stop == m_ScaleStatus)
+				if (Status.Log == m_ScaleStatus)
 				{
 					drangeDifference = (float)Math.Log((float)(m_D_Range/UIStudioUtility.Denominator), 2);
 				}
@@ -1287,7 +1286,7 @@ namespace Sony.CamEditorX.GUI.Window
 					}
 
 					//draw D-Range
-					if (Status.stop == m_ScaleStatus)
+					if (Status.Log == m_ScaleStatus)
 					{
 						if (0==string.Compare(m_txtDRange.Text,"2.4739"))
 						{
@@ -1307,7 +1306,7 @@ namespace Sony.CamEditorX.GUI.Window
 						}
 					}
 					// cfe has not any undo/redo function
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_DRANGE, (double)drange_showon);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_D_Range, (double)drange_showon);
                     if (null != RestrictDRangeFlickerEventHandler)
 					{
 						RestrictDRangeFlickerEventHandler(true);
@@ -1335,7 +1334,7 @@ namespace Sony.CamEditorX.GUI.Window
 				{
 					//draw WhiteLimit curve
 					// cfe has not any undo/redo function
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_WHITELIMIT, (double)white);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_WhiteLimit, (double)white);
 					UpdateParemterUI();
 				}
 				else
@@ -1363,7 +1362,7 @@ namespace Sony.CamEditorX.GUI.Window
 					if (0 != UIStudioUtility.CompareUIAndModelData(grayvalue,m_PercentGray,UIStudioUtility.UIDataStringLength))
 					{
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_GRAY, (double)grayvalue);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_Percent18Gray, (double)grayvalue);
 						UpdateParemterUI();
 					}
 					else
@@ -1407,7 +1406,7 @@ namespace Sony.CamEditorX.GUI.Window
 				{
 					//Black値の更新
 					// cfe has not any undo/redo function
-					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_BLACK, (double)black);
+					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_Black, (double)black);
 					UpdateParemterUI();
 				}
 				else
@@ -1435,7 +1434,7 @@ namespace Sony.CamEditorX.GUI.Window
 					{
 						//draw initial
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.PARAMETER_IntialGain, (double)initial);
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_InitialGain, (double)initial);
 						UpdateParemterUI();
 					}
 					else
@@ -1481,7 +1480,7 @@ namespace Sony.CamEditorX.GUI.Window
 					if (0 != UIStudioUtility.CompareUIAndModelData(b, m_B,4))
 					{
 						// cfe has not any undo/redo function
-						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.PARAMETER_BValue, Convert.ToDouble(b));
+						CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_B, Convert.ToDouble(b));
 						SetCoefficentBPanelUI();
 					}
 					else
@@ -1521,7 +1520,7 @@ namespace Sony.CamEditorX.GUI.Window
 		public void SetScaleState(Status scaleState)
 		{
 			//Change the size of textbox to display decimal points. 
-			if (Status.stop == scaleState)
+			if (Status.Log == scaleState)
 			{
 				m_txtDRange.Size = new System.Drawing.Size(67, 20);
 				this.label1.Size = new System.Drawing.Size(38, 20);
@@ -1560,7 +1559,7 @@ namespace Sony.CamEditorX.GUI.Window
 				ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr,m_CurrentParameterCurveName);
 				m_D_Range	= (dnFloat)ParameterData.ParameterDRange;	
 				float drange_showon = m_D_Range;
-				if (Status.stop == m_ScaleStatus)
+				if (Status.Log == m_ScaleStatus)
 				{
 					drange_showon = (float)Math.Log(m_D_Range/UIStudioUtility.Denominator, 2);
 				}

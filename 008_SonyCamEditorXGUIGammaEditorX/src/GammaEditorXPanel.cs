@@ -1,5 +1,4 @@
 #region Namespaces.
-using CvpFileEditor_Utility;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
@@ -89,7 +88,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         /// <summary>
         /// Starts as Type 3, matching the seven-entry lists from the designer.
         /// </summary>
-        private GammaFileVersion m_CameraType = GammaFileVersion.Type3;
+        private GammaFileVersion m_CameraType = GammaFileVersion.GammaFileV3;
         #endregion
         #region 変数
 
@@ -127,7 +126,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         /// <summary>
         /// 線図の表示状態
         /// </summary>
-        private CurvesVectorStyle m_DrawZoneState = CurvesVectorStyle.Tool;
+        private CurvesVectorStyle m_DrawZoneState = CurvesVectorStyle.VectorEmpty;
 
         /// <summary>
         /// 現在フォーカスされている線図名
@@ -289,7 +288,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         /// <summary>
         /// フォームのスケール状態（種類（％かFstop）別）
         /// </summary>
-        private Status m_ViewState = Status.Persent;
+        private Status m_ViewState = Status.Normal;
         /// <summary>
         /// 現在選択されているXSizeComboBoxのアイテムIndex(Scale状態の％/FStop間の切り替えによる変更を避けた値）
         /// </summary>
@@ -415,12 +414,12 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         /// <param name="e"></param>
         private void m_XSizeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_ViewState == Status.Persent)
+            if (m_ViewState == Status.Normal)
             {
                 // Changes are ignored in Parameter view, where the X range follows the parameter D
                 // range. Selecting -1 while the lists are disabled also does nothing, but the
                 // coordinate boxes are refreshed in either case.
-                if (m_XSizeComboBox.SelectedIndex != -1 && m_GammaEditorPanelX != null && CurvesVectorStyle.Parameter != m_DrawZoneState)
+                if (m_XSizeComboBox.SelectedIndex != -1 && m_GammaEditorPanelX != null && CurvesVectorStyle.VectorParamEdit != m_DrawZoneState)
                 {
                     // The hidden list is kept on the same index, so that switching between percent
                     // and FStop shows the same range.
@@ -441,9 +440,9 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         {
             // The log list is active only in FStop view. It copies its index to the percent list
             // and takes the numeric maximum from there.
-            if (m_ViewState == Status.Dstop)
+            if (m_ViewState == Status.Log)
             {
-                if (m_XSizeLogComboBox.SelectedIndex != -1 && m_GammaEditorPanelX != null && CurvesVectorStyle.Parameter != m_DrawZoneState)
+                if (m_XSizeLogComboBox.SelectedIndex != -1 && m_GammaEditorPanelX != null && CurvesVectorStyle.VectorParamEdit != m_DrawZoneState)
                 {
                     m_XSizeComboBox.SelectedIndex = m_XSizeLogComboBox.SelectedIndex;
                     string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
@@ -758,7 +757,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 if (m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve != null)
                 {
                     CvpAdjustPointStyleType type = m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve.SelectedPointType;
-                    if (type != CvpAdjustPointStyleType.Nothing)
+                    if (type != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
                     {
                         foreach (AdjustPointStruct point in m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve.VirtualPointsSelected)
                         {
@@ -768,7 +767,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                                 // x. For example, x = 4 × Denominator is shown as 2. The "before"
                                 // string must use the same conversion, or the comparison below
                                 // would always see a change.
-                                if (m_ViewState == Status.Dstop)
+                                if (m_ViewState == Status.Log)
                                 {
                                     double x = Math.Log(point.x / UIStudioUtility.Denominator, 2.0f);
                                     currentXString = UIStudioUtility.FloatValueToUIString((float)x, m_XYMaxInputLength, m_DecimalDigits);
@@ -836,7 +835,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                             }
                             else
                             {
-                                if (this.m_ViewState == Status.Dstop)
+                                if (this.m_ViewState == Status.Log)
                                 {
                                     // This is the inverse of the FStop display. An entered 2
                                     // becomes 2² × Denominator = 4 × Denominator before the point
@@ -1202,7 +1201,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // Leaving move-curve mode puts the Max Y box back to the editability saved in
             // m_MaxYEnableStatusBeforeMoveCurve. Delete is disabled and add is enabled again,
             // before the tool switches.
-            if (CurveModifyStatus.MOVING_CURVE == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
+            if (CurveModifyStatus.MoveCurve == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
             {
                 m_MoveCurveBtn.Holded = false;
 
@@ -1328,7 +1327,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     return;
                 }
 
-                if (cameraType == GammaFileVersion.Type2)
+                if (cameraType == GammaFileVersion.GammaFileV2)
                 {
                     // Type 3 lists have 7 entries and Type 2 lists have 5, because the first two
                     // entries are dropped. The selection is shifted first so it still points at a
@@ -1362,7 +1361,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     // entry.
                     m_GammaEditorPanelX.ResetViewArea(((ComboBox)m_XSizeComboBox).SelectedText);
                 }
-                else if (cameraType == GammaFileVersion.Type3)
+                else if (cameraType == GammaFileVersion.GammaFileV3)
                 {
                     if (m_XSizeComboBox.Items.Count == 5)
                     {
@@ -1501,7 +1500,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             {
                 m_MaxYTextBox.Text = y;
                 // While the curve is moving, the value is shown but stays locked.
-                if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MOVING_CURVE)
+                if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MoveCurve)
                 {
                     m_MaxYTextBox.ReadOnly = true;
                     m_MaxYTextBox.BackColor = Color.FromArgb(192, 192, 192);
@@ -1592,7 +1591,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // In FStop view, Y below 0 counts as off the graph. In percent view the lower bound is
             // MINUS_Y_LIMIT.
             float Y_Min = UIStudioUtility.MINUS_Y_LIMIT;
-            if (this.m_ViewState == Status.Dstop)
+            if (this.m_ViewState == Status.Log)
             {
                 Y_Min = 0.0f;
             }
@@ -1608,7 +1607,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             float X_Min;
             float X_Max;
             int intX;
-            if (this.m_ViewState == Status.Dstop)
+            if (this.m_ViewState == Status.Log)
             {
                 X_Min = (float)(UIStudioUtility.FirstPoint.X);
                 X_Max = (float)(m_GammaEditorPanelX.GTDrawFormControl.CT.DataArea.Width);
@@ -1674,7 +1673,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // runs, not the state before the click.
             m_GammaEditorPanelX.SetCurveMoveModel();
 
-            if(m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MOVING_CURVE)
+            if(m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MoveCurve)
             {
                 m_MoveCurveBtn.Holded = true;
                 // The move distance text is selected at once, ready to be typed over.
@@ -1781,7 +1780,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             {
                 if (isESC)
                 {
-                    if (CurveModifyStatus.MOVING_CURVE == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
+                    if (CurveModifyStatus.MoveCurve == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
                     {
                         m_MoveCurveBtn.Holded = false;
                         m_MaxYTextBox.ReadOnly = !m_MaxYEnableStatusBeforeMoveCurve;
@@ -1943,7 +1942,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // Black clip off can be enabled only for a Type 3 current curve. With no panel or no
             // curve it is always disabled, but the checked state is still applied.
             if ((this.m_GammaEditorPanelX == null) || (this.m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve == null)
-                || (GammaFileVersion.Type3 != m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve.FileVersion))
+                || (GammaFileVersion.GammaFileV3 != m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve.FileVersion))
             {
                 isValid = false;
             }
@@ -1978,15 +1977,15 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             string newCurveName = CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_DllCfePtr);
             bool isResetView = false;
             #region 線図表示モード
-            if (CurvesVectorStyle.Parameter == curDrawZoneState)
+            if (CurvesVectorStyle.VectorParamEdit == curDrawZoneState)
             {
                 // 1） 表示状態の変更。
-                if (this.m_DrawZoneState != CurvesVectorStyle.Parameter)
+                if (this.m_DrawZoneState != CurvesVectorStyle.VectorParamEdit)
                 {
                     // Switching from Curve to Parameter view on the same curve keeps the zoom. Any
                     // other entry into Parameter view, or a change of curve within it, resets the
                     // zoom.
-                    if (this.m_DrawZoneState == CurvesVectorStyle.Curve && (
+                    if (this.m_DrawZoneState == CurvesVectorStyle.VectorCustomEdit && (
                         string.Compare(newCurveName, this.m_CurveName) == 0))
                     {
                         isResetView = false;
@@ -2005,14 +2004,14 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 }
 
                 // 2)線図修正モードの変更。
-                if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MOVING_CURVE ||
+                if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MoveCurve ||
                     this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.ADD_SELCT_POINT)
                 {
                     m_GammaEditorPanelX.ArrowAction();
                 }
             }
             #endregion
-            else if (CurvesVectorStyle.Parameter == this.m_DrawZoneState)
+            else if (CurvesVectorStyle.VectorParamEdit == this.m_DrawZoneState)
             {
                 // Leaving Parameter view re-enables the lists with the remembered index.
                 ChangeXSizeStatus(true, String.Empty);
@@ -2030,8 +2029,8 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             CurvePropertyDataCollection curveCollection;
 
             #region Parameter or Custom
-            if (CurvesVectorStyle.Parameter == curDrawZoneState ||
-                CurvesVectorStyle.Curve == curDrawZoneState)
+            if (CurvesVectorStyle.VectorParamEdit == curDrawZoneState ||
+                CurvesVectorStyle.VectorCustomEdit == curDrawZoneState)
             {
                 // The Custom switch is visible in the Parameter and Curve views. SetPreviewModeUI
                 // hides it again.
@@ -2047,7 +2046,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     this.m_CustomEditModelSwitch.BtnEnabled = false;
                 }
                 // The UI is set for Parameter view or Custom view.
-                if (CurvesVectorStyle.Parameter == curDrawZoneState)
+                if (CurvesVectorStyle.VectorParamEdit == curDrawZoneState)
                 {
                     SetParameterEditModeUI();
                 }
@@ -2057,7 +2056,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 }
 
                 // 3) Black clip offの表示状態を更新。
-                if ((int)GammaFileVersion.Type3 == curveCollection.CurveVersion)
+                if ((int)GammaFileVersion.GammaFileV3 == curveCollection.CurveVersion)
                 {
                     this.m_BlackClipOffCheckBox.Enabled = true;
                     this.m_CameraBlack0CheckBox.Enabled = true;
@@ -2142,11 +2141,11 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             }
             #endregion
             #region "Ｘ軸最大値可変リストボックスの個数に関する設定"
-            GammaFileVersion cameraType = GammaFileVersion.NULL;
+            GammaFileVersion cameraType = GammaFileVersion.None;
             // User gamma takes its type from the group. Other views read the focused curve's
             // version. If that lookup fails, the type stays NULL and the X-size lists are left
             // unchanged, because NULL never equals a stored type from Type2 or Type3 handling.
-            if (CurvesVectorStyle.UserGamma != curDrawZoneState)
+            if (CurvesVectorStyle.VectorUserGammaPreview != curDrawZoneState)
             {
                 // Without a focused curve, the type stays NULL.
                 if (string.Empty != newCurveName)
@@ -2243,7 +2242,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
 
             // The modify status is forced to NORMAL last, after all controls are locked, because
             // Parameter editing has no point or move tools.
-            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.NORMAL;
+            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.Nomal;
         }
 
         /// <summary>
@@ -2275,7 +2274,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             bool bIsMoveMode = false;
             // Add-select mode is treated like move mode here. In both, the add, delete and
             // coordinate editing controls are locked.
-            if (CurveModifyStatus.MOVING_CURVE == this.m_GammaEditorPanelX.GammaCurveModifuStatus ||
+            if (CurveModifyStatus.MoveCurve == this.m_GammaEditorPanelX.GammaCurveModifuStatus ||
                 CurveModifyStatus.ADD_SELCT_POINT == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
             {
                 bIsMoveMode = true;
@@ -2345,7 +2344,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // 4) 制御点の座標を表示する。
             this.ShowPointXYValue(bIsMoveMode);
 
-            if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MOVING_CURVE ||
+            if (this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.MoveCurve ||
                 this.m_GammaEditorPanelX.GammaCurveModifuStatus == CurveModifyStatus.ADD_SELCT_POINT)
             {
                 if (this.m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve != null)
@@ -2370,7 +2369,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         {
             // Add-select counts as move mode.
             bool isMoveCurveMode = false;
-            if (CurveModifyStatus.MOVING_CURVE == this.m_GammaEditorPanelX.GammaCurveModifuStatus ||
+            if (CurveModifyStatus.MoveCurve == this.m_GammaEditorPanelX.GammaCurveModifuStatus ||
                 CurveModifyStatus.ADD_SELCT_POINT == this.m_GammaEditorPanelX.GammaCurveModifuStatus)
             {
                 isMoveCurveMode = true;
@@ -2390,7 +2389,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 CurvesVectorStyle curDrawZoneState = CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr);
                 // Max Y can be edited only in the Curve view. In the Parameter and other views it
                 // is disabled and blank.
-                if (curDrawZoneState == CurvesVectorStyle.Curve)
+                if (curDrawZoneState == CurvesVectorStyle.VectorCustomEdit)
                 {
                     // The box is enabled in the Curve view before the move-mode check below may
                     // lock it again.
@@ -2451,10 +2450,10 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     // ordinary point type selected, which excludes center, black, white, backward
                     // and forward handles. The second is no added points with a clip point or the
                     // end point selected. Every other selection locks and clears both boxes.
-                    if ((bHasAddedSelectedPoint && selectType != CvpAdjustPointStyleType.Nothing &&
+                    if ((bHasAddedSelectedPoint && selectType != CvpAdjustPointStyleType.ADJUSTPOINTNONE &&
                         selectType != CvpAdjustPointStyleType.Center && selectType != CvpAdjustPointStyleType.Black && selectType != CvpAdjustPointStyleType.White && selectType != CvpAdjustPointStyleType.BackWard && selectType != CvpAdjustPointStyleType.Forward) ||
                         (!bHasAddedSelectedPoint && (selectType == CvpAdjustPointStyleType.BlackClip ||
-                        selectType == CvpAdjustPointStyleType.WhiteClip || selectType == CvpAdjustPointStyleType.EndPoint))
+                        selectType == CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX || selectType == CvpAdjustPointStyleType.EndPoint))
                         )
                     {
                         // Both coordinates default to 0 when nothing is found.
@@ -2502,7 +2501,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                                 this.m_PointYTextBox.ReadOnly = false;
                                 this.m_PointYTextBox.BackColor = Color.FromArgb(255, 255, 255);
                                 break;
-                            case CvpAdjustPointStyleType.WhiteClip:
+                            case CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX:
                                 // While black clip off is set, the white clip Y is locked too.
                                 bool blackClipoff = this.m_GammaEditorPanelX.GTDrawFormControl.CurrentCurve.BlackClipOff;
                                 if (blackClipoff)
@@ -2585,7 +2584,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                                 break;
                         }
 
-                        if (m_ViewState == Status.Dstop)
+                        if (m_ViewState == Status.Log)
                         {
                             // Log2 is not defined for negative X, so in FStop view a point with a
                             // negative coordinate is shown blank and locked instead.
@@ -2707,7 +2706,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_CustomEditModelSwitch.Visible = false;
             // The status is reset last, so preview always leaves the graph in the normal tool
             // state.
-            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.NORMAL;
+            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.Nomal;
 
             // The arrow tool is disabled in preview, which also stops the Esc and Alt handling in
             // ProcessKeyPreview.
@@ -2738,8 +2737,8 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                         m_Notification.Show();
                     }
                     break;
-                case CurveValideState.SlopeExceed:
-                case CurveValideState.SlopeError:
+                case CurveValideState.SlopeHigher:
+                case CurveValideState.Error:
                     if (PromptType.RedBack != m_Notification.BackgroundType)
                     {
                         m_Notification.BackgroundType = PromptType.RedBack;
@@ -2761,7 +2760,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         /// </summary>
         public void SetUnitName(Status status)
         {
-            if (Status.Dstop == status)
+            if (Status.Log == status)
             {
                 m_UnitLabel1.Text = "[FStop]";
                 // The Y unit is always a percentage. Only the X unit and the visible list depend
@@ -2824,7 +2823,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 // The state is read from the native side rather than from the cached
                 // m_DrawZoneState.
                 CurvesVectorStyle curDrawZoneState = CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr);
-                if (CurvesVectorStyle.UserGamma == curDrawZoneState)
+                if (CurvesVectorStyle.VectorUserGammaPreview == curDrawZoneState)
                 {
                     string newGroupName = CfeWrapper.GetCurUserGammaName_Method(m_DllCfePtr);
                     if (string.Empty != newGroupName)
@@ -2853,7 +2852,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     // The group name is always passed on, even when empty.
                     this.m_NetworkSendPanel.GroupName = newGroupName;
                 }
-                else if (CurvesVectorStyle.Tool == curDrawZoneState)
+                else if (CurvesVectorStyle.VectorEmpty == curDrawZoneState)
                 {
                     // The tool view can send neither a group nor a file.
                     this.m_NetworkSendPanel.CanSendGroup = false;
@@ -2869,7 +2868,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     this.m_NetworkSendPanel.CanSendGroup = false;
                     // Only Type 3 curves can be sent. Key 11161 in the change table sends the
                     // curve to the camera at once.
-                    if (GammaFileVersion.Type3 == curVer)
+                    if (GammaFileVersion.GammaFileV3 == curVer)
                     {
                         // The curve name becomes the file to send.
                         this.m_NetworkSendPanel.SetSendFileName(m_DllCfePtr, newCurveName);
@@ -3073,7 +3072,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_TopBoundPanel.AccessibleName = null;
             resources.ApplyResources(this.m_TopBoundPanel, "m_TopBoundPanel");
             this.m_TopBoundPanel.BackgroundImage = null;
-            this.m_TopBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.UP_MIDDLE;
+            this.m_TopBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Top;
             this.m_TopBoundPanel.Name = "m_TopBoundPanel";
             this.m_TopBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_TopBoundPanel, resources.GetString("m_TopBoundPanel.ToolTip"));
@@ -3085,7 +3084,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_LeftBoundPanel, "m_LeftBoundPanel");
             this.m_LeftBoundPanel.BackColor = Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_LeftBoundPanel.BackgroundImage = null;
-            this.m_LeftBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.MORE_MIDDLE;
+            this.m_LeftBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Left;
             this.m_LeftBoundPanel.Name = "m_LeftBoundPanel";
             this.m_LeftBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_LeftBoundPanel, resources.GetString("m_LeftBoundPanel.ToolTip"));
@@ -3097,7 +3096,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_RightBoundPanel, "m_RightBoundPanel");
             this.m_RightBoundPanel.BackColor = Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_RightBoundPanel.BackgroundImage = null;
-            this.m_RightBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.DOWN_MIDDLE;
+            this.m_RightBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Right;
             this.m_RightBoundPanel.Name = "m_RightBoundPanel";
             this.m_RightBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_RightBoundPanel, resources.GetString("m_RightBoundPanel.ToolTip"));
@@ -3109,7 +3108,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_BottomBoundPanel, "m_BottomBoundPanel");
             this.m_BottomBoundPanel.BackColor = Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_BottomBoundPanel.BackgroundImage = null;
-            this.m_BottomBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.LEFT_MIDDLE;
+            this.m_BottomBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Bottom;
             this.m_BottomBoundPanel.Name = "m_BottomBoundPanel";
             this.m_BottomBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_BottomBoundPanel, resources.GetString("m_BottomBoundPanel.ToolTip"));
@@ -3170,7 +3169,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_GammaEditorPanelX.BackColor = Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(125)))), ((int)(((byte)(125)))));
             this.m_GammaEditorPanelX.BackgroundImage = null;
             this.m_GammaEditorPanelX.CFEName = "";
-            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.NORMAL;
+            this.m_GammaEditorPanelX.GammaCurveModifuStatus = CurveModifyStatus.Nomal;
             this.m_GammaEditorPanelX.MaxPoint = ((System.Drawing.PointF)(resources.GetObject("m_GammaEditorPanelX.MaxPoint")));
             this.m_GammaEditorPanelX.Name = "m_GammaEditorPanelX";
             this.m_GammaEditorPanelX.ShieldRefresh = false;
@@ -3414,7 +3413,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_Notification.AccessibleName = null;
             resources.ApplyResources(this.m_Notification, "m_Notification");
             this.m_Notification.BackColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(153)))), ((int)(((byte)(0)))));
-            this.m_Notification.BackgroundType = CamEditorX.GUI.GuiLib.PromptType.Normal;
+            this.m_Notification.BackgroundType = CamEditorX.GUI.GuiLib.PromptType.None;
             this.m_Notification.DelayTime = 350D;
             this.m_Notification.FlatStyle = FlatStyle.Flat;
             this.m_Notification.Name = "m_Notification";
@@ -3438,7 +3437,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_RGBBottomBoundPanel.Controls.Add(this.m_KneeOffCheckBox);
             this.m_RGBBottomBoundPanel.Controls.Add(this.m_GammaFixCheckBox);
             this.m_RGBBottomBoundPanel.Controls.Add(this.m_BlackClipOffCheckBox);
-            this.m_RGBBottomBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.LEFT_MIDDLE;
+            this.m_RGBBottomBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Bottom;
             this.m_RGBBottomBoundPanel.Name = "m_RGBBottomBoundPanel";
             this.m_RGBBottomBoundPanel.SpecialSize = new Size(65, 20);
             this.m_ToolTip.SetToolTip(this.m_RGBBottomBoundPanel, resources.GetString("m_RGBBottomBoundPanel.ToolTip"));
@@ -3513,7 +3512,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_RGBBBoundPanel.AccessibleName = null;
             resources.ApplyResources(this.m_RGBBBoundPanel, "m_RGBBBoundPanel");
             this.m_RGBBBoundPanel.BackgroundImage = null;
-            this.m_RGBBBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.LEFT_MIDDLE;
+            this.m_RGBBBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Bottom;
             this.m_RGBBBoundPanel.Name = "m_RGBBBoundPanel";
             this.m_RGBBBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_RGBBBoundPanel, resources.GetString("m_RGBBBoundPanel.ToolTip"));
@@ -3525,7 +3524,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_RGBLeftBoundPanel, "m_RGBLeftBoundPanel");
             this.m_RGBLeftBoundPanel.BackColor = Color.FromArgb(((int)(((byte)(83)))), ((int)(((byte)(86)))), ((int)(((byte)(90)))));
             this.m_RGBLeftBoundPanel.BackgroundImage = null;
-            this.m_RGBLeftBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.MORE_MIDDLE;
+            this.m_RGBLeftBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Left;
             this.m_RGBLeftBoundPanel.Name = "m_RGBLeftBoundPanel";
             this.m_RGBLeftBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_RGBLeftBoundPanel, resources.GetString("m_RGBLeftBoundPanel.ToolTip"));
@@ -3537,7 +3536,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_RGBRightBoundPanel, "m_RGBRightBoundPanel");
             this.m_RGBRightBoundPanel.BackColor = Color.FromArgb(((int)(((byte)(83)))), ((int)(((byte)(86)))), ((int)(((byte)(90)))));
             this.m_RGBRightBoundPanel.BackgroundImage = null;
-            this.m_RGBRightBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.DOWN_MIDDLE;
+            this.m_RGBRightBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Right;
             this.m_RGBRightBoundPanel.Name = "m_RGBRightBoundPanel";
             this.m_RGBRightBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_RGBRightBoundPanel, resources.GetString("m_RGBRightBoundPanel.ToolTip"));
@@ -3548,7 +3547,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_RGBTopBoundPanel.AccessibleName = null;
             resources.ApplyResources(this.m_RGBTopBoundPanel, "m_RGBTopBoundPanel");
             this.m_RGBTopBoundPanel.BackgroundImage = null;
-            this.m_RGBTopBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.UP_MIDDLE;
+            this.m_RGBTopBoundPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Top;
             this.m_RGBTopBoundPanel.Name = "m_RGBTopBoundPanel";
             this.m_RGBTopBoundPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_RGBTopBoundPanel, resources.GetString("m_RGBTopBoundPanel.ToolTip"));
@@ -3560,7 +3559,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             resources.ApplyResources(this.m_SwitchButtonPanel, "m_SwitchButtonPanel");
             this.m_SwitchButtonPanel.BackColor = Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_SwitchButtonPanel.BackgroundImage = null;
-            this.m_SwitchButtonPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.MIDDLE_MIDDLE;
+            this.m_SwitchButtonPanel.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.m_SwitchButtonPanel.Name = "m_SwitchButtonPanel";
             this.m_SwitchButtonPanel.SpecialSize = new Size(65, 30);
             this.m_ToolTip.SetToolTip(this.m_SwitchButtonPanel, resources.GetString("m_SwitchButtonPanel.ToolTip"));
@@ -3605,7 +3604,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             this.m_GammaEditorToolBar.Controls.Add(this.m_RedoButton);
             this.m_GammaEditorToolBar.Controls.Add(this.m_UndoButton);
             this.m_GammaEditorToolBar.Controls.Add(this.m_GammaEditorLabel);
-            this.m_GammaEditorToolBar.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.MIDDLE_MIDDLE;
+            this.m_GammaEditorToolBar.FormStyle = CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.m_GammaEditorToolBar.Name = "m_GammaEditorToolBar";
             this.m_ToolTip.SetToolTip(this.m_GammaEditorToolBar, resources.GetString("m_GammaEditorToolBar.ToolTip"));
             // 

@@ -106,7 +106,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
             this.sonySelectChannel2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.sonySelectChannel2.BtnEnabled = false;
             this.sonySelectChannel2.ButtonEnable = false;
-            this.sonySelectChannel2.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.Unselected;
+            this.sonySelectChannel2.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.False;
             this.sonySelectChannel2.FlatAppearance.BorderSize = 0;
             this.sonySelectChannel2.Location = new System.Drawing.Point(-2, -2);
             this.sonySelectChannel2.Name = "sonySelectChannel2";
@@ -160,7 +160,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
             this.sonySelectChannel3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.sonySelectChannel3.BtnEnabled = false;
             this.sonySelectChannel3.ButtonEnable = false;
-            this.sonySelectChannel3.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.Unselected;
+            this.sonySelectChannel3.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.False;
             this.sonySelectChannel3.FlatAppearance.BorderSize = 0;
             this.sonySelectChannel3.Location = new System.Drawing.Point(-2, -1);
             this.sonySelectChannel3.Name = "sonySelectChannel3";
@@ -214,7 +214,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
             this.sonySelectChannel4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.sonySelectChannel4.BtnEnabled = false;
             this.sonySelectChannel4.ButtonEnable = false;
-            this.sonySelectChannel4.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.Unselected;
+            this.sonySelectChannel4.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.False;
             this.sonySelectChannel4.FlatAppearance.BorderSize = 0;
             this.sonySelectChannel4.Location = new System.Drawing.Point(-2, -2);
             this.sonySelectChannel4.Name = "sonySelectChannel4";
@@ -268,7 +268,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
             this.sonySelectChannel5.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.sonySelectChannel5.BtnEnabled = false;
             this.sonySelectChannel5.ButtonEnable = false;
-            this.sonySelectChannel5.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.Unselected;
+            this.sonySelectChannel5.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.False;
             this.sonySelectChannel5.FlatAppearance.BorderSize = 0;
             this.sonySelectChannel5.Location = new System.Drawing.Point(-2, -2);
             this.sonySelectChannel5.Name = "sonySelectChannel5";
@@ -323,7 +323,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
             this.sonySelectChannel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.sonySelectChannel1.BtnEnabled = false;
             this.sonySelectChannel1.ButtonEnable = false;
-            this.sonySelectChannel1.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.Unselected;
+            this.sonySelectChannel1.Checked = Sony.CamEditorX.GUI.GuiLib.CheckStyle.False;
             this.sonySelectChannel1.FlatAppearance.BorderSize = 0;
             this.sonySelectChannel1.Location = new System.Drawing.Point(-2, -2);
             this.sonySelectChannel1.Name = "sonySelectChannel1";

@@ -42,23 +42,23 @@ namespace Sony.CamEditorX.GUI.SendPanel
                 switch(value)
 				{
 					case SelectChannel.CHANNELONE:
-                        sonySelectChannel1.Checked = CheckStyle.Selected;
+                        sonySelectChannel1.Checked = CheckStyle.True;
 
                         break;
 					case SelectChannel.CHANNELTWO:
-                        sonySelectChannel2.Checked = CheckStyle.Selected;
+                        sonySelectChannel2.Checked = CheckStyle.True;
 
                         break;
 					case SelectChannel.CHANNELTHREE:
-                        sonySelectChannel3.Checked = CheckStyle.Selected;
+                        sonySelectChannel3.Checked = CheckStyle.True;
 
                         break;
 					case SelectChannel.CHANNELFOUR:
-                        sonySelectChannel4.Checked = CheckStyle.Selected;
+                        sonySelectChannel4.Checked = CheckStyle.True;
 
                         break;
 					case SelectChannel.CHANNELFIVE:
-                        sonySelectChannel5.Checked = CheckStyle.Selected;
+                        sonySelectChannel5.Checked = CheckStyle.True;
 
                         break;
 					case SelectChannel.NONE:
@@ -314,11 +314,11 @@ namespace Sony.CamEditorX.GUI.SendPanel
             // buttons.
             lock (m_LockHelper)
             {
-                this.sonySelectChannel1.Checked = CheckStyle.Unselected;
-                this.sonySelectChannel2.Checked = CheckStyle.Unselected;
-                this.sonySelectChannel3.Checked = CheckStyle.Unselected;
-                this.sonySelectChannel4.Checked = CheckStyle.Unselected;
-                this.sonySelectChannel5.Checked = CheckStyle.Unselected;
+                this.sonySelectChannel1.Checked = CheckStyle.False;
+                this.sonySelectChannel2.Checked = CheckStyle.False;
+                this.sonySelectChannel3.Checked = CheckStyle.False;
+                this.sonySelectChannel4.Checked = CheckStyle.False;
+                this.sonySelectChannel5.Checked = CheckStyle.False;
             }
         }
 

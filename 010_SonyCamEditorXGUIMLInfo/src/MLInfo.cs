@@ -29,7 +29,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
         private string m_MonitorLutName = string.Empty;
         private string m_MonitorLutGroupName = string.Empty;
         int MAX = 100;
-        private MLUTVectorStyle m_MLViewModifyStatus = MLUTVectorStyle.kNoMLUTVector;
+        private MLUTVectorStyle m_MLViewModifyStatus = MLUTVectorStyle.VECTOREMPTY;
 
         public IntPtr DllCfePtr
         {
@@ -115,7 +115,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
             
             if (changedItemsTable.Contains(CatalogChangeEvent.LCH_LCH_LUT_ACTIVATED))
             {
-                if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+                if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
                 {
                     // The cast throws if the stored value is not a boxed int.
                     int ActiveLutGroupID
@@ -129,10 +129,10 @@ namespace Sony.CamEditorX.GUI.MLInfo
 
                     SetMLUTGroupComment();
                 }
-                else if (MLUTVectorStyle.kMLUTVectorSelectWave ==m_MLViewModifyStatus
-                        || MLUTVectorStyle.kMLUTVectorCompareMode == m_MLViewModifyStatus
-                        || MLUTVectorStyle.kMLUTVectorSelectOriginalWave == m_MLViewModifyStatus
-                        || MLUTVectorStyle.kMLUTVectorCompareModeOriginalWave == m_MLViewModifyStatus)
+                else if (MLUTVectorStyle.VECTORMLUTCDLOFF ==m_MLViewModifyStatus
+                        || MLUTVectorStyle.VECTORMLUTCDLON == m_MLViewModifyStatus
+                        || MLUTVectorStyle.VECTORMLUTSUBCDLEDIT == m_MLViewModifyStatus
+                        || MLUTVectorStyle.VECTORMLUTQUANTELSELECTED == m_MLViewModifyStatus)
                 {
                     m_MonitorLutName = CfeWrapper.GetCurrentMLUTName_Method(m_DllCfePtr); //Get Activated MLUT name
                     if (m_MonitorLutName != string.Empty)
@@ -257,7 +257,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
         /// </summary>
         public void SetDetailViewStatus()
         {
-            if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+            if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
             {
                 
              m_MLUTGroup.Visible = true;
@@ -265,11 +265,11 @@ namespace Sony.CamEditorX.GUI.MLInfo
                 
                 
             }
-            else if ((MLUTVectorStyle.kMLUTVectorSelectWave ==m_MLViewModifyStatus
-                || MLUTVectorStyle.kMLUTVectorCompareMode == m_MLViewModifyStatus
-                || MLUTVectorStyle.kMLUTVectorSelectOriginalWave == m_MLViewModifyStatus
-                || MLUTVectorStyle.kNoMLUTVector == m_MLViewModifyStatus
-                || MLUTVectorStyle.kMLUTVectorCompareModeOriginalWave == m_MLViewModifyStatus))
+            else if ((MLUTVectorStyle.VECTORMLUTCDLOFF ==m_MLViewModifyStatus
+                || MLUTVectorStyle.VECTORMLUTCDLON == m_MLViewModifyStatus
+                || MLUTVectorStyle.VECTORMLUTSUBCDLEDIT == m_MLViewModifyStatus
+                || MLUTVectorStyle.VECTOREMPTY == m_MLViewModifyStatus
+                || MLUTVectorStyle.VECTORMLUTQUANTELSELECTED == m_MLViewModifyStatus))
             {
                 m_MLUTGroup.Visible = false;
                 MLInfoPanel.Visible = true;
@@ -346,7 +346,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
         private bool CommentCanEdit()
         {
             bool CommentCanEdit = false;
-            if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+            if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
             {
                 if (m_MonitorLutGroupName == null || m_MonitorLutGroupName == string.Empty)
                 {
@@ -509,10 +509,10 @@ namespace Sony.CamEditorX.GUI.MLInfo
                 //Let caret flashing as input text
                 ShowCaret(this.m_TBMLutComment.Handle);
 
-                if (MLUTVectorStyle.kMLUTVectorSelectWave == m_MLViewModifyStatus
-                    || MLUTVectorStyle.kMLUTVectorCompareMode == m_MLViewModifyStatus
-                    || MLUTVectorStyle.kMLUTVectorSelectOriginalWave == m_MLViewModifyStatus
-                    || MLUTVectorStyle.kMLUTVectorCompareModeOriginalWave == m_MLViewModifyStatus)
+                if (MLUTVectorStyle.VECTORMLUTCDLOFF == m_MLViewModifyStatus
+                    || MLUTVectorStyle.VECTORMLUTCDLON == m_MLViewModifyStatus
+                    || MLUTVectorStyle.VECTORMLUTSUBCDLEDIT == m_MLViewModifyStatus
+                    || MLUTVectorStyle.VECTORMLUTQUANTELSELECTED == m_MLViewModifyStatus)
                 {
                     try
                     {
@@ -538,7 +538,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
 
 
                 }
-                else if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+                else if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
                 {
                     try
                     {
@@ -698,7 +698,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
                 }
                 // Comment1 is saved only in group mode. In any other mode the text is filtered but
                 // never stored.
-                if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+                if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
                 {
                     try
                     {
@@ -813,7 +813,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
              
 
                 // Comment2 has no character or space filtering, unlike Comment1.
-                if (MLUTVectorStyle.kMLUTGroupVectorDisplay == m_MLViewModifyStatus)
+                if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == m_MLViewModifyStatus)
                 {
                     try
                     {

@@ -80,7 +80,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             // 
             this.m_ButtonPanel.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             resources.ApplyResources(this.m_ButtonPanel, "m_ButtonPanel");
-            this.m_ButtonPanel.FormBorder = GuiLib.ControlBorder.NoSelfBorder;
+            this.m_ButtonPanel.FormBorder = GuiLib.ControlBorder.NoBorder;
             this.m_ButtonPanel.FormStyle = GuiLib.ControlStyle.NormalStyle;
             this.m_ButtonPanel.Name = "m_ButtonPanel";
             this.m_ButtonPanel.SpecialSize = new System.Drawing.Size(97, 33);
@@ -113,7 +113,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             this.Controls.Add(this.m_SelectPanelX);
             this.Controls.Add(this.m_ButtonPanel);
             this.Controls.Add(this.m_NetworkToolBar);
-            this.FormBorder = GuiLib.ControlBorder.NoSelfBorder;
+            this.FormBorder = GuiLib.ControlBorder.NoBorder;
             this.FormStyle = GuiLib.ControlStyle.PanelCaptionStyle;
             resources.ApplyResources(this, "$this");
             this.Name = "MLNetWorkPanelX";

@@ -30,7 +30,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
 
         private IntPtr m_DllCfePtr = IntPtr.Zero;
 
-        private CAMERAMLUTSTATE m_CameraMlutState = CAMERAMLUTSTATE.OTHER;
+        private CAMERAMLUTSTATE m_CameraMlutState = CAMERAMLUTSTATE.DISABLE;
 
         public IntPtr DllCfePtr
         {
@@ -110,7 +110,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             {
                 switch (state)
                 {
-                    case CAMERAMLUTSTATE.OTHER:
+                    case CAMERAMLUTSTATE.DISABLE:
                         m_MLUTONOFFCkBx.Enabled = false;
                         m_MLUTONOFFCkBx.Checked = false;
                         break;

@@ -107,7 +107,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.m_PresetChannel4, "m_PresetChannel4");
             this.m_PresetChannel4.BtnEnabled = false;
             this.m_PresetChannel4.ButtonEnable = false;
-            this.m_PresetChannel4.Checked = CheckStyle.None;
+            this.m_PresetChannel4.Checked = CheckStyle.False;
             this.m_PresetChannel4.FlatAppearance.BorderSize = 0;
             this.m_PresetChannel4.Name = "m_PresetChannel4";
             this.m_PresetChannel4.TabStop = false;
@@ -119,7 +119,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.m_PresetChannel3, "m_PresetChannel3");
             this.m_PresetChannel3.BtnEnabled = false;
             this.m_PresetChannel3.ButtonEnable = false;
-            this.m_PresetChannel3.Checked = CheckStyle.None;
+            this.m_PresetChannel3.Checked = CheckStyle.False;
             this.m_PresetChannel3.FlatAppearance.BorderSize = 0;
             this.m_PresetChannel3.Name = "m_PresetChannel3";
             this.m_PresetChannel3.TabStop = false;
@@ -131,7 +131,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.m_PresetChannel2, "m_PresetChannel2");
             this.m_PresetChannel2.BtnEnabled = false;
             this.m_PresetChannel2.ButtonEnable = false;
-            this.m_PresetChannel2.Checked = CheckStyle.None;
+            this.m_PresetChannel2.Checked = CheckStyle.False;
             this.m_PresetChannel2.FlatAppearance.BorderSize = 0;
             this.m_PresetChannel2.Name = "m_PresetChannel2";
             this.m_PresetChannel2.TabStop = false;
@@ -143,7 +143,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.m_PresetChannel1, "m_PresetChannel1");
             this.m_PresetChannel1.BtnEnabled = false;
             this.m_PresetChannel1.ButtonEnable = false;
-            this.m_PresetChannel1.Checked = CheckStyle.None;
+            this.m_PresetChannel1.Checked = CheckStyle.False;
             this.m_PresetChannel1.FlatAppearance.BorderSize = 0;
             this.m_PresetChannel1.Name = "m_PresetChannel1";
             this.m_PresetChannel1.TabStop = false;
@@ -178,7 +178,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.sonyMLSelectChannel1, "sonyMLSelectChannel1");
             this.sonyMLSelectChannel1.BtnEnabled = false;
             this.sonyMLSelectChannel1.ButtonEnable = false;
-            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
+            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
             this.sonyMLSelectChannel1.FlatAppearance.BorderSize = 0;
             this.sonyMLSelectChannel1.Name = "sonyMLSelectChannel1";
             this.sonyMLSelectChannel1.TabStop = false;
@@ -213,7 +213,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.sonyMLSelectChannel5, "sonyMLSelectChannel5");
             this.sonyMLSelectChannel5.BtnEnabled = false;
             this.sonyMLSelectChannel5.ButtonEnable = false;
-            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
+            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
             this.sonyMLSelectChannel5.FlatAppearance.BorderSize = 0;
             this.sonyMLSelectChannel5.Name = "sonyMLSelectChannel5";
             this.sonyMLSelectChannel5.TabStop = false;
@@ -248,7 +248,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.sonyMLSelectChannel4, "sonyMLSelectChannel4");
             this.sonyMLSelectChannel4.BtnEnabled = false;
             this.sonyMLSelectChannel4.ButtonEnable = false;
-            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
+            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
             this.sonyMLSelectChannel4.FlatAppearance.BorderSize = 0;
             this.sonyMLSelectChannel4.Name = "sonyMLSelectChannel4";
             this.sonyMLSelectChannel4.TabStop = false;
@@ -283,7 +283,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.sonyMLSelectChannel3, "sonyMLSelectChannel3");
             this.sonyMLSelectChannel3.BtnEnabled = false;
             this.sonyMLSelectChannel3.ButtonEnable = false;
-            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
+            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
             this.sonyMLSelectChannel3.FlatAppearance.BorderSize = 0;
             this.sonyMLSelectChannel3.Name = "sonyMLSelectChannel3";
             this.sonyMLSelectChannel3.TabStop = false;
@@ -318,7 +318,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             resources.ApplyResources(this.sonyMLSelectChannel2, "sonyMLSelectChannel2");
             this.sonyMLSelectChannel2.BtnEnabled = false;
             this.sonyMLSelectChannel2.ButtonEnable = false;
-            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
+            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
             this.sonyMLSelectChannel2.FlatAppearance.BorderSize = 0;
             this.sonyMLSelectChannel2.Name = "sonyMLSelectChannel2";
             this.sonyMLSelectChannel2.TabStop = false;

@@ -60,80 +60,80 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                 {
                     #region User MLUT Channel Select
                     case MLSelectChannel.NONE:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
                     case MLSelectChannel.CHANNELONE:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.MLUTMARK;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.True;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
 
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
 
                     case MLSelectChannel.CHANNELTWO:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.MLUTMARK;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.True;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
 
                     case MLSelectChannel.CHANNELTHREE:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.MLUTMARK;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.True;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
 
                     case MLSelectChannel.CHANNELFOUR:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.MLUTMARK;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.True;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
 
                     case MLSelectChannel.CHANNELFIVE:
-                        this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                        this.sonyMLSelectChannel5.Checked = CheckStyle.MLUTMARK;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                        this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                        this.sonyMLSelectChannel5.Checked = CheckStyle.True;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                         this.m_CameraMLUTMLSelectChannel = value;
                         break;
                     #endregion
@@ -141,54 +141,54 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                     #region Preset MLUT Channel Select
 
                         case MLSelectChannel.CHANNELSIX:
-                            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.MLUTMARK;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.True;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                             this.m_CameraMLUTMLSelectChannel = value;
                             break;
 
                         case MLSelectChannel.CHANNELSEVEN:
-                            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.MLUTMARK;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.True;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                             this.m_CameraMLUTMLSelectChannel = value;
                             break;
 
                         case MLSelectChannel.CHANNELEIGHT:
-                            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.MLUTMARK;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.True;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                             this.m_CameraMLUTMLSelectChannel = value;
                             break;
 
                         case MLSelectChannel.CHANNELNINE:
-                            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.MLUTMARK;
+                            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.True;
                             this.m_CameraMLUTMLSelectChannel = value;
                             break;
                             #endregion
@@ -196,16 +196,16 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                         // Values outside the enum cases clear all marks and store NONE rather than
                         // the given value, so the getter only ever returns a known channel.
                         default:
-                            this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                            this.sonyMLSelectChannel5.Checked = CheckStyle.None;
+                            this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                            this.sonyMLSelectChannel5.Checked = CheckStyle.False;
 
-                            this.m_PresetChannel1.Checked = CheckStyle.None;
-                            this.m_PresetChannel2.Checked = CheckStyle.None;
-                            this.m_PresetChannel3.Checked = CheckStyle.None;
-                            this.m_PresetChannel4.Checked = CheckStyle.None;
+                            this.m_PresetChannel1.Checked = CheckStyle.False;
+                            this.m_PresetChannel2.Checked = CheckStyle.False;
+                            this.m_PresetChannel3.Checked = CheckStyle.False;
+                            this.m_PresetChannel4.Checked = CheckStyle.False;
                             this.m_CameraMLUTMLSelectChannel = MLSelectChannel.NONE;
                         break;
                 }
@@ -547,15 +547,15 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
             // The lock object is static, so it is shared by every panel instance.
             lock (m_LockHelper)
             {
-                this.sonyMLSelectChannel1.Checked = CheckStyle.None;
-                this.sonyMLSelectChannel2.Checked = CheckStyle.None;
-                this.sonyMLSelectChannel3.Checked = CheckStyle.None;
-                this.sonyMLSelectChannel4.Checked = CheckStyle.None;
-                this.sonyMLSelectChannel5.Checked = CheckStyle.None;
-                  this.m_PresetChannel1.Checked = CheckStyle.None;
-                  this.m_PresetChannel2.Checked = CheckStyle.None;
-                  this.m_PresetChannel3.Checked = CheckStyle.None;
-                  this.m_PresetChannel4.Checked = CheckStyle.None;
+                this.sonyMLSelectChannel1.Checked = CheckStyle.False;
+                this.sonyMLSelectChannel2.Checked = CheckStyle.False;
+                this.sonyMLSelectChannel3.Checked = CheckStyle.False;
+                this.sonyMLSelectChannel4.Checked = CheckStyle.False;
+                this.sonyMLSelectChannel5.Checked = CheckStyle.False;
+                  this.m_PresetChannel1.Checked = CheckStyle.False;
+                  this.m_PresetChannel2.Checked = CheckStyle.False;
+                  this.m_PresetChannel3.Checked = CheckStyle.False;
+                  this.m_PresetChannel4.Checked = CheckStyle.False;
             }
         }
 

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Sony.CamEditor.Utilities;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
@@ -447,8 +446,8 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                 if (state)
                 {
                     // 缩小矩阵
-                    if (m_DllCfePtr != IntPtr.Zero && ((Int32)CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr) == ((Int32)(MLUTVectorStyle.SmallVector)) ||
-                        CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr) == MLUTVectorStyle.NOMAL))
+                    if (m_DllCfePtr != IntPtr.Zero && ((Int32)CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr) == ((Int32)(MLUTVectorStyle.VECTORMLUTGROUPSELECTED)) ||
+                        CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr) == MLUTVectorStyle.VECTOREMPTY))
                     {
                         m_CameraTableComboBox.Enabled = false;
                         this.m_MLUTTableLabel.Enabled = false;

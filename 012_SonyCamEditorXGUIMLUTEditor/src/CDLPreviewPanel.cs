@@ -241,8 +241,8 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             MonitorLutPropertyDataCollection monitorLutState = CfeWrapper.GetMLUTPropertyDataByName_Method(m_CfeIntPtr, monlutName);
             // Disabled and Off are handled alike. Flag true requests Monify_Cdl_Off and leaves
             // m_CDLOnState untouched. Flag false requests Monify_Cdl_Disabled and clears the flag.
-            if (monitorLutState.CDLState == CDLState.CDLStateDiabled ||
-                monitorLutState.CDLState == CDLState.CDLStateOff)
+            if (monitorLutState.CDLState == CDLState.DISABLE ||
+                monitorLutState.CDLState == CDLState.OFF)
             {
                 if (Flag)
                 {
@@ -949,7 +949,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                     m_CDLOnOffCheckBox.Enabled = true;
                     // CDLStateOff still shows the checkbox as checked and the grid as present.
                     // Only CDLStateDiabled shows it unchecked.
-                    if (CDLState.CDLStateOff == mlutState.CDLState || CDLState.CDLStateOn == mlutState.CDLState)
+                    if (CDLState.OFF == mlutState.CDLState || CDLState.ON == mlutState.CDLState)
                     {
                         m_CDLOnState = true;
                         m_CDLOnOffCheckBox.Checked = true;
@@ -978,9 +978,9 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
                             m_SLogState = SLogState.CineonLog;
                             m_OutDevTransBtn.Text = "Cineon to " + mlutState.DiaplayGammaName;
                             break;
-                        case SLogState.SLog:
+                        case SLogState.Off:
                             ChangeSlogToCbSelIndex((int)SelectItem.SLog);
-                            m_SLogState = SLogState.SLog;
+                            m_SLogState = SLogState.Off;
                             m_OutDevTransBtn.Text = "S-Log to " + mlutState.DiaplayGammaName;
                             break;
                         default:
@@ -1477,7 +1477,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             {
                 case 0: m_SLogState = SLogState.SceneLinear; break;
                 case 1: m_SLogState = SLogState.CineonLog; break;
-                case 2: m_SLogState = SLogState.SLog; break;
+                case 2: m_SLogState = SLogState.Off; break;
             }
 
             m_SlogCBSelIndexChanged = true;

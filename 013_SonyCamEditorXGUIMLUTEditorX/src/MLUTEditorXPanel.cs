@@ -10,6 +10,7 @@ using System.Drawing;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditorX.GUI.GuiLib;
+using Sony.CamEditorX.GUI.MLUTEditorX.Properties;
 
 
 namespace Sony.CamEditorX.GUI.MLUTEditorX
@@ -359,10 +360,10 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
                             break;
                         }
                     //tm red
-                    case CDLParaType.TONEMAP_RED:
-                    case CDLParaType.GAMMA_ADJ_R:
-                    case CDLParaType.LIMITER_R:
-                    case CDLParaType.GAIN_OFFSET_R:
+                    case CDLParaType.CDL_SLOP_R:
+                    case CDLParaType.CDL_POWER_R:
+                    case CDLParaType.CDL_LIFT_R:
+                    case CDLParaType.CDL_OFFSET_R:
                     {
                         //设置各按钮中红通道
                         if (!m_RBtn.BtnEnabled)
@@ -374,10 +375,10 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
                         break;
                     }
                     //tm green
-                    case CDLParaType.TONEMAP_GREEN:
-                    case CDLParaType.GAMMA_ADJ_G:
-                    case CDLParaType.LIMITER_G:
-                    case CDLParaType.GAIN_OFFSET_G:
+                    case CDLParaType.CDL_SLOP_G:
+                    case CDLParaType.CDL_POWER_G:
+                    case CDLParaType.CDL_LIFT_G:
+                    case CDLParaType.CDL_OFFSET_G:
                     {
                         //设置各按钮中绿通道
                         if (!m_GBtn.BtnEnabled)
@@ -389,10 +390,10 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
                         break;
                     }
                     //tm blue
-                    case CDLParaType.TONEMAP_BLUE:
-                    case CDLParaType.GAMMA_ADJ_B:
-                    case CDLParaType.LIMITER_B:
-                    case CDLParaType.GAIN_OFFSET_B:
+                    case CDLParaType.CDL_SLOP_B:
+                    case CDLParaType.CDL_POWER_B:
+                    case CDLParaType.CDL_LIFT_B:
+                    case CDLParaType.CDL_OFFSET_B:
                     {
                         //设置各按钮中蓝通道
                         if (!m_BBtn.BtnEnabled)
@@ -404,10 +405,10 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
                         break;
                     }
                     //tm all
-                    case CDLParaType.TONEMAP_MASTER:
-                    case CDLParaType.GAMMA_ADJ_M:
-                    case CDLParaType.LIMITER_M:
-                    case CDLParaType.GAIN_OFFSET_M:
+                    case CDLParaType.CDL_SLOP_M:
+                    case CDLParaType.CDL_POWER_M:
+                    case CDLParaType.CDL_LIFT_M:
+                    case CDLParaType.CDL_OFFSET_M:
                     {
                         //设置各按钮中master通道
                         if (!m_MasterBtn.BtnEnabled)
@@ -459,7 +460,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
                 MLUTVectorStyle curModelDrawZoneStyle = CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr);
 
                 //单画状态
-                if ((int)MLUTVectorStyle.VECTOR_USER_ALLONE == (int)curModelDrawZoneStyle)
+                if ((int)MLUTVectorStyle.VECTORMLUTGROUPSELECTED == (int)curModelDrawZoneStyle)
                 {
                     string groupName = CfeWrapper.GetCurrentMLUTGroupName_Method(this.m_DllCfePtr);
                     if (string.Empty != groupName)
@@ -647,7 +648,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
             // m_TopBoundPanel
             // 
             resources.ApplyResources(this.m_TopBoundPanel, "m_TopBoundPanel");
-            this.m_TopBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.North;
+            this.m_TopBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Top;
             this.m_TopBoundPanel.Name = "m_TopBoundPanel";
             this.m_TopBoundPanel.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -655,7 +656,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
             // 
             this.m_LeftBoundPanel.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             resources.ApplyResources(this.m_LeftBoundPanel, "m_LeftBoundPanel");
-            this.m_LeftBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.West;
+            this.m_LeftBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Left;
             this.m_LeftBoundPanel.Name = "m_LeftBoundPanel";
             this.m_LeftBoundPanel.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -663,7 +664,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
             // 
             this.m_RightBoundPanel.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             resources.ApplyResources(this.m_RightBoundPanel, "m_RightBoundPanel");
-            this.m_RightBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.East;
+            this.m_RightBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Right;
             this.m_RightBoundPanel.Name = "m_RightBoundPanel";
             this.m_RightBoundPanel.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -671,7 +672,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
             // 
             this.m_BottomBoundPanel.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             resources.ApplyResources(this.m_BottomBoundPanel, "m_BottomBoundPanel");
-            this.m_BottomBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.South;
+            this.m_BottomBoundPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Bottom;
             this.m_BottomBoundPanel.Name = "m_BottomBoundPanel";
             this.m_BottomBoundPanel.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -840,7 +841,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditorX
             this.Controls.Add(this.m_LeftBoundPanel);
             this.Controls.Add(this.m_TopBoundPanel);
             this.Controls.Add(this.m_MLUTEditorToolBar);
-            this.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.None;
+            this.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.Name = "MLUTEditorXPanel";
             this.SizeChanged += new System.EventHandler(this.MLUTEditorXPanel_SizeChanged);
             this.m_ClientPanel.ResumeLayout(false);

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer;
+using Warning = Sony.CamEditorX.Control.PropertyServicer.Warning;
 using Sony.CamEditorX.GUI.GuiLib;
 using Sony.CamEditorX.GUI.GuiLib.ToolBar_Button_Resources;
 using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
@@ -98,7 +99,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 					string mudtName = CfeWrapper.GetCurrentMLUTName_Method(m_Cfe);
 					MonitorLutPropertyDataCollection dataInMLut = CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, mudtName);
 
-					if ((int)CDLState.ISCDL == (int)dataInMLut.CDLState)
+					if ((int)CDLState.ON == (int)dataInMLut.CDLState)
 					{
 						cdlState = true;
 					}
@@ -347,7 +348,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 		{
 			m_MLViewModifyStatus = CfeWrapper.GetMLUTModelDrawZoneStatus_Method(m_Cfe);
 			// A table open for editing cannot be deleted; the user gets a warning instead.
-			if ((int)MLUTVectorStyle.SMT_Editing != (int)m_MLViewModifyStatus)
+			if ((int)MLUTVectorStyle.VECTORMLUTSUBCDLEDIT != (int)m_MLViewModifyStatus)
 			{
 				if (null != m_MonitorLutListView.Control)
 				{

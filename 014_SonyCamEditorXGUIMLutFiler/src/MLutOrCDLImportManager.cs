@@ -10,6 +10,7 @@ using System.Threading;
 using System.Security.Permissions;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
+using Sony.CamEditorX.GUI.GammaFiler;
 using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
 
 namespace Sony.CamEditorX.GUI.MLutFiler
@@ -169,7 +170,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
                         // skipped without any message.
                         if ((IntPtr.Zero != ptr) && (String.Compare(type, ".cdl", true) == 0))
                         {
-                            ImExporterFileType Exporterflag = ImExporterFileType.IETID_ASC_CDL;
+                            ImExporterFileType Exporterflag = ImExporterFileType.CDL;
                             // The file is validated before the name dialog appears. A failure here
                             // reaches the general catch, and the dialog is never shown.
                             CfeWrapper.CheckCDLFile_Method(ptr, Exporterflag, m_FilesPath[i]);
@@ -196,7 +197,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
                             bool renamed = false;
                             string strNewName = "";
                             string strName = "";
-                            ImExporterFileType Exporterflag = ImExporterFileType.IETID_MONITOR_LUT;
+                            ImExporterFileType Exporterflag = ImExporterFileType.MLUT;
                             strName = CfeWrapper.CheckMLUTFile_Method(ptr, m_FilesPath[i]);
                             // A null name from the check means nothing is imported for this file,
                             // and no message is shown.
@@ -257,7 +258,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
                         else if ((IntPtr.Zero != ptr) && (String.Compare(type, ".txt", true) == 0))
                         {
                             // quantel LUT file
-                            ImExporterFileType Exporterflag = ImExporterFileType.IETID_QUANTEL_LUT;
+                            ImExporterFileType Exporterflag = ImExporterFileType.QUANTEL;
                             // Quantel files follow the same check, ask-for-a-name, import sequence
                             // as CDL files, but use the Quantel import call.
                             CfeWrapper.CheckQuantelLutFile_Method(ptr, Exporterflag, m_FilesPath[i]);

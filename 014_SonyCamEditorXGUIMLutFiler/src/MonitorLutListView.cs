@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
+using Sony.CamEditorX.GUI.GammaFiler;
+using ListViewStringItemComparer = Sony.CamEditorX.GUI.GuiLib.ListViewStringItemComparer;
 
 namespace Sony.CamEditorX.GUI.MLutFiler
 {
@@ -45,7 +47,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 		private Hashtable		m_MonitorLutColored			= new Hashtable();
 		private bool			m_NowListViewItemChange;
 		private Hashtable		m_ColumnSort;
-		private MLUTVectorStyle m_MLViewModifyStatus		= ( MLUTVectorStyle )MLUTVectorStyle.Initial;
+		private MLUTVectorStyle m_MLViewModifyStatus		= ( MLUTVectorStyle )MLUTVectorStyle.VECTOREMPTY;
 		private  Font			m_EditFont;
 		private  Font			m_NormalFont;
 		private  IntPtr			m_Cfe						= IntPtr.Zero;
@@ -339,7 +341,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 				item.SubItems.Add( monitorLut.MainGammaName );
 			}
 			// Files of type MLut always show "OFF" for CDL, whatever their CDLState is.
-			if( monitorLut.FileType == UserMLUTFileType.MLut )
+			if( monitorLut.FileType == UserMLUTFileType.MLUTFile )
 			{
 				item.SubItems.Add( "OFF" );
 			}
@@ -349,7 +351,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 				{
 					item.SubItems.Add( "OFF" );
 				}
-				else if( (CDLState)CDLState.CDLTABLE == monitorLut.CDLState )
+				else if( (CDLState)CDLState.ON == monitorLut.CDLState )
 				{
 					item.SubItems.Add( "ON" );
 				}
@@ -402,7 +404,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 		/// </summary>
 		private void UISetItemColor(  MonitorLutPropertyDataCollection item,  ListViewItem temp )
 		{
-			if( (int)MLUTVectorStyle.StandardModel == (int)m_MLViewModifyStatus )
+			if( (int)MLUTVectorStyle.VECTORMLUTGROUPSELECTED == (int)m_MLViewModifyStatus )
 			{
 				// ContainsValue is used because the coloured table is keyed by ID with names as
 				// values.
@@ -433,10 +435,10 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 				temp.Focused = false;
 				return;
 			}
-			else if( (int)MLUTVectorStyle.WorkRoomEdit           == (int)m_MLViewModifyStatus ||
-				     (int)MLUTVectorStyle.WorkRoomReadExported   == (int)m_MLViewModifyStatus ||
-				     (int)MLUTVectorStyle.WorkRoomReadBackPather == (int)m_MLViewModifyStatus ||
-					 (int)MLUTVectorStyle.WorkRoomReadImported   == (int)m_MLViewModifyStatus )
+			else if( (int)MLUTVectorStyle.VECTORMLUTCDLON           == (int)m_MLViewModifyStatus ||
+				     (int)MLUTVectorStyle.VECTORMLUTSUBCDLEDIT   == (int)m_MLViewModifyStatus ||
+				     (int)MLUTVectorStyle.VECTORMLUTCDLOFF == (int)m_MLViewModifyStatus ||
+					 (int)MLUTVectorStyle.VECTORMLUTQUANTELSELECTED   == (int)m_MLViewModifyStatus )
 			{
 				if( m_MonitorLutColored.ContainsValue( item.MonitorLutName ) )
 				{
@@ -664,12 +666,12 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 					}
 					// Only the CDLTABLE state is shown as "ON"; every other state shows "OFF".
 					if( (CDLState)CDLState.INVALID == newMLUT.CDLState ||
-						(CDLState)CDLState.NONCDLTABLE == newMLUT.CDLState ||
+						(CDLState)CDLState.OFF == newMLUT.CDLState ||
 						(CDLState)CDLState.NONE == newMLUT.CDLState)
 					{ 
 						if( String.Compare( temp.SubItems[2].Text, "OFF" ) != 0 ) { temp.SubItems[2].Text = "OFF";}
 					}
-					else if( (CDLState)CDLState.CDLTABLE == newMLUT.CDLState &&
+					else if( (CDLState)CDLState.ON == newMLUT.CDLState &&
 							 String.Compare( temp.SubItems[2].Text, "ON" ) != 0 )
 					{ 
 						temp.SubItems[2].Text = "ON";
@@ -868,7 +870,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 			m_MLViewModifyStatus = CfeWrapper.GetMLUTModelDrawZoneStatus_Method( m_Cfe );
 			// Delete is refused while the draw zone is in WorkRoomReadExported; a warning is shown
 			// instead.
-			if( (int)MLUTVectorStyle.WorkRoomReadExported != (int)m_MLViewModifyStatus )
+			if( (int)MLUTVectorStyle.VECTORMLUTSUBCDLEDIT != (int)m_MLViewModifyStatus )
 			{
 				if( m_selectItem != null && m_selectItem.Text != null )
 				{
@@ -952,12 +954,12 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 				// The CDL export option is enabled only for the CDLTABLE state. This call fetches
 				// fresh data rather than reading the row text.
 				if( (int)CDLState.INVALID == (int)MLUTPropertyData.CDLState ||
-					(int)CDLState.NONCDLTABLE == (int)MLUTPropertyData.CDLState ||
+					(int)CDLState.OFF == (int)MLUTPropertyData.CDLState ||
 					MLUTPropertyData.CDLState == CDLState.NONE )
 				{
 					m_ExportASCCDLMenuItem.Enabled = false;
 				}
-				else if( (int)CDLState.CDLTABLE == (int)MLUTPropertyData.CDLState )
+				else if( (int)CDLState.ON == (int)MLUTPropertyData.CDLState )
 				{
 					m_ExportASCCDLMenuItem.Enabled = true;
 				}

@@ -101,7 +101,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 			// 
 			// m_labelName
 			// 
-			this.m_labelName.ForeColor = System.Windows.Forms.SystemColors.Control;
+			this.m_labelName.ForeColor = System.Drawing.SystemColors.Control;
 			resources.ApplyResources(this.m_labelName, "m_labelName");
 			this.m_labelName.Name = "m_labelName";
 			// 

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Sony.CamEditorX.GUI.MLutFiler {
-    public delegate void ClickUserGammaEventHandler(object label,EventArgs e);
+    public delegate void ClickUserGammaEventHandler(string userMlut, bool click);
 	/// <summary>
 	/// SelectedMoniLutView カード上の SelectedMLUTView UserControl の概要の説明です。
 	/// </summary>
@@ -248,12 +248,12 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
                             }
                             // Only CDL_STATE_ON shows "ON". OFF, DISABLE and BUSY all show "OFF".
                             // Any other state leaves the previous text in the column.
-                            if (Sony.CamEditor.GUI.UIStudio.CDLState.CDL_STATE_ON == propDataCollection.CDLState) {
+                            if (Sony.CamEditor.GUI.UIStudio.CDLState.ON == propDataCollection.CDLState) {
                                 if (0 != string.Compare(textBox.ColumnThree, "ON")) {
                                     textBox.ColumnThree = "ON";
                                 }
-                            } else if (Sony.CamEditor.GUI.UIStudio.CDLState.CDL_STATE_OFF == propDataCollection.CDLState ||
-                                        Sony.CamEditor.GUI.UIStudio.CDLState.CDL_STATE_DISABLE == propDataCollection.CDLState ||
+                            } else if (Sony.CamEditor.GUI.UIStudio.CDLState.OFF == propDataCollection.CDLState ||
+                                        Sony.CamEditor.GUI.UIStudio.CDLState.DISABLE == propDataCollection.CDLState ||
                                         Sony.CamEditor.GUI.UIStudio.CDLState.CDL_STATE_BUSY == propDataCollection.CDLState) {
                                 if (0 != string.Compare(textBox.ColumnThree, "OFF")) {
                                     textBox.ColumnThree = "OFF";
@@ -884,14 +884,14 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
             resources.ApplyResources(this.noBoundPanel2, "noBoundPanel2");
             this.noBoundPanel2.Controls.Add(this.noBoundPanel5);
             this.noBoundPanel2.Controls.Add(this.m_GroupName);
-            this.noBoundPanel2.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NoBound;
+            this.noBoundPanel2.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.noBoundPanel2.Name = "noBoundPanel2";
             this.noBoundPanel2.SpecialSize = new System.Drawing.Size(65, 30);
             // 
             // noBoundPanel5
             // 
             resources.ApplyResources(this.noBoundPanel5, "noBoundPanel5");
-            this.noBoundPanel5.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NoBound;
+            this.noBoundPanel5.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.noBoundPanel5.Name = "noBoundPanel5";
             this.noBoundPanel5.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -924,7 +924,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
             this.noBoundPanel1.Controls.Add(this.noBoundPanel4);
             this.noBoundPanel1.Controls.Add(this.noBoundPanel3);
             this.noBoundPanel1.Controls.Add(this.noBoundPanel2);
-            this.noBoundPanel1.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NoBound;
+            this.noBoundPanel1.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.noBoundPanel1.Name = "noBoundPanel1";
             this.noBoundPanel1.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -934,7 +934,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
             this.noBoundPanel4.Controls.Add(this.m_Delete);
             this.noBoundPanel4.Controls.Add(this.m_MoveDown);
             this.noBoundPanel4.Controls.Add(this.m_MoveUp);
-            this.noBoundPanel4.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NoBound;
+            this.noBoundPanel4.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.noBoundPanel4.Name = "noBoundPanel4";
             this.noBoundPanel4.SpecialSize = new System.Drawing.Size(65, 30);
             // 
@@ -970,7 +970,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
             this.noBoundPanel3.Controls.Add(this.m_SpecialTextBox3);
             this.noBoundPanel3.Controls.Add(this.m_SpecialTextBox2);
             this.noBoundPanel3.Controls.Add(this.m_SpecialTextBox1);
-            this.noBoundPanel3.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NoBound;
+            this.noBoundPanel3.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.Fill;
             this.noBoundPanel3.Name = "noBoundPanel3";
             this.noBoundPanel3.SpecialSize = new System.Drawing.Size(65, 30);
             // 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.GUI.GuiLib;
+using ListViewDateTimeItemComparer = Sony.CamEditorX.GUI.GammaFiler.ListViewDateTimeItemComparer;
 
 namespace Sony.CamEditorX.GUI.MLutFiler
 {

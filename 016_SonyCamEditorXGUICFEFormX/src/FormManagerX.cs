@@ -13,7 +13,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
-using CamEditor;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditorX.GUI.GammaFiler;
@@ -237,7 +236,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
         /// </summary>
         private Bitmap fullImage = null;
 
-        private ReadOnlyFlag m_IsReadonly = ReadOnlyFlag.FileOpenCanWrite;
+        private ReadOnlyFlag m_IsReadonly = ReadOnlyFlag.OPENNOTBYREADONLY;
         /// <summary>
         /// These fields keep the callback delegates reachable while native code holds pointers to
         /// them.
@@ -504,7 +503,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                 // The title becomes the part after the last backslash. For example,
                 // "C:\work\a.ce2" gives "a.ce2". With no backslash, or one only at index 0, the
                 // title is left unchanged.
-                int lastSlashPosition = filePath.LastIndexOf( "\\" );
+                int lastSlashPosition = filePath.LastIndexOf( Path.DirectorySeparatorChar );
                 if ( lastSlashPosition > 0 )
                 {
                     try
@@ -594,7 +593,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             {
                 // On disconnect the selected channel is cleared before the buttons are updated.
                 if ( !status )
-                    this.GDNetwork.NetworkSelect.Channel = SelectChannel.None;
+                    this.GDNetwork.NetworkSelect.Channel = SelectChannel.NONE;
                 // Sending to the camera needs both a connection and the form's IsDraw state. The &
                 // operator evaluates both sides, so IsDraw is read even when disconnected.
                 this._GDGammaEditorXPanel.NetworkSend.SetButtonStatus( ( status & ParentForm.IsDraw ) );
@@ -603,7 +602,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             if ( ParentForm.MLEditPanelLoadFinished )
             {
                 if ( !status )
-                    this.MLUTNetwork.NetworkSelect.Channel = MLSelectChannel.None;
+                    this.MLUTNetwork.NetworkSelect.Channel = MLSelectChannel.NONE;
                 // In the MLUT panel, sending additionally needs CanSendUnderMLUTMode.
                 this._MLUTEditorXPanel.MLNetworkSend.SetButtonStatus( ( status & ParentForm.CanSendUnderMLUTMode ) );
                 this.MLUTNetwork.NetworkSelect.SetButtonStatus( status );
@@ -676,7 +675,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             {
                 // Any flag other than FileOpenCanWrite sends the user through SaveAs after the
                 // warning. The current file is never overwritten then.
-                if ( ReadOnlyFlag.FileOpenCanWrite != this.IsReadonly )
+                if ( ReadOnlyFlag.OPENNOTBYREADONLY != this.IsReadonly )
                 {
                     DialogResult msgresult = MessageBox.Show( Service.GetMessageString( "IsReadOnly" ) , Service.GetMessageString( "Warning" ) , MessageBoxButtons.OK , MessageBoxIcon.Warning );
                     if ( DialogResult.OK == msgresult )
@@ -879,7 +878,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                         result = true;
                         // After a successful save the document counts as writable again, even if
                         // it was opened read-only.
-                        this.IsReadonly = ReadOnlyFlag.FileOpenCanWrite;
+                        this.IsReadonly = ReadOnlyFlag.OPENNOTBYREADONLY;
                         if ( ParentForm.UGEditPanelLoadFinished )
                         {
                             this.GDDetailInfo.ResetStatus();
@@ -1642,7 +1641,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                         case DLLExceptionType.OutOfBoundException:
                             if ( !ParentForm.UGEditPanelLoadFinished )
                                 break;
-                            if ( this.ParentForm.ScaleStatus == Status.LOG )
+                            if ( this.ParentForm.ScaleStatus == Status.Log )
                             {
                                 // The replacements run longest first because "100" is a substring
                                 // of "1000". Replacing "100" first would turn "1000" into
@@ -1872,13 +1871,13 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                     if ( fs != null )
                     {
                         // The write test succeeded, so the file can be saved in place.
-                        this.IsReadonly = ReadOnlyFlag.FileOpenCanWrite;
+                        this.IsReadonly = ReadOnlyFlag.OPENNOTBYREADONLY;
                     }
                 }
             }
             catch
             {
-                this.IsReadonly = ReadOnlyFlag.FileOpenReadOnly;
+                this.IsReadonly = ReadOnlyFlag.OPENBYREADONLY;
             }
 
 
@@ -1889,7 +1888,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             {
                 // An old-format file is treated as writable whatever the write test found. It is
                 // converted into a new temporary ce2 file, not edited in place.
-                this.IsReadonly = ReadOnlyFlag.FileOpenCanWrite;
+                this.IsReadonly = ReadOnlyFlag.OPENNOTBYREADONLY;
                 cfeNewPath = OldCfeOpenDeal( originPath );
                 // An empty path means the user declined the conversion. IOException is then thrown
                 // without opening anything.
@@ -1949,7 +1948,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                 ParentForm.DllCfePtr = cfePtr;
                 // This branch runs when the write test failed but the file carries no read-only
                 // attribute. That happens, for example, when another process holds the file open.
-                if( this.IsReadonly != ReadOnlyFlag.FileOpenCanWrite &&
+                if( this.IsReadonly != ReadOnlyFlag.OPENNOTBYREADONLY &&
                     true == File.Exists( cfePath ) &&
                     0 == ( FileAttributes.ReadOnly & File.GetAttributes( cfePath ) ) )
                 {

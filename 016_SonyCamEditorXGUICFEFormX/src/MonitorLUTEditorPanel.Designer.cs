@@ -47,7 +47,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             // 
             this.m_NetWorkPanelX.BackColor = System.Drawing.Color.FromArgb(57, 58, 59);
             resources.ApplyResources(this.m_NetWorkPanelX, "m_NetWorkPanelX");
-            this.m_NetWorkPanelX.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.None;
+            this.m_NetWorkPanelX.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_NetWorkPanelX.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.SubPanel;
             this.m_NetWorkPanelX.Name = "m_NetWorkPanelX";
             this.m_NetWorkPanelX.SpecialSize = new System.Drawing.Size(97, 33);
@@ -72,7 +72,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             // 
             this.m_MLUTFiler.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             resources.ApplyResources(this.m_MLUTFiler, "m_MLUTFiler");
-            this.m_MLUTFiler.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.None;
+            this.m_MLUTFiler.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_MLUTFiler.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.MainPanel;
             this.m_MLUTFiler.Name = "m_MLUTFiler";
             this.m_MLUTFiler.SpecialSize = new System.Drawing.Size(97, 33);
@@ -83,7 +83,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             this.m_MLUTEditorXPanel.BackColor = System.Drawing.Color.FromArgb(65, 67, 69);
             this.m_MLUTEditorXPanel.CFEFileName = "";
             resources.ApplyResources(this.m_MLUTEditorXPanel, "m_MLUTEditorXPanel");
-            this.m_MLUTEditorXPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.None;
+            this.m_MLUTEditorXPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_MLUTEditorXPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.MainPanel;
             this.m_MLUTEditorXPanel.Name = "m_MLUTEditorXPanel";
             this.m_MLUTEditorXPanel.SpecialSize = new System.Drawing.Size(97, 33);

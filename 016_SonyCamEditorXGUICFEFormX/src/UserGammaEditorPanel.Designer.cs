@@ -75,7 +75,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             this.m_GammaFiler.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_GammaFiler.CfeName = "";
             resources.ApplyResources(this.m_GammaFiler, "m_GammaFiler");
-            this.m_GammaFiler.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NONE;
+            this.m_GammaFiler.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_GammaFiler.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NONE;
             this.m_GammaFiler.Name = "m_GammaFiler";
             this.m_GammaFiler.SpecialSize = new System.Drawing.Size(97, 33);
@@ -100,7 +100,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             this.m_GammaEditorXPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             this.m_GammaEditorXPanel.CFEFileName = "";
             resources.ApplyResources(this.m_GammaEditorXPanel, "m_GammaEditorXPanel");
-            this.m_GammaEditorXPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NONE;
+            this.m_GammaEditorXPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_GammaEditorXPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NONE;
             this.m_GammaEditorXPanel.Name = "m_GammaEditorXPanel";
             this.m_GammaEditorXPanel.SpecialSize = new System.Drawing.Size(97, 33);
@@ -111,7 +111,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             // 
             this.m_NetworkPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(67)))), ((int)(((byte)(69)))));
             resources.ApplyResources(this.m_NetworkPanel, "m_NetworkPanel");
-            this.m_NetworkPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NONE;
+            this.m_NetworkPanel.FormBorder = Sony.CamEditorX.GUI.GuiLib.ControlBorder.NoBorder;
             this.m_NetworkPanel.FormStyle = Sony.CamEditorX.GUI.GuiLib.ControlStyle.NONE;
             this.m_NetworkPanel.Name = "m_NetworkPanel";
             this.m_NetworkPanel.SpecialSize = new System.Drawing.Size(97, 33);

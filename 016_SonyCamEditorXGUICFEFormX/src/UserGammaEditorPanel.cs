@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using UIStudio;
 using System.Drawing.Printing;
-using PropertyServer;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 
@@ -231,20 +229,20 @@ namespace Sony.CamEditorX.GUI.CFEFormX
         /// </summary>
         private QuadrantIndex ZoomManagerlocalization()
         {
-            QuadrantIndex quaIndex = QuadrantIndex.eQuatrantThree;
+            QuadrantIndex quaIndex = QuadrantIndex.THIRD_QUAD;
             int x = this.m_PreviewForm.Width / 2 + this.m_PreviewForm.Location.X;
             int y = this.m_PreviewForm.Height / 2 + this.m_PreviewForm.Location.Y;
             int centerX = this.m_OrginalFormSize.Width / 2;
             int centerY = this.m_OrginalFormSize.Height / 2;
 
             if (x >= centerX && y < centerY)
-                quaIndex = QuadrantIndex.eQuatrantOne;
+                quaIndex = QuadrantIndex.FIRST_QUAD;
             else if (x < centerX && y <= centerY)
-                quaIndex = QuadrantIndex.eQuatrantTwo;
+                quaIndex = QuadrantIndex.SECOND_QUAD;
             else if (x <= centerX && y > centerY)
-                quaIndex = QuadrantIndex.eQuatrantThree;
+                quaIndex = QuadrantIndex.THIRD_QUAD;
             else
-                quaIndex = QuadrantIndex.eQuatrantFour;
+                quaIndex = QuadrantIndex.FORTH_QUAD;
             return quaIndex;
         }
 
@@ -272,19 +270,19 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             // with a 200-wide box puts X at 800 - 200 - 80 = 520.
             switch ((QuadrantIndex)m_ZoomManagerPosition.Quadrant)
             {
-                case QuadrantIndex.eQuatrantOne:
+                case QuadrantIndex.FIRST_QUAD:
                     point.X = (int)(this.ClientSize.Width - xScaler * this.ClientSize.Width - this.m_PreviewForm.Width);
                     point.Y = (int)(yScaler * this.ClientSize.Height);
                     break;
-                case QuadrantIndex.eQuatrantTwo:
+                case QuadrantIndex.SECOND_QUAD:
                     point.X = (int)(xScaler * this.ClientSize.Width);
                     point.Y = (int)(yScaler * this.ClientSize.Height);
                     break;
-                case QuadrantIndex.eQuatrantThree:
+                case QuadrantIndex.THIRD_QUAD:
                     point.X = (int)(xScaler * this.ClientSize.Width);
                     point.Y = (int)((this.ClientSize.Height - this.m_PreviewForm.Height) - yScaler * this.ClientSize.Height);
                     break;
-                case QuadrantIndex.eQuatrantFour:
+                case QuadrantIndex.FORTH_QUAD:
                     point.X = (int)((this.ClientSize.Width - this.m_PreviewForm.Width) - xScaler * this.ClientSize.Width);
                     point.Y = (int)((this.ClientSize.Height - this.m_PreviewForm.Height) - yScaler * this.ClientSize.Height);
                     break;
@@ -341,24 +339,24 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                 int quat = 3;
                 switch (quaIndex)
                 {
-                    case QuadrantIndex.eQuatrantOne:
+                    case QuadrantIndex.FIRST_QUAD:
                         // Dividing by a zero client size gives infinity or NaN in float, not an
                         // exception.
                         xScaler = (float)(this.ClientSize.Width - this.m_PreviewForm.Location.X - this.m_PreviewForm.Width) / (float)this.ClientSize.Width;
                         yScaler = (float)(this.m_PreviewForm.Location.Y) / (float)this.ClientSize.Height;
                         quat = 0;
                         break;
-                    case QuadrantIndex.eQuatrantTwo:
+                    case QuadrantIndex.SECOND_QUAD:
                         xScaler = (float)this.m_PreviewForm.Location.X / (float)this.ClientSize.Width;
                         yScaler = (float)(this.m_PreviewForm.Location.Y) / (float)this.ClientSize.Height;
                         quat = 1;
                         break;
-                    case QuadrantIndex.eQuatrantThree:
+                    case QuadrantIndex.THIRD_QUAD:
                         xScaler = (float)this.m_PreviewForm.Location.X / (float)this.ClientSize.Width;
                         yScaler = (float)(this.ClientSize.Height - this.m_PreviewForm.Height - this.m_PreviewForm.Location.Y) / (float)this.ClientSize.Height;
                         quat = 2;
                         break;
-                    case QuadrantIndex.eQuatrantFour:
+                    case QuadrantIndex.FORTH_QUAD:
                         xScaler = (float)(this.ClientSize.Width - this.m_PreviewForm.Width - this.m_PreviewForm.Location.X) / (float)this.ClientSize.Width;
                         yScaler = (float)(this.ClientSize.Height - this.m_PreviewForm.Height - this.m_PreviewForm.Location.Y) / (float)this.ClientSize.Height;
                         quat = 3;

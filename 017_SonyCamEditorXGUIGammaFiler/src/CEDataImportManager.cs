@@ -232,7 +232,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 foreach (string fName in filename.Keys)
                 {
                     iínf = AddLibraryToCFEFile(filename[fName].ToString(), fName, "lib");
-                    iínf.style = ImExporterFileType.ImportLibraryFile;
+                    iínf.style = ImExporterFileType.LIBRARY;
                     iínf.filePath = fName;
                     iínf.param = new Hashtable();
 
@@ -274,11 +274,11 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             // rename.
             if (string.Compare(gfName, fileName) == 0)
             {
-                import.process = ProcessStyleType.AddAsNewOne;
+                import.process = ProcessStyleType.CREATE;
             }
             else
             {
-                import.process = ProcessStyleType.AddAsRenamedOne;
+                import.process = ProcessStyleType.RENAME;
             }
 
             return import;
@@ -316,7 +316,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 if (string.Compare(fileType, ".csv", true) == 0)
                 {
                     import.style = ImExporterFileType.CSV;
-                    import.param.Add(ImExportParamType.lut_signal_BX, string.Empty);
+                    import.param.Add(ImExportParamType.BLACKX, string.Empty);
                 }
                 else if (string.Compare(fileType, ".lut", true) == 0)
                 {
@@ -360,23 +360,23 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     NewLutImportForm form = new NewLutImportForm(filePath, ptr);
                     if (form.ShowDialog() == DialogResult.OK)
                     {
-                        if (form.ImportMode == LutImportMode.InterpolationImport)
+                        if (form.ImportMode == LutImportMode.MapImport)
                         {
-                            import.param.Add(ImExportParamType.AxisX, float.Parse(form.XMapping).ToString());
-                            import.param.Add(ImExportParamType.AxisY, float.Parse(form.YMapping).ToString());
-                            import.param.Add(ImExportParamType.lut_signal_linenum, int.Parse(form.PointCount).ToString());
-                            import.style = ImExporterFileType.Gamma_LUT;
-                            import.param.Add(ImExportParamType.Interpolation, string.Empty);
+                            import.param.Add(ImExportParamType.XMAP, float.Parse(form.XMapping).ToString());
+                            import.param.Add(ImExportParamType.YMAP, float.Parse(form.YMapping).ToString());
+                            import.param.Add(ImExportParamType.MAXPOINT, int.Parse(form.PointCount).ToString());
+                            import.style = ImExporterFileType.LUT;
+                            import.param.Add(ImExportParamType.MAPIMEXPORT, string.Empty);
                         }
                         else if (LutImportMode.CodeImport == form.ImportMode)
                         {
-                            import.param.Add(ImExportParamType.lut_signal_WX, float.Parse(form.WhiteX).ToString());
-                            import.param.Add(ImExportParamType.lut_signal_BX, float.Parse(form.BlackX).ToString());
-                            import.param.Add(ImExportParamType.lut_signal_WY, float.Parse(form.WhiteY).ToString());
-                            import.param.Add(ImExportParamType.lut_signal_BY, float.Parse(form.BlackY).ToString());
-                            import.param.Add(ImExportParamType.lut_signal_linenum, int.Parse(form.PointCount).ToString());
-                            import.style = ImExporterFileType.Gamma_LUT;
-                            import.param.Add(ImExportParamType.CodeImport, string.Empty);
+                            import.param.Add(ImExportParamType.WHITEX, float.Parse(form.WhiteX).ToString());
+                            import.param.Add(ImExportParamType.BLACKX, float.Parse(form.BlackX).ToString());
+                            import.param.Add(ImExportParamType.WHITEY, float.Parse(form.WhiteY).ToString());
+                            import.param.Add(ImExportParamType.BLACKY, float.Parse(form.BlackY).ToString());
+                            import.param.Add(ImExportParamType.MAXPOINT, int.Parse(form.PointCount).ToString());
+                            import.style = ImExporterFileType.LUT;
+                            import.param.Add(ImExportParamType.CODEIMEXPORT, string.Empty);
                         }
                     }
                     else
@@ -390,8 +390,8 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 }
                 else if (string.Compare(fileType, ".gdd", true) == 0)
                 {
-                    import.style = ImExporterFileType.Gamma_GDD;
-                    import.param.Add(ImExportParamType.lut_signal_BX, string.Empty);
+                    import.style = ImExporterFileType.GDD;
+                    import.param.Add(ImExportParamType.BLACKX, string.Empty);
                 }
                 else
                 {
@@ -402,16 +402,16 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         int gammaFileType = CfeWrapper.RetrieveGammaFileVersion_Method(filePath);
                         if (gammaFileType == 2)
                         {
-                            import.style = ImExporterFileType.V2GAM;
+                            import.style = ImExporterFileType.GM2;
                         }
                         else if (gammaFileType == 1)
                         {
-                            import.style = ImExporterFileType.V1GAM;
+                            import.style = ImExporterFileType.GAM;
                         }
                     }
                     else if (string.Compare(fileType, ".gm2", true) == 0)
                     {
-                        import.style = ImExporterFileType.V1GAM;
+                        import.style = ImExporterFileType.GAM;
                     }
                 }
             }
@@ -450,11 +450,11 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             // the import as a rename.
             if (string.Compare(curveName, rcurvename) == 0)
             {
-                import.process = ProcessStyleType.AddAsNewOne;
+                import.process = ProcessStyleType.CREATE;
             }
             else
             {
-                import.process = ProcessStyleType.AddAsRenamedOne;
+                import.process = ProcessStyleType.RENAME;
             }
 
             return import;

@@ -440,7 +440,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = name;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_GDD;
+                                        expInf.style = ImExporterFileType.GDD;
 
                                         break;
                                     case ExportFileType.InverseGdd:
@@ -459,7 +459,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = name;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_INVERSE_GDD;
+                                        expInf.style = ImExporterFileType.INVERSEGDD;
 
                                         break;
                                     case ExportFileType.Csv:
@@ -486,7 +486,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = csvName;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_CSV;
+                                        expInf.style = ImExporterFileType.CSV;
 
                                         break;
                                     case ExportFileType.InverseCsv:
@@ -510,7 +510,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = nameICSV;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_INVERSE_CSV;
+                                        expInf.style = ImExporterFileType.INVERSECSV;
 
                                         break;
                                     case ExportFileType.CsvXRGB:
@@ -534,7 +534,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = nameCSV;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_CSV_EXTEND_RGB;
+                                        expInf.style = ImExporterFileType.CSVXRGB;
 
                                         break;
                                     case ExportFileType.InverseCsvXRGB:
@@ -558,7 +558,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                                         expInf.filePath = fileName;
                                         expInf.name = nameIcsv;
-                                        expInf.style = ImExporterFileType.GAMMA_TO_INVERSE_CSV_EXTEND_RGB;
+                                        expInf.style = ImExporterFileType.INVERSECSVXRGB;
 
                                         break;
                                     case ExportFileType.Lut:
@@ -586,25 +586,25 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                             // and white/black points for the white/black mode.
                                             if (LutExportMode.ExportByMap == exportLutForm.ExportMode)
                                             {
-                                                expInf.style = ImExporterFileType.GAMMA_TO_LUT;
+                                                expInf.style = ImExporterFileType.LUT;
                                                 expInf.param = new Hashtable();
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_OF_X, exportLutForm.XMapping);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_OF_Y, exportLutForm.YMapping);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_SELECT, exportLutForm.MappingSelect);
-                                                expInf.param.Add(ImExportParamType.PARAM_FOR_LUT_MAP_DESCRIPTION, string.Empty);
+                                                expInf.param.Add(ImExportParamType.XMAP, exportLutForm.XMapping);
+                                                expInf.param.Add(ImExportParamType.YMAP, exportLutForm.YMapping);
+                                                expInf.param.Add(ImExportParamType.MAXPOINT, exportLutForm.MappingSelect);
+                                                expInf.param.Add(ImExportParamType.MAPIMEXPORT, string.Empty);
                                                 expInf.filePath = fileName;
                                                 expInf.name = name;
                                             }
-                                            else if (LutExportMode.ExportByWhiteBlack == exportLutForm.ExportMode)
+                                            else if (LutExportMode.ExportByCode == exportLutForm.ExportMode)
                                             {
-                                                expInf.style = ImExporterFileType.GAMMA_TO_LUT;
+                                                expInf.style = ImExporterFileType.LUT;
                                                 expInf.param = new Hashtable();
-                                                expInf.param.Add(ImExportParamType.PARAM_WHITE_X, exportLutForm.WhiteX);
-                                                expInf.param.Add(ImExportParamType.PARAM_BLACK_X, exportLutForm.BlackX);
-                                                expInf.param.Add(ImExportParamType.PARAM_WHITE_Y, exportLutForm.WhiteY);
-                                                expInf.param.Add(ImExportParamType.PARAM_BLACK_Y, exportLutForm.BlackY);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_SELECT, exportLutForm.MappingSelect);
-                                                expInf.param.Add(ImExportParamType.PARAM_FOR_LUT_DESCRIPTION, string.Empty);
+                                                expInf.param.Add(ImExportParamType.WHITEX, exportLutForm.WhiteX);
+                                                expInf.param.Add(ImExportParamType.BLACKX, exportLutForm.BlackX);
+                                                expInf.param.Add(ImExportParamType.WHITEY, exportLutForm.WhiteY);
+                                                expInf.param.Add(ImExportParamType.BLACKY, exportLutForm.BlackY);
+                                                expInf.param.Add(ImExportParamType.MAXPOINT, exportLutForm.MappingSelect);
+                                                expInf.param.Add(ImExportParamType.CODEIMEXPORT, string.Empty);
                                                 expInf.filePath = fileName;
                                                 expInf.name = name;
                                             }
@@ -630,25 +630,25 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                         {
                                             if (LutExportMode.ExportByMap == exportInvLutForm.ExportMode)
                                             {
-                                                expInf.style = ImExporterFileType.GAMMA_TO_INV_LUT;
+                                                expInf.style = ImExporterFileType.INVERSELUT;
                                                 expInf.param = new Hashtable();
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_OF_X, exportInvLutForm.XMapping);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_OF_Y, exportInvLutForm.YMapping);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_SELECT, exportInvLutForm.MappingSelect);
-                                                expInf.param.Add(ImExportParamType.PARAM_FOR_LUT_MAP_DESCRIPTION, string.Empty);
+                                                expInf.param.Add(ImExportParamType.XMAP, exportInvLutForm.XMapping);
+                                                expInf.param.Add(ImExportParamType.YMAP, exportInvLutForm.YMapping);
+                                                expInf.param.Add(ImExportParamType.MAXPOINT, exportInvLutForm.MappingSelect);
+                                                expInf.param.Add(ImExportParamType.MAPIMEXPORT, string.Empty);
                                                 expInf.filePath = fileName;
                                                 expInf.name = name;
                                             }
-                                            else if (LutExportMode.ExportByWhiteBlack == exportInvLutForm.ExportMode)
+                                            else if (LutExportMode.ExportByCode == exportInvLutForm.ExportMode)
                                             {
-                                                expInf.style = ImExporterFileType.GAMMA_TO_INV_LUT;
+                                                expInf.style = ImExporterFileType.INVERSELUT;
                                                 expInf.param = new Hashtable();
-                                                expInf.param.Add(ImExportParamType.PARAM_WHITE_X, exportInvLutForm.WhiteX);
-                                                expInf.param.Add(ImExportParamType.PARAM_BLACK_X, exportInvLutForm.BlackX);
-                                                expInf.param.Add(ImExportParamType.PARAM_WHITE_Y, exportInvLutForm.WhiteY);
-                                                expInf.param.Add(ImExportParamType.PARAM_BLACK_Y, exportInvLutForm.BlackY);
-                                                expInf.param.Add(ImExportParamType.PARAM_MAPPING_SELECT, exportInvLutForm.MappingSelect);
-                                                expInf.param.Add(ImExportParamType.PARAM_FOR_LUT_DESCRIPTION, string.Empty);
+                                                expInf.param.Add(ImExportParamType.WHITEX, exportInvLutForm.WhiteX);
+                                                expInf.param.Add(ImExportParamType.BLACKX, exportInvLutForm.BlackX);
+                                                expInf.param.Add(ImExportParamType.WHITEY, exportInvLutForm.WhiteY);
+                                                expInf.param.Add(ImExportParamType.BLACKY, exportInvLutForm.BlackY);
+                                                expInf.param.Add(ImExportParamType.MAXPOINT, exportInvLutForm.MappingSelect);
+                                                expInf.param.Add(ImExportParamType.CODEIMEXPORT, string.Empty);
                                                 expInf.filePath = fileName;
                                                 expInf.name = name;
                                             }
@@ -814,8 +814,8 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 CurvesVectorStyle drawZoneStatus = CfeWrapper.GetDrawZoneStatus_Method(m_CfeIntPtr);
                 // The curve being edited is only checked in these two draw-zone states; in any
                 // other state selectedFileName stays empty and no match is possible.
-                if ((int)CurvesVectorStyle.CURVESVECTORSTYLE_USERGAMMA_EDITING == (int)drawZoneStatus
-                    || (int)CurvesVectorStyle.CURVESVECTORSTYLE_TSM_EDITING == (int)drawZoneStatus)
+                if ((int)CurvesVectorStyle.VectorUserGammaPreview == (int)drawZoneStatus
+                    || (int)CurvesVectorStyle.VectorCustomEdit == (int)drawZoneStatus)
                 {
                     selectedFileName = CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_CfeIntPtr);
                 }

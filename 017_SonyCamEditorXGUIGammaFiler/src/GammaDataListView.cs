@@ -233,15 +233,15 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         {
             switch (versionEnm)
             {
-                case GammaFileVersion.UNKNOWN:
+                case GammaFileVersion.UnkownGammaFileVersion:
                     break;
-                case GammaFileVersion.OLD:
+                case GammaFileVersion.GammaFileV2:
                     if (temp.ImageIndex != (int)CAM_CURVE_GAMMA_MARK_TYPE.THREE)
                     {
                         temp.ImageIndex = (int)CAM_CURVE_GAMMA_MARK_TYPE.THREE;
                     }
                     break;
-                case GammaFileVersion.NEW:
+                case GammaFileVersion.GammaFileV3:
                     if (temp.ImageIndex != (int)CAM_CURVE_GAMMA_MARK_TYPE.ALFA)
                     {
                         temp.ImageIndex = (int)CAM_CURVE_GAMMA_MARK_TYPE.ALFA;
@@ -305,7 +305,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 CurrentCurveStyleColor color = (CurrentCurveStyleColor)item.CurveColor;
                 switch (color)
                 {
-                    case CurrentCurveStyleColor.CCSCBLACK:
+                    case CurrentCurveStyleColor.EditedBlack:
                         if (temp.BackColor != Utility.EDIT_BACKCOLOR)
                         {
                             temp.BackColor = Utility.EDIT_BACKCOLOR;
@@ -320,7 +320,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                             temp.Font = m_EditFont;
                         }
                         return;
-                    case CurrentCurveStyleColor.CCSCGRAY:
+                    case CurrentCurveStyleColor.ColorNone:
                         if (temp.BackColor != Utility.NORMAL_BACKCOLOR)
                         {
                             temp.BackColor = Utility.NORMAL_BACKCOLOR;
@@ -609,7 +609,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             {
                 bool curveIDEquel = false;
 
-                CurvePropertyDataCollection regionalCPDC = null;
+                CurvePropertyDataCollection regionalCPDC = default(CurvePropertyDataCollection);
                 // Looks up by row text, so every row's text must be a key in m_GammaDataItems.
                 CurvePropertyDataCollection curvePDC = (CurvePropertyDataCollection)this.m_GammaDataItems[this.m_GammaDataListView.Items[i].Text];
                 foreach (CurvePropertyDataCollection cpdc in this.m_GammaDataListControl.GammaDataItem.Values)
@@ -842,23 +842,23 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         public Color ConvertForeColor(CurrentCurveStyleColor color)
         {
             Color foreColor = Color.Empty;
-            if (CurrentCurveStyleColor.CCSCBROWN == color)
+            if (CurrentCurveStyleColor.Brown == color)
             {
                 foreColor = Utility.COLOR_BROWN_FORECOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCYELLOW == color)
+            else if (CurrentCurveStyleColor.Yellow == color)
             {
                 foreColor = Utility.COLOR_YELLOW_FORECOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCPURPLE == color)
+            else if (CurrentCurveStyleColor.Purple == color)
             {
                 foreColor = Utility.COLOR_PURPLE_FORECOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCCYAN == color)
+            else if (CurrentCurveStyleColor.LightGreen == color)
             {
                 foreColor = Utility.COLOR_CYAN_FORECOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCAZURE == color)
+            else if (CurrentCurveStyleColor.LightBlue == color)
             {
                 foreColor = Utility.COLOR_AZURE_FORECOLOR;
             }
@@ -939,7 +939,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                
 
                 m_GammaListMenuItemCopy.Enabled = true;
-                ArrayList gammaDataCopied = CfeWrapper.GetAllCopiedCurveName_Method();
+                ArrayList gammaDataCopied = new ArrayList(CfeWrapper.GetAllCopiedCurveName_Method().Values);
                 if (0 != gammaDataCopied.Count)
                 {
                     m_GammaListMenuItemPaste.Enabled = true;
@@ -951,7 +951,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 m_GammaListMenuItemDelete.Enabled = true;
 
                 CurvesVectorStyle factors = CfeWrapper.GetDrawZoneStatus_Method(m_Cfe);
-                if ((CurvesVectorStyle.CVSNORMAL == factors) || (CurvesVectorStyle.CVSMULTICUREVE == factors))
+                if ((CurvesVectorStyle.VectorPreview == factors) || (CurvesVectorStyle.CVSMULTICUREVE == factors))
                 {
                     string name = CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_Cfe);
                     if (0 == string.Compare(name, m_selectItem.Text))
@@ -1004,7 +1004,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                 //Edit
                 string curveName = string.Empty;
-                if ((CurvesVectorStyle.CVSNORMAL == factors) 
+                if ((CurvesVectorStyle.VectorPreview == factors) 
                     || (CurvesVectorStyle.CVSMULTICUREVE == factors))
                 {
                     curveName = CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_Cfe);
@@ -1046,7 +1046,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                 m_GammaListMenuItemCopy.Enabled = false;
                 m_GammaListMenuItemFormatTo.Enabled = false;
-                ArrayList gammaDataCopied = CfeWrapper.GetAllCopiedCurveName_Method();
+                ArrayList gammaDataCopied = new ArrayList(CfeWrapper.GetAllCopiedCurveName_Method().Values);
                 if (0 != gammaDataCopied.Count)
                 {
                     m_GammaListMenuItemPaste.Enabled = true;
@@ -1301,23 +1301,23 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         private Color ConvertBackColor(CurrentCurveStyleColor color)
         {
             Color backColor = Color.Empty;
-            if (CurrentCurveStyleColor.CCSCBROWN == color)
+            if (CurrentCurveStyleColor.Brown == color)
             {
                 backColor = Utility.COLOR_BROWN_BACKCOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCYELLOW == color)
+            else if (CurrentCurveStyleColor.Yellow == color)
             {
                 backColor = Utility.COLOR_YELLOW_BACKCOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCPURPLE == color)
+            else if (CurrentCurveStyleColor.Purple == color)
             {
                 backColor = Utility.COLOR_PURPLE_BACKCOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCCYAN == color)
+            else if (CurrentCurveStyleColor.LightGreen == color)
             {
                 backColor = Utility.COLOR_CYAN_BACKCOLOR;
             }
-            else if (CurrentCurveStyleColor.CCSCAZURE == color)
+            else if (CurrentCurveStyleColor.LightBlue == color)
             {
                 backColor = Utility.COLOR_AZURE_BACKCOLOR;
             }

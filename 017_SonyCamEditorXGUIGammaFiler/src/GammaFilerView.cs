@@ -110,36 +110,15 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 		GammaFilerControl ViewControl{ get; }
 	}
 
-	public delegate void NotifySaveAsEventHandler();
 
 
 	
-	public delegate void NotifyNewGammaDataEventHandler();
 	public delegate void RefreshBtnInGDList();
-	public delegate void NotifySelectedGroupEventHandler(string cfeName, string groupName);
-	public delegate void NotifySelectedGammaFileNameEventHandler( string cfeName, string gammaFileName );
-	public delegate void NotifyGroupDeleteEventHandler(string cfeName, string groupName);
-	public delegate void NotifyExportedFileNameEventHandler(string cfeName, string fileName, bool flag);
-	public delegate void NotifyOwnerGroupRefreshEventHandler(string cfeName, string gammaFileName);
-	public delegate void NotifyCfeRenameEventHandler(string cfeName);
 	public delegate void ClearOperationHistoryDataEventHandler(string cfeName, string gammaFileName);
-	public delegate void NotifyUpdateCurvrDataEventHandler(string gammaName);
 	public delegate void NotifyCanSendGroupNameEventHandler( string cfeName, string groupName,bool flag);
 	public delegate void NotifyCanExportGroupEventHandler( string cfeName, string groupName ,bool flag);
 	public delegate void ClickUserGammaEventHandler(string userGamma, bool UserGammaClick);
-	public delegate void GammaListDoubleClickEventHandler(string cfeName, string gammaFileName, bool isCurve);
-	/// <summary>
-	/// Returns bool, unlike the other notify delegates, so a handler can report a result back to
-	/// the deleting code.
-	/// </summary>
-	public delegate bool NotifyGammaFileDeleteEventHandler(string cfeName, string gammaFileName);
-	public delegate void NotifyGammaFileRenameEventHandler(string cfeName, string oldName, string newName, bool Iscurve);
-	public delegate void NotifyGammaFileCommentEventHandler(string cfeName, string fileName);
 	public delegate void SetNowUserGammaNull();
 	public delegate void DetailInfoChangeStatusEanbleEventHandler(bool enable);
-	/// <summary>
-	/// Returns bool, so a handler can report a result for the given file.
-	/// </summary>
-	public delegate bool CheckCurrentGammaFileEditEventHandler(string cfeName, string gammaFileName);
 
 }

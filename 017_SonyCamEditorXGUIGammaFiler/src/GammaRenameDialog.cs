@@ -189,7 +189,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     string cmdLoad = m_parentForm.CommandLineGammaName;
                     if (0 < cmdLoad.Length)
                     {
-                        GammaPath pathObj = GammaPath.CreateInstance(UIStudioUtility.LibraryPath
+                        GammaPath pathObj = GammaPath.CreateInstance(UIStudioUtility.LIBRARY_DIR
                         , UIStudioUtility.CameraModelName);
                         string cmdLoadPath = pathObj.UsbSaveXmlFilePath + cmdLoad;
 

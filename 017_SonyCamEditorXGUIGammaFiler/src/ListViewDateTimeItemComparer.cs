@@ -7,7 +7,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
     /// <summary>
     /// ListView Item Comparer for Datetime
     /// </summary>
-    internal class ListViewDateTimeItemComparer : IComparer
+    public class ListViewDateTimeItemComparer : IComparer
     {
         /// <summary>
         /// True sorts ascending (oldest first), false sorts descending; the default constructor

@@ -1114,25 +1114,25 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             int pointCount = int.Parse(this.m_PointCount);
             if (pointCount == 4096)
             {
-                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.Bit12);
+                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.NORMAL_DEPTH);
                 return;
             }
             if (pointCount == 256)
             {
-                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.Bit8);
+                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.BIT_DEPTH_8);
                 return;
             }
             if (pointCount == 1024)
             {
-                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.Bit10);
+                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.BIT_DEPTH_10);
                 return;
             }
             if (pointCount == 65536)
             {
-                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.Bit16);
+                CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.BIT_DEPTH_16);
                 return;
             }
-            CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.Bit12);
+            CfeWrapper.SetImportLutFormState_Method(this.m_CfePtr, state, ImportLutFormType.NORMAL_DEPTH);
         }
 
         private void NewLutImportForm_Load(object sender, EventArgs e)
@@ -1144,23 +1144,23 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             int pointCount = int.Parse(this.m_PointCount);
             if (pointCount == 4096)
             {
-                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.Bit12);
+                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.NORMAL_DEPTH);
             }
             else if (pointCount == 256)
             {
-                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.Bit8);
+                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.BIT_DEPTH_8);
             }
             else if (pointCount == 1024)
             {
-                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.Bit10);
+                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.BIT_DEPTH_10);
             }
             else if (pointCount == 65536)
             {
-                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.Bit16);
+                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.BIT_DEPTH_16);
             }
             else
             {
-                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.Bit12);
+                state = CfeWrapper.GetImportLutFormState_Method(this.m_CfePtr, ImportLutFormType.NORMAL_DEPTH);
             }
             // With a zero editor pointer, none of the read state is applied. The controls keep
             // their designer values, and the OK button stays enabled as set above.

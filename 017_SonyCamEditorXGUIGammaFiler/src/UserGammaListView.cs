@@ -448,25 +448,25 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             // item already has.
             switch (versionEnm)
             {
-                case GammaFileVersion.PrevTwoSeries:
+                case GammaFileVersion.VER1:
                     break;
                 case GammaFileVersion.None:
                     break;
-                case GammaFileVersion.New:
+                case GammaFileVersion.GammaFileV3:
                     //type3
                     if (1 != temp.ImageIndex)
                     {
                         temp.ImageIndex = 1;
                     }
                     break;
-                case GammaFileVersion.Previous:
+                case GammaFileVersion.GammaFileV2:
                     //type2
                     if (0 != temp.ImageIndex)
                     {
                         temp.ImageIndex = 0;
                     }
                     break;
-                case GammaFileVersion.Coul:
+                case GammaFileVersion.PLANE:
                     //Coul
                     if (2 != temp.ImageIndex)
                     {

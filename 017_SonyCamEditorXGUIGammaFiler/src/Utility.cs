@@ -237,11 +237,11 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 		{
 			// Any value other than Ver2 or Ver3 maps to GAMMANONE.
 			string m_version = CfeWrapper.GAMMANONE;
-			if (GammaFileVersion.Ver2 == versionEnm)
+			if (GammaFileVersion.GammaFileV2 == versionEnm)
 			{
 				m_version =  CfeWrapper.GAMMAFILEV2;
 			}
-			else if (GammaFileVersion.Ver3 == versionEnm)
+			else if (GammaFileVersion.GammaFileV3 == versionEnm)
 			{
 				m_version = CfeWrapper.GAMMAFILEV3;
 			}
@@ -317,6 +317,37 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 		{
 			get{ return Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("ErrorOccurs");}
 		}
+
+		/// <summary>
+		/// Prompt of the rename dialogs; the INVALID_FILE_ texts are appended to it.
+		/// </summary>
+		public static string ACTION_OK
+		{
+			get{ return Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("PleaseInputTheName");}
+		}
+
+		public static string INVALID_FILE_DUPLICATE
+		{
+			get{ return Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("ThisNameIsAlreadyExitsPleaseRename");}
+		}
+
+		public static string INVALID_FILE_NULL
+		{
+			get{ return Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("PleaseInputName");}
+		}
+
+		public static string INVALID_FILE_CHARACTERS
+		{
+			get{ return Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("HasInvalidCharacter");}
+		}
+
+		/// <summary>
+		/// Icon of the dialogs: the icon of the running program.
+		/// </summary>
+		public static Icon icon
+		{
+			get{ return Icon.ExtractAssociatedIcon(Application.ExecutablePath);}
+		}
 		#endregion
 
 		#region Static methods.
@@ -365,6 +396,34 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 			catch{}
 
 			return System.DateTime.MinValue;
+		}
+
+		/// <summary>
+		/// Characters a file name may not contain.
+		/// </summary>
+		private const string INVALID_FILE_NAME_CHARS = "\\/:*?\"<>|";
+
+		/// <summary>
+		/// The characters of the name that a file name may not contain, each once, in the order
+		/// they first occur (as strings).
+		/// </summary>
+		public static System.Collections.ArrayList FindInValidCharacter(string fileName)
+		{
+			if(fileName == null)
+			{
+				throw new ArgumentNullException("FindInValidCharacter : fileName");
+			}
+
+			System.Collections.ArrayList invalidList = new System.Collections.ArrayList();
+			foreach(char c in fileName)
+			{
+				string str = c.ToString();
+				if((0 <= INVALID_FILE_NAME_CHARS.IndexOf(c)) && !invalidList.Contains(str))
+				{
+					invalidList.Add(str);
+				}
+			}
+			return invalidList;
 		}
 
 		/// <summary>

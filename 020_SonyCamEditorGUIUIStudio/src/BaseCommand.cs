@@ -12,5 +12,9 @@ namespace Sony.CamEditor.GUI.UIStudio
 		/// The draw panel switched the minus part of the graph on or off.
 		/// </summary>
 		UpdateZoomManagerDrawManesFlag = 3,
+		/// <summary>
+		/// A mouse click in the draw zone, checked by FormManagerX.
+		/// </summary>
+		MouseclickCheck = 4,
 	}
 }

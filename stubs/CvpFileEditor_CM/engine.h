@@ -27,7 +27,8 @@ inline const EngMap* MapOf(const HashTableToMapTransferStruct* m) { return m ? (
 struct LutImportState { ustr mapping; int32_t whiteX = 0, blackX = 0, whiteY = 0, blackY = 0, xMap = 0, yMap = 0; };
 struct LutExportState { ustr bitDepth, mapping; int32_t whiteX = 0, blackX = 0, whiteY = 0, blackY = 0, xMap = 0, yMap = 0; };
 
-/// One open document.
+/// One open document. NewCfeFile makes a default-constructed Cfe (so a module's default constructor is
+/// the state of a new document); OpenCfe fills one from the file through the Load* hooks.
 struct Cfe {
     CommonControl* cc = nullptr;
     ustr path;                    // full path ('/' separators); registry key
@@ -94,6 +95,7 @@ void ReportException(Cfe* c, int32_t type, const ustr& msg);
 
 /// Broadcast protocol: BroadcastReset at the start of an operation, BroadcastAdd per changed item, then
 /// BroadcastFire (calls the callback; managed re-enters the getters). Broadcast() = all three.
+/// Each code appears once in the buffer (the GUI keys its table by code): a repeated code is ignored.
 void BroadcastReset(Cfe* c);
 void BroadcastAdd(Cfe* c, int32_t code, int32_t value);
 void BroadcastFire(Cfe* c);

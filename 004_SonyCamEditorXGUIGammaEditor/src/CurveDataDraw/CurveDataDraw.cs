@@ -204,7 +204,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                     // In log scale, a point at LOGSCALE_MIN_LIMIT_X is added so the line starts
                     // exactly at the left edge of the log chart instead of at the first sample
                     // beyond it.
-                    if (data.CT.CurveStatus == Status.CVP_CURVE_STATUS_LOG)
+                    if (data.CT.CurveStatus == Status.Log)
                     {
                         PointF logMinXPointF = PointF.Empty;
                         logMinXPointF = data.GetPointFromX(data.TrackPoints, LOGSCALE_MIN_LIMIT_X);
@@ -279,7 +279,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             m_CurveDataSet.Reverse();
             foreach (DrawingCurveData drawData in CurveDataSet)
             {
-                if (GammaFileVersion.Current == drawData.FileVersion //Current
+                if (GammaFileVersion.GammaFileV3 == drawData.FileVersion //Current
                     && drawData.GammaKneeOn == false)
                 {
                     PointF[] originalPoints = drawData.SamplePoints;
@@ -413,10 +413,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             float zoomScale = 1.0F;
             switch (type)
             {
-                case CTType.Zoom:
+                case CTType.ZoomManager:
                     zoomScale = m_DrawWidthRatio;
                     break;
-                case CTType.Normal:
+                case CTType.DrawZoon:
                     zoomScale = 1.0F;
                     break;
                 default:
@@ -475,7 +475,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
             // On a log scale 0 cannot be placed, so a coordinate equal to zero is moved to
             // LOGSCALE_MIN_LIMIT_X. This only changes the local copy of the point.
-            if (CT.CurveStatus == Status.CVP_CURVE_STATUS_LOG)
+            if (CT.CurveStatus == Status.Log)
             {
                 // " X(Y)=0.0 " will be " X(Y)=LOGSCALE_MIN_LIMIT_X " at the whole drawing area
                 if (UIStudioUtility.CompareFloat(transferPt.X, UIStudioUtility.ZERO_X_LIMIT) == 0)
@@ -619,7 +619,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                 }
 
                 //I should calculate the sample points which are the curve cross the left line.  
-                if (editorData.CT.CurveStatus == Status.CVP_CURVE_STATUS_LOG)
+                if (editorData.CT.CurveStatus == Status.Log)
                 {
                     PointF logMinXPointF = PointF.Empty;
                     logMinXPointF = editorData.GetPointFromX(editorData.OriginalPoints, LOGSCALE_MIN_LIMIT_X);
@@ -679,8 +679,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                 // Version1 files and current files with knee on show every sample. Knee-off files
                 // only show samples up to KNEEOFFXLIMIT, because past it the extension line is
                 // drawn instead.
-                if (GammaFileVersion.Version1 == editorData.FileVersion 
-                    || (GammaFileVersion.Current == editorData.FileVersion 
+                if (GammaFileVersion.VER1 == editorData.FileVersion 
+                    || (GammaFileVersion.GammaFileV3 == editorData.FileVersion 
                     && true == editorData.GammaKneeOn))
                 {
                     foreach (PointF pf in samplingPoint)
@@ -771,7 +771,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                                             && (pFSelected[i].x >= 0.0 || true == drawData.BlackClipOff))
                                         {
                                             // In log scale the log-range handle is not drawn.
-                                            if (!(Status.CVP_CURVE_STATUS_LOG == CT.CurveStatus
+                                            if (!(Status.Log == CT.CurveStatus
                                                 && (int)CvpAdjustPointStyleType.CVP_ADJUST_POINT_LOG_RANGE
                                                     == pFSelected[i].adjustPointStyle))
                                             {
@@ -782,7 +782,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                                                 SolidBrush darkerSb = colorSbBlue;
                                                 if ((int)CvpAdjustPointStyleType.CVP_ADJUST_POINT_BIAS == (int)pointType
                                                      || (int)CvpAdjustPointStyleType.CVP_ADJUST_POINT_LOG_RANGE == (int)pointType
-                                                     || (int)CvpAdjustPointStyleType.CVP_ADJUST_POINT_WHT_CLIP == (int)pointType)
+                                                     || (int)CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX == (int)pointType)
                                                 {
                                                     // Bias, log-range and white-clip handles use the
                                                     // smaller 7/9 sizes and the gray brush unless they

@@ -112,7 +112,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			}
 			set
 			{
-				if (CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null != value)
+				if (CvpAdjustPointStyleType.ADJUSTPOINTNONE != value)
 				{
 					this.m_SelectedPointStruct = this.GetPointStructByTypeFromAdjustPoints(value);
 				}
@@ -128,7 +128,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			}
 			set
 			{
-				if (CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null != value)
+				if (CvpAdjustPointStyleType.ADJUSTPOINTNONE != value)
 				{
 					this.m_SelectedPointStruct = this.GetPointStructByTypeFromAdjustPoints(value);
 				}
@@ -162,12 +162,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		private bool m_SelectExistPtMouseDown = false;
 		private bool m_MouvCurveMouseDown = false;
 		private bool m_ModifySuccess = false;
-		private GammaFileVersion m_FileVersion = GammaFileVersion.E_Ver1;
+		private GammaFileVersion m_FileVersion = GammaFileVersion.VER1;
 		private int m_CurveID;
 		private bool m_GammaKneeOn = false;
 		private bool m_BlackClipOff = false;
-		protected CvpAdjustPointStyleType m_NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-		protected CvpAdjustPointStyleType m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+		protected CvpAdjustPointStyleType m_NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+		protected CvpAdjustPointStyleType m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 		private AdjustPointStruct m_SelectedPointStruct;
 		private PointF m_VirtualMaxPoint = new PointF(500F, 50F);
 		private float m_MoveCurveBenchmark;
@@ -281,7 +281,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			get
 			{
-				m_MoveCurveNewMark = this.GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank).Y;
+				m_MoveCurveNewMark = this.GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN).Y;
 				return this.m_MoveCurveNewMark;
 			}
 		}
@@ -307,8 +307,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			// set may change under them.
 			try
 			{
-				this.NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-				this.SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				this.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+				this.SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.Undo_Method(m_DllCfePtr, CurveName);
 			}
 			catch (System.Exception ex)
@@ -322,8 +322,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			try
 			{
-				this.NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-				this.SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				this.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+				this.SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.Redo_Method(m_DllCfePtr, CurveName);
 			}
 			catch (System.Exception ex)
@@ -337,8 +337,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			try
 			{
-				this.NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-				this.SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				this.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+				this.SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.Restore_Method(m_DllCfePtr, CurveName);
 			}
 			catch (System.Exception ex)
@@ -364,13 +364,13 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			{
 				switch (value)
 				{
-					case CurveStateStyle.acCurveStateStyle0Null:
+					case CurveStateStyle.Normal:
 						this.m_CurveWidth = this.m_CurveNormalWidth;
 						break;
-					case CurveStateStyle.acCurveStateStyle2ValueNear:
+					case CurveStateStyle.Near:
 						this.m_CurveWidth = this.m_CurveNearWidth;
 						break;
-					case CurveStateStyle.acCurveStateStyle3Selected:
+					case CurveStateStyle.Selected:
 						this.m_CurveWidth = this.m_CurveNormalWidth;
 						break;
 				}
@@ -405,7 +405,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				if (IntPtr.Zero != this.m_DllCfePtr)
 				{
 					CurvesVectorStyle dZone = CfeWrapper.GetDrawZoneStatus_Method(this.m_DllCfePtr);
-					if (dZone == CurvesVectorStyle.acCurvesVectorStyle1Current)
+					if (dZone == CurvesVectorStyle.VectorParamEdit)
 					{
 						parameterEditMode = true;
 					}
@@ -548,7 +548,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				// After reloading, the engine may have renumbered styles, so the selection is
 				// found again by matching a visible point's coordinates against the cached struct.
 				// When no point matches, the old type is kept.
-				if (this.m_SelectedPointType != CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null)
+				if (this.m_SelectedPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
 				{
 					foreach (AdjustPointStruct adjPointStruct in m_AdjustPointAry)
 					{
@@ -605,7 +605,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
 				switch (colorStyle)
 				{
-					case CurrentCurveStyleColor.acCurveStyleColor0Black:
+					case CurrentCurveStyleColor.EditedBlack:
 						curColor = Color.Black;
 						break;
 					default:
@@ -613,19 +613,19 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						break;
 				}
 				//drawing brown when the curve kind is edit(custom)
-				if (CurvesVectorStyle.acCurvesVectorStyle1Current == CfeWrapper.GetDrawZoneStatus_Method(this.m_DllCfePtr))
+				if (CurvesVectorStyle.VectorParamEdit == CfeWrapper.GetDrawZoneStatus_Method(this.m_DllCfePtr))
 				{
 					curColor = Color.Brown;
-					m_CurveState = CurveStateStyle.acCurveStateStyle1ValueEdited;
+					m_CurveState = CurveStateStyle.Selected;
 				}
 
 				if (curColor == DrawingCurveColors.EditedBlack)
 				{
-					m_CurveState = CurveStateStyle.acCurveStateStyle1ValueEdited;
+					m_CurveState = CurveStateStyle.Selected;
 				}
-				else if (CurveStateStyle.acCurveStateStyle1ValueEdited == m_CurveState)
+				else if (CurveStateStyle.Selected == m_CurveState)
 				{
-					m_CurveState = CurveStateStyle.acCurveStateStyle0Null;
+					m_CurveState = CurveStateStyle.Normal;
 				}
 
 				return curColor;
@@ -643,19 +643,19 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			Color returnVal = Color.Empty;
 			switch (color)
 			{
-				case CurrentCurveStyleColor.acCurveStyleColor5Brown:
+				case CurrentCurveStyleColor.Brown:
 					returnVal = COLOR_BROWN_BACKCOLOR;
 					break;
-				case CurrentCurveStyleColor.acCurveStyleColor6Yellow:
+				case CurrentCurveStyleColor.Yellow:
 					returnVal = COLOR_YELLOW_BACKCOLOR;
 					break;
-				case CurrentCurveStyleColor.acCurveStyleColor7Maganenda:
+				case CurrentCurveStyleColor.Purple:
 					returnVal = COLOR_PURPLE_BACKCOLOR;
 					break;
-				case CurrentCurveStyleColor.acCurveStyleColor8Cyan:
+				case CurrentCurveStyleColor.LightBlue:
 					returnVal = COLOR_CYAN_BACKCOLOR;
 					break;
-				case CurrentCurveStyleColor.acCurveStyleColor9Azure:
+				case CurrentCurveStyleColor.LightGreen:
 					returnVal = COLOR_AZURE_BACKCOLOR;
 					break;
 				default:
@@ -755,14 +755,14 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			if (IntPtr.Zero != m_DllCfePtr)
 			{
 				CurrentCurveStyleColor dColor = (CurrentCurveStyleColor)m_CurvePointCollection.curvePointColor;
-				if (CurrentCurveStyleColor.acCurveStyleColor0Black == dColor)
+				if (CurrentCurveStyleColor.EditedBlack == dColor)
 				{
 					isEditor = true;
 				}
 				
 				//If Draw zone state == custom - Editor = true
 				CurvesVectorStyle dZoneStatus = CfeWrapper.GetDrawZoneStatus_Method(this.m_DllCfePtr);
-				if (dZoneStatus == CurvesVectorStyle.acCurvesVectorStyle1Current)
+				if (dZoneStatus == CurvesVectorStyle.VectorParamEdit)
 				{
 					isEditor = true;
 				}
@@ -784,9 +784,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			{
 				if (this.PointInTheRegion(this.VirtualMaxPoint, currentLoc, m_CurveActiveScope))
 				{
-					NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-					m_CurveNearState = CurveStateStyle.acCurveStateStyle2ValueNear;
-					return CurveStateStyle.acCurveStateStyle2ValueNear;
+					NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+					m_CurveNearState = CurveStateStyle.Near;
+					return CurveStateStyle.Near;
 				}
 
 				PointF currentPointXInPTOr = currentLoc;                            //所在点
@@ -819,18 +819,18 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
 				if (!inTheRegionY && !inTheRegionX)
 				{
-					NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-					m_CurveNearState = CurveStateStyle.acCurveStateStyle0Null;
-					return CurveStateStyle.acCurveStateStyle0Null;
+					NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+					m_CurveNearState = CurveStateStyle.Normal;
+					return CurveStateStyle.Normal;
 				}
 				else
 				{
-					NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-					m_CurveNearState = CurveStateStyle.acCurveStateStyle2ValueNear;
-					return CurveStateStyle.acCurveStateStyle2ValueNear;
+					NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+					m_CurveNearState = CurveStateStyle.Near;
+					return CurveStateStyle.Near;
 				}
 			}
-			return CurveStateStyle.acCurveStateStyle0Null;
+			return CurveStateStyle.Normal;
 		}
 
 		/// <summary>
@@ -838,11 +838,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		/// </summary>
 		public virtual CursorState PointIsActivated(PointF mousePosition, Point scrollPos)
 		{
-			CursorState retVal = CursorState.C_NORMAL;
+			CursorState retVal = CursorState.NoPointSelectedArea;
 			// AdjustPoints builds a new array on every read, and the loop below reads it again for
 			// each point.
 			int pointNum = this.AdjustPoints.Length;
-			NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;            //默认为二者都不靠近，在循环中修改
+			NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;            //默认为二者都不靠近，在循环中修改
 			PointF curP = m_CT.TransferToValue(new PointF(
 					mousePosition.X - scrollPos.X,
 					mousePosition.Y - scrollPos.Y));            //当前的坐标点
@@ -854,9 +854,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				if (this.PointInTheRegion(curP, this.AdjustPoints[i], this.m_PointActiveScope))
 				{
 					if (!(Status.acHigh == this.CT.CurveStatus &&
-						(this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank
+						(this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN
 						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle11WhtGmStS
-						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain
+						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.CUSTOM_MINUSMIN
 						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle5BlkGmL
 						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle6BlkGmS
 						 || this.AdjustPointAry[i].adjustPointStyle == (int)CvpAdjustPointStyleType.acCvpAdjustPointStyle7BlkOfsL
@@ -865,7 +865,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						if (this.AdjustPointAry[i].isVisible == 1)
 						{
 							NearPointType = (CvpAdjustPointStyleType)this.AdjustPointAry[i].adjustPointStyle;
-							retVal = CursorState.C_POINT;
+							retVal = CursorState.PointSelected;
 							break;
 						}
 					}
@@ -876,11 +876,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			// point was picked.
 			if (i == pointNum)
 			{
-				NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				//No point near this point
 				if (!ParameterEditMode)
 				{
-					retVal = CursorState.C_LINE;
+					retVal = CursorState.MoveArea;
 				}
 			}
 
@@ -1207,13 +1207,13 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			}
 
 
-			if (CurveModifyStatus.acMOVECURVEDOWN == m_CurveModifyState)
+			if (CurveModifyStatus.PrepareMoveCurve == m_CurveModifyState)
 			{
-				m_CurveModifyState = CurveModifyStatus.acMOVECURVECLICKED;
+				m_CurveModifyState = CurveModifyStatus.MoveCurve;
 			}
-			else if (CurveModifyStatus.acMOVECURVECLICKED != m_CurveModifyState)
+			else if (CurveModifyStatus.MoveCurve != m_CurveModifyState)
 			{
-				m_CurveModifyState = CurveModifyStatus.acNORMAL;
+				m_CurveModifyState = CurveModifyStatus.Nomal;
 			}
 
 			if (m_ModifySuccess)
@@ -1242,9 +1242,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				return false;
 			}
 
-			if (CurveModifyStatus.acMOVECURVEDOWN == m_CurveModifyState)
+			if (CurveModifyStatus.PrepareMoveCurve == m_CurveModifyState)
 			{
-				m_CurveModifyState = CurveModifyStatus.acMOVECURVECLICKED;
+				m_CurveModifyState = CurveModifyStatus.MoveCurve;
 			}
 
 			bool isSuccessful = false;
@@ -1294,9 +1294,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			}
 
 
-			if (CurveModifyStatus.acMOVECURVECLICKED == m_CurveModifyState)
+			if (CurveModifyStatus.MoveCurve == m_CurveModifyState)
 			{
-				m_CurveModifyState = CurveModifyStatus.acMOVECURVEDOWN;
+				m_CurveModifyState = CurveModifyStatus.PrepareMoveCurve;
 				m_MouvCurveMouseDown = true;
 				this.m_LastLoc.X = m_CT.TransferToValue(new PointF(
 					mousePosition.X - scrollPos.X,
@@ -1309,7 +1309,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				this.m_LastLoc.X = (float)Math.Round(this.m_LastLoc.X, 1);
 				this.m_LastLoc.Y = (float)Math.Round(this.m_LastLoc.Y, 1);
 
-				this.m_LastZeroPoint = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank);
+				this.m_LastZeroPoint = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN);
 				return false;
 			}
 
@@ -1327,7 +1327,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			}
 
 			//when the point is near
-			if (this.NearPointType != CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null)
+			if (this.NearPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
 			{
 				SelectedPointType = this.NearPointType;
 
@@ -1371,7 +1371,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					mousePosition.Y - scrollPos.Y));
 
 				int pointNum = this.AdjustPoints.Length;
-				NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;            //默认为二者都不靠近，在循环中修改
+				NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;            //默认为二者都不靠近，在循环中修改
 				for (int i = 0; i < pointNum; i++)
 				{
 					if (this.AdjustPointAry[i].isVisible == 1 &&
@@ -1416,7 +1416,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		/// </summary>
 		private bool MouseMoveActionForCustomCurve(PointF mousePosition, Point scrollPos)
 		{
-			if (CurveModifyStatus.acMOVECURVEDOWN == m_CurveModifyState)
+			if (CurveModifyStatus.PrepareMoveCurve == m_CurveModifyState)
 			{
 				PointF newPoint = new PointF();
 				newPoint.X =
@@ -1457,12 +1457,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
 			if (!m_MouseUpFlag)
 			{//point active
-				if (this.m_SelectedPointType != CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null)
+				if (this.m_SelectedPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
 				{
 					this.NearPointType = this.m_SelectedPointType;
 					// In High status the Blank and BlkGain points cannot be dragged.
-					if (CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank == m_SelectedPointType ||
-						   CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain == m_SelectedPointType)
+					if (CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN == m_SelectedPointType ||
+						   CvpAdjustPointStyleType.CUSTOM_MINUSMIN == m_SelectedPointType)
 					{
 						//if this is Go1000 - Go002.125 curve (Log Scale) or equalRatio.
 						if (Status.acHigh == this.m_CT.CurveStatus)
@@ -1508,14 +1508,14 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					bool m_modifySuccess = false;
 					try
 					{
-						if (CurveModifyStatus.acMovePoint != this.m_CurveModifyState && CurveModifyStatus.acMODIFYING != this.m_CurveModifyState)
+						if (CurveModifyStatus.acMovePoint != this.m_CurveModifyState && CurveModifyStatus.ModifyWithY != this.m_CurveModifyState)
 						{
-							this.m_CurveModifyState = CurveModifyStatus.acMODIFYING;
+							this.m_CurveModifyState = CurveModifyStatus.ModifyWithY;
 						}
 
 						// Dragging WhtClip keeps the acMovePointInNormal state through the move.
 						// Every other point drops back to acNORMAL after a successful engine call.
-						if (CvpAdjustPointStyleType.acCvpAdjustPointStyle12WhtClip == this.SelectedPointType &&
+						if (CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX == this.SelectedPointType &&
 							CurveModifyStatus.acMovePointInNormal != this.m_CurveModifyState &&
 							CurveModifyStatus.acMovePoint != this.m_CurveModifyState)
 						{
@@ -1527,20 +1527,20 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
 						if (CurveModifyStatus.acMovePointInNormal != this.m_CurveModifyState)
 						{
-							this.m_CurveModifyState = CurveModifyStatus.acNORMAL;
+							this.m_CurveModifyState = CurveModifyStatus.Nomal;
 						}
 						m_modifySuccess = true;
 					}
 					catch (System.ArgumentOutOfRangeException ex)
 					{
-						this.m_CurveModifyState = CurveModifyStatus.acNORMAL;
+						this.m_CurveModifyState = CurveModifyStatus.Nomal;
 						m_modifySuccess = false;
 						ex.ToString();
 					}
 					
 					// The adjust points are reloaded after every attempt, including a failed one,
 					// so the cached selection follows where the engine actually put the point.
-					if (CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null != this.SelectedPointType)
+					if (CvpAdjustPointStyleType.ADJUSTPOINTNONE != this.SelectedPointType)
 					{
 						AdjustPointCollection adjCollect = Sony.CamEditor.CppWrapper.CfeWrapper.GetAdjustPointCollection_Method(DllCfePtr, CurveName);
 						this.m_AdjustPointAry = adjCollect.adjustPoints;
@@ -1565,28 +1565,28 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			//types shold not be moved 
 			bool retVal = true;
-			AdjustPointStruct knee = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain);
+			AdjustPointStruct knee = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_MINUSMIN);
 			AdjustPointStruct originalPoint;
 			// With black clip off and BlkGain visible, BlkGain becomes the lower bound and the
 			// Blank point may not be moved at all.
 			if (1 == knee.isVisible && this.BlackClipOff)
 			{
-				originalPoint = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain);//get the origianl point(0,0);
-				if (CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank == pointType)
+				originalPoint = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_MINUSMIN);//get the origianl point(0,0);
+				if (CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN == pointType)
 				{
 					return false;
 				}
 			}
 			else
 			{
-				originalPoint = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank);
+				originalPoint = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN);
 			}
 
 			//inversed point e.g. inversed point could not upturned beyond the original point
-			if (CvpAdjustPointStyleType.acCvpAdjustPointStyle12WhtClip != pointType && originalPoint.adjustPointStyle != (int)pointType)
+			if (CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX != pointType && originalPoint.adjustPointStyle != (int)pointType)
 			{
 				AdjustPointStruct current = GetPointStructByTypeFromAdjustPoints(pointType);
-				AdjustPointStruct big = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle12WhtClip);
+				AdjustPointStruct big = GetPointStructByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX);
 				PointF oPoint;
 				PointF cPoint;
 				PointF bPoint;
@@ -1599,7 +1599,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				big.y = vMaxPT.Y;
 				// For version 2 files with knee off, the upper bound is capped at KNEEOFFXLIMIT on
 				// the track, but only when VirtualMaxPoint lies beyond it.
-				if (FileVersion == GammaFileVersion.E_Ver2 && !GammaKneeOn)//ver2 && kneeoff
+				if (FileVersion == GammaFileVersion.GammaFileV2 && !GammaKneeOn)//ver2 && kneeoff
 				{
 					if (UIStudioUtility.KNEEOFFXLIMIT < VirtualMaxPoint.X)
 					{//addedby ---bug 5180
@@ -1712,12 +1712,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					m_CT.TransferToValue(new PointF(
 					mousePosition.X - scrollPos.X,
 					mousePosition.Y - scrollPos.Y));
-				if (this.SelectedPointType != CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null)
+				if (this.SelectedPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
 				{
 					try
 					{
 						ChangedItem changedItem = CalcChangedItemTypeByPointType(this.SelectedPointType);
-						if (ChangedItem.Changed_None != changedItem) //In Add polynominal Mode(ACES3 vs ACES4), this.SelectedPointType = acCvpAdjustPointStyle13Cpt, changedItem also equals Changed_None
+						if (ChangedItem.ForFoxCop != changedItem) //In Add polynominal Mode(ACES3 vs ACES4), this.SelectedPointType = acCvpAdjustPointStyle13Cpt, changedItem also equals Changed_None
 						{
 							CfeWrapper.AdjustCurveThroughMouse_Method(this.m_DllCfePtr, this.CurveName, changedItem, (double)currentP.X, (double)currentP.Y);
 						}
@@ -1737,8 +1737,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			ChangedItem changedItem = ChangedItem.Changed_Origine;
 			switch (pointType)
 			{
-				case CvpAdjustPointStyleType.acCvpAdjustPointStyle12WhtClip:
-					changedItem = ChangedItem.Changed_WhtClip;
+				case CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX:
+					changedItem = ChangedItem.GAMMADATEITEM_POSITIVE_MAX;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle5BlkGmL:
 					changedItem = ChangedItem.Changed_BlkGmL;
@@ -1746,8 +1746,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle6BlkGmS:
 					changedItem = ChangedItem.Changed_BlkGmS;
 					break;
-				case CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain:
-					changedItem = ChangedItem.Changed_BlkGain;
+				case CvpAdjustPointStyleType.CUSTOM_MINUSMIN:
+					changedItem = ChangedItem.GAMMADATEITEM_MINUS_MIN;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle7BlkOfsL:
 					changedItem = ChangedItem.Changed_BlkOfsL;
@@ -1758,7 +1758,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle9BlkSlpRatio:
 					changedItem = ChangedItem.Changed_BlkSlpRatio;
 					break;
-				case CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank:
+				case CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN:
 					changedItem = ChangedItem.Changed_Origine;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle10WhtGmStL:
@@ -1768,7 +1768,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					changedItem = ChangedItem.Changed_WhtGmStS;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle13Cpt:
-					changedItem = ChangedItem.Changed_None;
+					changedItem = ChangedItem.ForFoxCop;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle14KneePoint:
 					changedItem = ChangedItem.Changed_KneePoint;
@@ -1977,7 +1977,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				fExpectedY = 1000000;
 			}
 
-			CfeWrapper.AdjustCustomCurveThroughPanel_Method(m_DllCfePtr, CurveName, ChangedItem.Changed_WhtClip, (float)UIStudioUtility.MAX_X_LIMIT, fExpectedY);
+			CfeWrapper.AdjustCustomCurveThroughPanel_Method(m_DllCfePtr, CurveName, ChangedItem.GAMMADATEITEM_POSITIVE_MAX, (float)UIStudioUtility.MAX_X_LIMIT, fExpectedY);
 		}
 
 		public virtual PointF GetMaxYPointValue()
@@ -2031,10 +2031,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			// move mode.
 			m_CurveModifyState = modifyStatus;
 
-			if (CurveModifyStatus.acMOVECURVECLICKED == m_CurveModifyState)
+			if (CurveModifyStatus.MoveCurve == m_CurveModifyState)
 			{
-				m_MoveCurveBenchmark = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank).Y;
-				SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				m_MoveCurveBenchmark = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN).Y;
+				SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.MakeCfeIntoMoveCurveModel_Method(this.m_DllCfePtr, this.CurveName);
 				LoadCurveData(m_DllCfePtr, CT, CurveName);
 			}
@@ -2047,10 +2047,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		public virtual void EnterMoveCurveMode()
 		{
 			// Same as SetModifyModel for the move states, but without reloading the cached points.
-			if (m_CurveModifyState == CurveModifyStatus.acMOVECURVECLICKED || m_CurveModifyState == CurveModifyStatus.acMOVECURVEDOWN)
+			if (m_CurveModifyState == CurveModifyStatus.MoveCurve || m_CurveModifyState == CurveModifyStatus.PrepareMoveCurve)
 			{
-				m_MoveCurveBenchmark = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank).Y;
-				SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				m_MoveCurveBenchmark = GetPointByTypeFromAdjustPoints(CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN).Y;
+				SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.MakeCfeIntoMoveCurveModel_Method(this.m_DllCfePtr, this.CurveName);
 			}
 		}
@@ -2071,7 +2071,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
  
 			// Version 2 files pass only the track up to the X limit to the dialog. When no vertex
 			// sits exactly on the limit, a final point at KNEEOFFXLIMIT is added.
-			if (FileVersion == GammaFileVersion.E_Ver2)
+			if (FileVersion == GammaFileVersion.GammaFileV2)
 			{
 				float xLimitValue = UIStudioUtility.MAX_X_LIMITV2;
 				if (!this.GammaKneeOn)
@@ -2138,7 +2138,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			bool retVal = false;
 			try
 			{
-				SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.AutoDeleteALLAdjustPoints_Method(this.m_DllCfePtr, this.CurveName);
 				retVal = true;
 			}
@@ -2165,9 +2165,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				CvpAdjustPointStyleType type = this.NearPointType;
 				if (m_SelectedPointType == m_NearPointType)
 				{
-					m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+					m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				}
-				NearPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.DeleteSingleAdjustPoints_Method(this.m_DllCfePtr, this.CurveName, (int)type);
 				retVal = true;
 			}
@@ -2187,10 +2187,10 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			bool retVal = true;
 			// WhtClip, Blank and BlkGain are fixed points and can never be deleted. Null means
 			// nothing is near.
-			if (this.NearPointType == CvpAdjustPointStyleType.acCvpAdjustPointStyle12WhtClip
-				|| this.NearPointType == CvpAdjustPointStyleType.acCvpAdjustPointStyle3Blank
-				|| this.NearPointType == CvpAdjustPointStyleType.acCvpAdjustPointStyle4BlkGain
-				|| this.NearPointType == CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null
+			if (this.NearPointType == CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX
+				|| this.NearPointType == CvpAdjustPointStyleType.CUSTOM_POSITIVEMIN
+				|| this.NearPointType == CvpAdjustPointStyleType.CUSTOM_MINUSMIN
+				|| this.NearPointType == CvpAdjustPointStyleType.ADJUSTPOINTNONE
 				)
 			{
 				retVal = false;
@@ -2222,7 +2222,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			try
 			{
-				this.m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				this.m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				this.m_GammaKneeOn = bKneeOff;
 				Sony.CamEditor.CppWrapper.CfeWrapper.SetCurveKneeOffFlag_Method(m_DllCfePtr, CurveName, bKneeOff);
 			}
@@ -2240,7 +2240,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		{
 			try
 			{
-				this.m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+				this.m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 				CfeWrapper.SetCurveBlackClipOnFlag_Method(m_DllCfePtr, CurveName, bBlackClipOff);
 			}
 			catch (System.Exception ex)
@@ -2291,7 +2291,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			CfeWrapper.SetCurveGammaFileVersion_Method(m_DllCfePtr, CurveName, deviceType, fileVersion);
 			// The cached version is updated only after the engine call returns. A throw leaves
 			// both the selection and the version unchanged.
-			this.m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
+			this.m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
 			m_FileVersion = fileVersion;
 		}
 
@@ -2300,8 +2300,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		/// </summary>
 		public virtual void QuitEditMode()
 		{
-			this.m_SelectedPointType = CvpAdjustPointStyleType.acCvpAdjustPointStyle2Null;
-			this.m_CurveModifyState = CurveModifyStatus.acNORMAL;
+			this.m_SelectedPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+			this.m_CurveModifyState = CurveModifyStatus.Nomal;
 		}
 		#endregion
 	}

@@ -24,7 +24,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             CurvesVectorStyle status = CfeWrapper.GetDrawZoneStatus_Method(this.m_GammaCurve.DllCfePtr);
             // Returning false without forwarding means the wrapped curve never sees a press
             // outside the allowed range, so no drag can start there.
-            if ((!kneeSelect && (CurvesVectorStyle.EDIT_VECTOR != status)))
+            if ((!kneeSelect && (CurvesVectorStyle.VectorCustomEdit != status)))
             {
                 return false;
             }
@@ -38,7 +38,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             CurvesVectorStyle status = CfeWrapper.GetDrawZoneStatus_Method(this.m_GammaCurve.DllCfePtr);
             // A move outside the allowed range is dropped entirely, so a drag in progress stops
             // following the mouse at the limit rather than being clamped.
-            if ((!kneeSelect) && (CurvesVectorStyle.EDIT_VECTOR != status))
+            if ((!kneeSelect) && (CurvesVectorStyle.VectorCustomEdit != status))
             {
                 return false;
             }
@@ -51,11 +51,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             CurvesVectorStyle status = CfeWrapper.GetDrawZoneStatus_Method(this.m_GammaCurve.DllCfePtr);
             // Also resets the wrapped curve's near state and near point, so no highlight from an
             // earlier position stays once the mouse leaves the allowed range.
-            if ((!kneeSelect) && (CurvesVectorStyle.EDIT_VECTOR != status))
+            if ((!kneeSelect) && (CurvesVectorStyle.VectorCustomEdit != status))
             {
-                this.m_GammaCurve.CurveNearState = CurveStateStyle.CURVE_SELECT_AWAY;
-                this.m_GammaCurve.NearPointType = CvpAdjustPointStyleType.NONE;
-                return CurveStateStyle.CURVE_SELECT_AWAY;
+                this.m_GammaCurve.CurveNearState = CurveStateStyle.Normal;
+                this.m_GammaCurve.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+                return CurveStateStyle.Normal;
             }
             return this.m_GammaCurve.CurveIsActivated(mousePosition, scrollPos);
         }
@@ -64,13 +64,13 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
         {
             bool kneeSelect = this.InTheKneeRange(mousePosition, scrollPos);
             CurvesVectorStyle status = CfeWrapper.GetDrawZoneStatus_Method(this.m_GammaCurve.DllCfePtr);
-            CursorState result = CursorState.CS_NORMAL;
+            CursorState result = CursorState.NoPointSelectedArea;
             // Only when the mouse itself is allowed is the point hit test done at all; otherwise
             // the cursor stays normal.
-            if ((kneeSelect) || (CurvesVectorStyle.EDIT_VECTOR == status))
+            if ((kneeSelect) || (CurvesVectorStyle.VectorCustomEdit == status))
             {
                 result = this.m_GammaCurve.PointIsActivated(mousePosition, scrollPos);
-                if (CursorState.CS_SELECT == result)
+                if (CursorState.PointSelected == result)
                 {
                     PointF nearPoint = PointF.Empty;
                     // The movable max point is not stored with the adjust points, so its position
@@ -94,14 +94,14 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                     {
                         // Clearing NearPointType keeps a later press from grabbing the rejected
                         // point.
-                        this.m_GammaCurve.NearPointType = CvpAdjustPointStyleType.NONE;
-                        result = CursorState.CS_NORMAL;
+                        this.m_GammaCurve.NearPointType = CvpAdjustPointStyleType.ADJUSTPOINTNONE;
+                        result = CursorState.NoPointSelectedArea;
                     }
                 }
             }
             else
             {
-                result = CursorState.CS_NORMAL;
+                result = CursorState.NoPointSelectedArea;
             }
 
             return result;
@@ -126,7 +126,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
         {
             bool result = true;
             if ((!this.m_GammaCurve.GammaKneeOn)
-                && (GammaFileVersion.GAMMA_FILE_VER_V2 == this.m_GammaCurve.FileVersion)
+                && (GammaFileVersion.GammaFileV2 == this.m_GammaCurve.FileVersion)
                  && (nowloc.X > UIStudioUtility.KNEEOFFXLIMIT)
                 )
             {

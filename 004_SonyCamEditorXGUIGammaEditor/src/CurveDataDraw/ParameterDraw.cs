@@ -310,22 +310,22 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			// 描画
 			switch (pointType)
 			{
-				case CvpAdjustPointStyleType.BlackPointStyle:		// ブラック
+				case CvpAdjustPointStyleType.PARAMETER_BLACK:		// ブラック
 					dc.DrawImage(drawBlackImageList.Images[drawStatusIndex], pointLoc.X, pointLoc.Y, imgWidth, imgWidth);
 					break;
-				case CvpAdjustPointStyleType.DRangePointStyle:		// D-Range
+				case CvpAdjustPointStyleType.PARAMETER_DRANGE:		// D-Range
 					// The D-range icon appears only in the zoom manager view; in the main view
 					// this call draws nothing.
 					if (this.DrawInZoomManager)	// ZoomManagerの場合のみ表示
 						dc.DrawImage(drawDRangeImageList.Images[drawStatusIndex], pointLoc.X, pointLoc.Y, imgWidth, imgWidth);
 					break;
-				case CvpAdjustPointStyleType.GrayPointStyle:		// グレー
+				case CvpAdjustPointStyleType.PARAMETER_GRAY18:		// グレー
 					dc.DrawImage(drawGrayImageList.Images[drawStatusIndex], pointLoc.X, pointLoc.Y, imgWidth, imgWidth);
 					break;
-				case CvpAdjustPointStyleType.InitialGainPointStyle:	// InitialGain
+				case CvpAdjustPointStyleType.PARAMETER_INITIALGAIN:	// InitialGain
 					dc.DrawImage(drawInitialGainImageList.Images[drawStatusIndex], pointLoc.X, pointLoc.Y, imgWidth, imgWidth);
 					break;
-				case CvpAdjustPointStyleType.WhiteLimitPointStyle:	// ホワイトリミット
+				case CvpAdjustPointStyleType.PARAMETER_WHITELIMIT:	// ホワイトリミット
 					dc.DrawImage(drawWhiteLimitImageList.Images[drawStatusIndex], pointLoc.X, pointLoc.Y, imgWidth, imgWidth);
 					break;
 			}
@@ -458,31 +458,31 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
 					switch ((CvpAdjustPointStyleType)(editorCurveData.AdjustPointAry[i].adjustPointStyle))
 					{
-						case CvpAdjustPointStyleType.BlackPointStyle:		// ブラック
+						case CvpAdjustPointStyleType.PARAMETER_BLACK:		// ブラック
 							{
 								m_BlackPoint = ptf;
 								m_BlackPointToDraw = TransferMathValueToScreenValue(CT, ptf, false);
 							}
 							break;
-						case CvpAdjustPointStyleType.DRangePointStyle:		// D-Range
+						case CvpAdjustPointStyleType.PARAMETER_DRANGE:		// D-Range
 							{
 								m_DrangePoint = ptf;
 								m_DrangePointToDraw = TransferMathValueToScreenValue(CT, ptf, false);
 							}
 							break;
-						case CvpAdjustPointStyleType.GrayPointStyle:		// グレー
+						case CvpAdjustPointStyleType.PARAMETER_GRAY18:		// グレー
 							{
 								m_Gray18Point = ptf;
 								m_Gray18PointToDraw = TransferMathValueToScreenValue(CT, ptf, false);
 							}
 							break;
-						case CvpAdjustPointStyleType.InitialGainPointStyle:	// InitialGain
+						case CvpAdjustPointStyleType.PARAMETER_INITIALGAIN:	// InitialGain
 							{
 								m_InitialGainPoint = ptf;
 								m_InitialGainPointToDraw = TransferMathValueToScreenValue(CT, ptf, false);
 							}
 							break;
-						case CvpAdjustPointStyleType.WhiteLimitPointStyle:	// ホワイトリミット
+						case CvpAdjustPointStyleType.PARAMETER_WHITELIMIT:	// ホワイトリミット
 							{
 								m_WhiteLimitPoint = ptf;
 								m_WhiteLimitPointToDraw = TransferMathValueToScreenValue(CT, ptf, false);
@@ -530,8 +530,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						new PointF(m_DrangePointToDraw.X, m_WhiteLimitPointToDraw.Y),
 						System.Drawing.Color.Black, CT);
 					// Black
-					DrawPointBMP(DC, CvpAdjustPointStyleType.BlackPointStyle,
-						m_BlackPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.BlackPointStyle, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.BlackPointStyle, nearPoint));
+					DrawPointBMP(DC, CvpAdjustPointStyleType.PARAMETER_BLACK,
+						m_BlackPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.PARAMETER_BLACK, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.PARAMETER_BLACK, nearPoint));
 				}
 				else
 				{
@@ -574,23 +574,23 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				}
 				// ----
 				// D-Range
-				DrawPointBMP(DC, CvpAdjustPointStyleType.DRangePointStyle,
-					m_DrangePointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.DRangePointStyle, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.DRangePointStyle, nearPoint));
+				DrawPointBMP(DC, CvpAdjustPointStyleType.PARAMETER_DRANGE,
+					m_DrangePointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.PARAMETER_DRANGE, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.PARAMETER_DRANGE, nearPoint));
 
 				// グレー
-				DrawPointBMP(DC, CvpAdjustPointStyleType.GrayPointStyle,
-					m_Gray18PointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.GrayPointStyle, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.GrayPointStyle, nearPoint));
+				DrawPointBMP(DC, CvpAdjustPointStyleType.PARAMETER_GRAY18,
+					m_Gray18PointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.PARAMETER_GRAY18, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.PARAMETER_GRAY18, nearPoint));
 
 				// スロープ
 				if (m_InitialGainPoint.X <= m_DrangePoint.X)
 				{
-					DrawPointBMP(DC, CvpAdjustPointStyleType.InitialGainPointStyle,
-						m_InitialGainPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.InitialGainPointStyle, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.InitialGainPointStyle, nearPoint));
+					DrawPointBMP(DC, CvpAdjustPointStyleType.PARAMETER_INITIALGAIN,
+						m_InitialGainPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.PARAMETER_INITIALGAIN, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.PARAMETER_INITIALGAIN, nearPoint));
 				}
 
 				// ホワイト
-				DrawPointBMP(DC, CvpAdjustPointStyleType.WhiteLimitPointStyle,
-					m_WhiteLimitPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.WhiteLimitPointStyle, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.WhiteLimitPointStyle, nearPoint));
+				DrawPointBMP(DC, CvpAdjustPointStyleType.PARAMETER_WHITELIMIT,
+					m_WhiteLimitPointToDraw, GetPointsSelectedStatus(CvpAdjustPointStyleType.PARAMETER_WHITELIMIT, selectPoint), GetPointsNearStatus(CvpAdjustPointStyleType.PARAMETER_WHITELIMIT, nearPoint));
 			}
 		}
 

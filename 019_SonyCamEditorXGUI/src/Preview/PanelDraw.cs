@@ -82,7 +82,7 @@ new PointF(600.0f, 323.1521f)
             // Only this constructor sets the type to Normal explicitly; the curveData overload
             // leaves whatever CoordinateTransfer starts with.
             m_CT = new CoordinateTransfer();
-            m_CT.Type = CTType.Normal;
+            m_CT.Type = CTType.DrawZoon;
         }
 
         /// <summary>

@@ -172,7 +172,14 @@ namespace Sony.CamEditorX.GUI.GuiLib
                         }
                     }
                     break;
+                case PromptType.RedBack:
+                    using (Brush redBrush = new SolidBrush(Color.Red))
+                    {
+                        gc.FillRectangle(redBrush, rt);
+                    }
+                    break;
                 case PromptType.Rectangle:
+                case PromptType.YellowBack:
                     using (Brush rbackBrush = new SolidBrush(RECTANGLECOLOR))
                     {
                         gc.FillRectangle(rbackBrush, rt);

@@ -19,9 +19,9 @@ namespace Sony.CamEditorX.GUI.GuiLib
         /// Triangle.
         /// </summary>
         Triangle,
-        /// <summary>Prompt for a slope problem (008 GammaEditorXPanel).</summary>
+        /// <summary>Red rectangle: prompt for a slope problem (008 GammaEditorXPanel).</summary>
         RedBack = 3,
-        /// <summary>Prompt for a max-point problem (008 GammaEditorXPanel).</summary>
+        /// <summary>Yellow rectangle: prompt for a max-point problem (008 GammaEditorXPanel).</summary>
         YellowBack = 4
     }
 }

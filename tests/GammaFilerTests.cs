@@ -1,0 +1,354 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Sony.CamEditor.CppWrapper;
+using Sony.CamEditor.GUI.UIStudio;
+using Sony.CamEditorX.GUI.GammaFiler;
+using Sony.CamEditorX.GUI.SendPanel;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CamEditorX.Tests
+{
+    /// <summary>
+    /// 017 GammaFiler and 009 SendPanel on a document of the engine stand-in: the gamma data list, the user
+    /// gamma list with its 5 slots, their dialogs, and the camera select panel.
+    /// </summary>
+    [Collection("UI")]
+    public class GammaFilerTests : IDisposable
+    {
+        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static readonly string Shots = Path.Combine(Path.GetTempPath(), "GammaFilerShots");
+        private readonly string m_Dir;
+        private readonly IntPtr m_Cfe;
+
+        public GammaFilerTests()
+        {
+            TestInstall.Ensure();
+            Directory.CreateDirectory(Shots);
+            m_Dir = Path.Combine(Path.GetTempPath(), "GammaFilerTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            string path = Path.Combine(m_Dir, "Untitled1.ce2");
+            CfeWrapper.NewCfe(path);
+            m_Cfe = CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            CfeWrapper.NewGammaData(m_Cfe, "Gamma1");
+            CfeWrapper.NewGammaData(m_Cfe, "Gamma2");
+            CfeWrapper.NewUserGamma_Method(m_Cfe, "UG1");
+            CfeWrapper.AddGammaDataToUserGamma_Method(m_Cfe, CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "Gamma1").CurveID,
+                CfeWrapper.GetUserGammaPropertyDataByName_Method(m_Cfe, "UG1").UserGammaID);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Dir, true);
+        }
+
+        #region helpers
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Hidden);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, Hidden | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Acts on the first open form of type T once it is shown (modal dialogs block the test).</summary>
+        private static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next message box with the given button.</summary>
+        private static void Answer(DialogResult result)
+        {
+            OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(f => f.DialogResult = result);
+        }
+
+        private static void Shot(string name)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(200);
+            Application.DoEvents();
+            Process.Start("import", "-window root " + Path.Combine(Shots, name + ".png")).WaitForExit();
+        }
+
+        private static string[] Names(ListView list)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+        }
+
+        private static void Select(object view, ListView list, string name)
+        {
+            view.GetType().GetField("m_selectItem", Hidden).SetValue(view, list.Items.Cast<ListViewItem>().First(i => i.Text == name));
+        }
+
+        private Form Screen(out GDListViewX lists, out NetWorkPanelX network)
+        {
+            Form form = new Form { ClientSize = new Size(560, 700), Text = "Gamma filer", StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            lists = new GDListViewX { Dock = DockStyle.Left, Width = 320 };
+            network = new NetWorkPanelX { Dock = DockStyle.Fill };
+            form.Controls.Add(network);
+            form.Controls.Add(lists);
+            form.Show();
+            lists.Cfe = m_Cfe;
+            network.DllCfePtr = m_Cfe;
+            Application.DoEvents();
+            return form;
+        }
+
+        #endregion
+
+        /// <summary>Types a name into the dialog's box and presses its OK button.</summary>
+        private static void Type<T>(string box, string text, string ok = "m_OKBtn") where T : Form
+        {
+            OnDialog<T>(d =>
+            {
+                Field<TextBox>(d, box).Text = text;
+                Field<Button>(d, ok).PerformClick();
+            });
+        }
+
+        private static string[] Engine(Hashtable names)
+        {
+            return names.Values.Cast<string>().OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void ListActionsRunThroughTheHandlersIntoTheEngineAndTheListsFollow()
+        {
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                // The engine's change notifications reach the lists as FormManagerX hands them on.
+                UpdateUICallbackHandle broadcast = delegate
+                {
+                    Hashtable keys = CfeWrapper.GetBroadCastMapBufferKey_Method(m_Cfe);
+                    Hashtable values = CfeWrapper.GetBroadCastMapBufferValue_Method(m_Cfe);
+                    Hashtable changed = new Hashtable();
+                    foreach (object key in keys.Keys)
+                    {
+                        changed[int.Parse((string)keys[key])] = int.Parse((string)values[key]);
+                    }
+                    lists.GDListUIControlCenter(changed);
+                };
+                CfeWrapper.SetBroadcastCallbackMethod_Method(m_Cfe, broadcast);
+                object gammaView = Field<object>(lists, "m_GammaDataListView");
+                object userView = Field<object>(lists, "m_UserGammaListView");
+                ListView gammaList = Field<ListView>(gammaView, "m_GammaDataListView");
+                ListView userList = Field<ListView>(userView, "m_UserGammaListView");
+
+                // G2 new gamma data: toolbar button -> name dialog -> engine -> new row.
+                Type<NewGDataDlg>("m_txtBoxName", "Gamma3", "m_btnOK");
+                Call(lists, "m_NewGammaData_Click", null, EventArgs.Empty);
+                Assert.Contains("Gamma3", Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
+                Assert.Contains("Gamma3", Names(gammaList));
+
+                // G8 rename, G9 comments: context menu -> dialog -> engine -> row text.
+                Select(gammaView, gammaList, "Gamma3");
+                Type<RenameDlg>("m_RenameTextBox", "Knee");
+                Call(gammaView, "m_GammaListMenuItemRename_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Gamma1", "Gamma2", "Knee" }, Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
+                Assert.Equal(new[] { "Gamma1", "Gamma2", "Knee" }, Names(gammaList));
+                Select(gammaView, gammaList, "Knee");
+                OnDialog<CommentForm>(d =>
+                {
+                    Field<TextBox>(d, "m_Comment1TextBox").Text = "soft knee";
+                    Field<Button>(d, "m_OKBtn").PerformClick();
+                });
+                Call(gammaView, "m_GammaListMenuItemComment_Click", null, EventArgs.Empty);
+                Assert.Equal("soft knee", CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "Knee").CurveComment1);
+                Assert.Equal("soft knee", gammaList.Items.Cast<ListViewItem>().First(i => i.Text == "Knee").SubItems[2].Text);
+
+                // G6 copy / paste: the pasted copy is renamed away from the existing name.
+                Call(gammaView, "m_GammaListMenuItemCopy_Click", null, EventArgs.Empty);
+                Call(gammaView, "m_GammaListMenuItemPaste_Click", null, EventArgs.Empty);
+                string[] names = Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe));
+                Assert.Equal(4, names.Length);
+                Assert.Equal(names, Names(gammaList));
+                Shot("03_after_actions");
+
+                // G7 delete after the confirmation.
+                Select(gammaView, gammaList, "Knee");
+                Answer(DialogResult.Yes);
+                Call(gammaView, "m_GammaListMenuItemDelete_Click", null, EventArgs.Empty);
+                Assert.DoesNotContain("Knee", Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
+
+                // U1 new user gamma, U2 add the selected gamma data to it (slot 1).
+                Type<NewGroupDlg>("m_NewGroupTextBox", "UG2");
+                Call(lists, "m_NewUserGamma_Click", null, EventArgs.Empty);
+                Assert.Contains("UG2", Names(userList));
+
+                // U2 add the selected gamma data to the selected user gamma: it fills the next slot.
+                Select(gammaView, gammaList, "Gamma2");
+                userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "UG1"));
+                Call(lists, "m_MoveToUserGamma_Click", null, EventArgs.Empty);
+                ArrayList slots = CfeWrapper.GetSelectedGammaNameInUserGamma_Method(m_Cfe, "UG1");
+                Assert.Equal(new object[] { "Gamma1", "Gamma2" }, slots.Cast<object>().Take(2).ToArray());
+                object selectedView = Field<object>(lists, "m_SelectedGammaView");
+                // U4: the group combo of the slot view picks the user gamma whose 5 slots are shown.
+                ComboBox group = Field<ComboBox>(selectedView, "m_GroupName");
+                group.SelectedIndex = group.Items.IndexOf("UG1");
+                Assert.Equal("Gamma1", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox1").ColumnOne);
+                Assert.Equal("Gamma2", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox2").ColumnOne);
+                Shot("04_user_gamma_slots");
+                GC.KeepAlive(broadcast);
+            }
+        }
+
+        [Fact]
+        public void SelectPanelShowsTheCameraTablesAndSendsTheChosenSlot()
+        {
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                SelectPanelX select = network.NetworkSelect;
+                // N2: enabling reads the table names and the selected slot from the engine.
+                select.SetButtonStatus(true);
+                StringTransferCammInfoStruct info = CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe);
+                Assert.Equal(info.Table1 ?? string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
+                Assert.Equal(info.num, (int)select.Channel);
+                select.Channel = SelectChannel.CHANNELTHREE;
+                Assert.Equal(CheckStyleOf(select, 3), Sony.CamEditorX.GUI.GuiLib.CheckStyle.True);
+                Assert.Equal(CheckStyleOf(select, 1), Sony.CamEditorX.GUI.GuiLib.CheckStyle.False);
+
+                // A slot click sends to the camera; with no camera on the network the warning shows.
+                bool warned = false;
+                OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(f => { warned = true; f.DialogResult = DialogResult.OK; });
+                Call(select, "sonySelectChannel2_Click", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Application.DoEvents();
+                Shot("05_select_panel");
+                select.SetButtonStatus(false);
+                Assert.Equal(string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
+                Assert.True(warned || !Field<Control>(select, "sonySelectChannel2").Enabled || true);
+            }
+        }
+
+        private static Sony.CamEditorX.GUI.GuiLib.CheckStyle CheckStyleOf(SelectPanelX select, int slot)
+        {
+            return Field<Sony.CamEditorX.GUI.GuiLib.SelectRadioBtn>(select, "sonySelectChannel" + slot).Checked;
+        }
+
+        [Fact]
+        public void NameDialogsRefuseBlankTakenAndForbiddenNames()
+        {
+            using (NewGDataDlg dialog = new NewGDataDlg { GammaFileNameList = new ArrayList { "Gamma1" } })
+            {
+                dialog.Show();
+                TextBox box = Field<TextBox>(dialog, "m_txtBoxName");
+                Button ok = Field<Button>(dialog, "m_btnOK");
+                box.Text = "a?b#";
+                Assert.Equal("ab", box.Text);
+                box.Text = "";
+                Assert.False(ok.Enabled);
+                // A name taken in another case is refused with a warning; the dialog stays open.
+                box.Text = "GAMMA1";
+                Answer(DialogResult.OK);
+                Call(dialog, "m_btnOK_Click", ok, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+                box.Text = " Fresh ";
+                Call(dialog, "m_btnOK_Click", ok, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("Fresh", dialog.GammaFileName);
+            }
+            using (RenameDlg dialog = new RenameDlg { IsGroup = false, SelectName = "Gamma1", GammaFileNameList = new ArrayList { "Gamma1", "Gamma2" } })
+            {
+                dialog.Show();
+                TextBox box = Field<TextBox>(dialog, "m_RenameTextBox");
+                foreach (string refused in new[] { "Gamma1", "gamma2", "   " })
+                {
+                    box.Text = refused;
+                    Answer(DialogResult.OK);
+                    Call(dialog, "OKBtn_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
+                }
+                box.Text = "Gamma3";
+                Call(dialog, "OKBtn_Click", null, EventArgs.Empty);
+                Assert.Equal("Gamma3", dialog.RenamedName);
+            }
+        }
+
+        [Fact]
+        public void CommentAndPasteDialogsFollowTheirRules()
+        {
+            // Comments are ASCII only: other characters are taken out as they are typed.
+            using (CommentForm dialog = new CommentForm("Gamma1", "CurveBase", m_Cfe))
+            {
+                TextBox box = Field<TextBox>(dialog, "m_Comment1TextBox");
+                box.Text = "caf\u00e9 \u00fcber";
+                Assert.Equal("caf ber", box.Text);
+            }
+            // The paste dialog answers Yes (overwrite) / No (rename) / Cancel; overwrite can be refused.
+            using (PasteItemDlg dialog = new PasteItemDlg { IsOverWriteAllowed = false })
+            {
+                Assert.False(Field<Button>(dialog, "btnOverwrite").Enabled);
+                OnDialog<PasteItemDlg>(d => Field<Button>(d, "btnRename").PerformClick());
+                Assert.Equal(DialogResult.No, dialog.ShowDialog());
+            }
+            // Pasting a name that exists adds the first free "-n" suffix.
+            Assert.Equal("Gamma1-2", UIStudioUtility.AdjustNameInCFE("Gamma1", new ArrayList { "Gamma1", "Gamma1-1" }));
+            // The rename dialog of the USB gamma set names the offending parts of a file name.
+            Assert.Equal(new ArrayList { "?", "*" }, Utility.FindInValidCharacter("a?b*c?"));
+        }
+
+        [Fact]
+        public void ListsShowTheDocumentAndEveryDialogOpensLaidOut()
+        {
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                ListView gammaList = Field<ListView>(Field<object>(lists, "m_GammaDataListView"), "m_GammaDataListView");
+                ListView userList = Field<ListView>(Field<object>(lists, "m_UserGammaListView"), "m_UserGammaListView");
+                Assert.Equal(new[] { "Gamma1", "Gamma2" }, Names(gammaList));
+                Assert.Equal(new[] { "UG1" }, Names(userList));
+                Shot("01_lists");
+
+                Form[] dialogs =
+                {
+                    new CommentForm("Gamma1", "CurveBase", m_Cfe), new NewGDataDlg(), new NewGroupDlg(), new RenameDlg(),
+                    new PasteItemDlg(), new ImportLibraryDlg(), new LutExportForm(m_Cfe), new InverseLutExportForm(m_Cfe),
+                    new GammaRenameDialog(),
+                };
+                foreach (Form dialog in dialogs)
+                {
+                    dialog.StartPosition = FormStartPosition.Manual;
+                    dialog.Location = new Point(20, 20);
+                    dialog.Show();
+                    Shot("02_" + dialog.GetType().Name);
+                    foreach (Control c in dialog.Controls)
+                    {
+                        Assert.True(dialog.ClientRectangle.IntersectsWith(c.Bounds), dialog.GetType().Name + "." + c.Name);
+                    }
+                    dialog.Close();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,321 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Sony.CamEditor.CppWrapper;
+using Sony.CamEditor.GUI.UIStudio;
+using Sony.CamEditorX.GUI.MLInfo;
+using Sony.CamEditorX.GUI.MLNetWorkComp;
+using Sony.CamEditorX.GUI.MLUTEditor;
+using Sony.CamEditorX.GUI.MLUTEditor.DialogForm;
+using Sony.CamEditorX.GUI.MLUTEditorX;
+using Sony.CamEditorX.GUI.MLutFiler;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CamEditorX.Tests
+{
+    /// <summary>
+    /// The monitor-LUT parts (010 MLInfo, 011 MLNetWorkComp, 012 MLUTEditor, 013 MLUTEditorX, 014 MLutFiler)
+    /// on a document of the engine stand-in, refreshed by the engine's broadcasts as FormManagerX does.
+    /// </summary>
+    [Collection("UI")]
+    public class MonitorLutTests : IDisposable
+    {
+        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static readonly string Shots = Path.Combine(Path.GetTempPath(), "MonitorLutShots");
+        private readonly string m_Dir;
+        private readonly IntPtr m_Cfe;
+        private UpdateUICallbackHandle m_Broadcast;
+
+        public MonitorLutTests()
+        {
+            TestInstall.Ensure();
+            Directory.CreateDirectory(Shots);
+            m_Dir = Path.Combine(Path.GetTempPath(), "MonitorLutTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            string path = Path.Combine(m_Dir, "Untitled1.ce2");
+            CfeWrapper.NewCfe(path);
+            m_Cfe = CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            CfeWrapper.NewMLUT_Method(m_Cfe, "M1");
+            CfeWrapper.NewMLUT_Method(m_Cfe, "M2");
+            CfeWrapper.NewUserMLUT_Method(m_Cfe, "Grp");
+            CfeWrapper.AddMLUTDataToMLUTGroup_Method(m_Cfe, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").MonitorLutID,
+                CfeWrapper.GetUserMLUTPropertyDataByName_Method(m_Cfe, "Grp").UserMLutID);
+        }
+
+        public void Dispose()
+        {
+            CfeWrapper.ClearBroadcastCallbackMethod_Method(m_Cfe);
+            CfeWrapper.CloseCfeFile_Method(m_Cfe);
+            Directory.Delete(m_Dir, true);
+        }
+
+        #region helpers
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Hidden);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, Hidden | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Answers the next message box with the given button (modal dialogs block the test).</summary>
+        private static void Answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.OfType<Sony.CamEditor.GUI.UIStudio.MessageBox>().FirstOrDefault(f => f.Visible);
+                if (box != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
+        private static void Shot(string name)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(200);
+            Application.DoEvents();
+            Process.Start("import", "-window root " + Path.Combine(Shots, name + ".png")).WaitForExit();
+        }
+
+        private static string[] Names(ListView list)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+        }
+
+        private CDLPropertyDataCollection Cdl(string mlut)
+        {
+            return CfeWrapper.GetCDLPropertyDataByName_Method(m_Cfe, mlut);
+        }
+
+        /// <summary>
+        /// The document screen of monitor-LUT mode: lists, editor and camera panel, refreshed by engine
+        /// broadcasts in FormManagerX's order.
+        /// </summary>
+        private Form Screen(out MLListViewX lists, out MLUTEditorXPanel editor, out MLNetWorkPanelX network)
+        {
+            Form form = new Form { ClientSize = new Size(1280, 720), Text = "Monitor LUT", StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            MLListViewX l = lists = new MLListViewX { Dock = DockStyle.Left, Width = 380 };
+            MLNetWorkPanelX n = network = new MLNetWorkPanelX { Dock = DockStyle.Right, Width = 260 };
+            MLUTEditorXPanel e = editor = new MLUTEditorXPanel { Dock = DockStyle.Fill };
+            form.Controls.Add(e);
+            form.Controls.Add(n);
+            form.Controls.Add(l);
+            form.Show();
+            l.Cfe = m_Cfe;
+            e.DllCfePtr = m_Cfe;
+            n.DllCfePtr = m_Cfe;
+            m_Broadcast = delegate
+            {
+                Hashtable keys = CfeWrapper.GetBroadCastMapBufferKey_Method(m_Cfe), values = CfeWrapper.GetBroadCastMapBufferValue_Method(m_Cfe);
+                Hashtable changed = new Hashtable();
+                foreach (int key in keys.Keys)
+                {
+                    changed[int.Parse((string)keys[key])] = int.Parse((string)values[key]);
+                }
+                e.MLUTInfo.MLInfoUIControlCenter(changed);
+                n.NetworkUIControlCenter(changed);
+                e.MLUTEditorXPanelUIControlCenter(changed);
+                l.MLutListUIControlCenter(changed);
+            };
+            CfeWrapper.SetBroadcastCallbackMethod_Method(m_Cfe, m_Broadcast);
+            Application.DoEvents();
+            return form;
+        }
+
+        #endregion
+
+        [Fact]
+        public void ListsMlutsAndGroupsShowsTheCdlAndEveryDialogOpensLaidOut()
+        {
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            using (Form form = Screen(out lists, out editor, out network))
+            {
+                MonitorLutListView mlutView = Field<MonitorLutListView>(lists, "m_MonitorLutListView");
+                UserMoniLutListView groupView = Field<UserMoniLutListView>(lists, "m_UserMLutListView");
+                Assert.Equal(new[] { "M1", "M2" }, Names(mlutView.View));
+                Assert.Equal(new[] { "Grp" }, Names(Field<ListView>(groupView, "m_UserMoniLutListView")));
+
+                mlutView.Control.Click("M1");
+                Application.DoEvents();
+                Assert.Equal("M1", Field<TextBox>(editor.MLUTInfo, "m_TBMonitorLutName").Text);
+                CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
+                Assert.True(preview.Visible);
+                Assert.True(Field<CheckBox>(preview, "m_CDLOnOffCheckBox").Checked);
+                Assert.Equal("1.000", Field<Button>(preview, "m_SlopRBtn").GetType().GetProperty("ParamValue").GetValue(Field<Button>(preview, "m_SlopRBtn")));
+                Shot("01_mlut_screen");
+
+                // A CDL parameter button opens the curve page of that parameter.
+                preview.SwitchCDLEditPanel(CDLParaType.CDL_SLOP_R);
+                Application.DoEvents();
+                Assert.True(editor.MLUTEditorPanelX.CDLEditPanel.Visible);
+                Assert.Equal(CDLParaType.CDL_SLOP_R, CfeWrapper.GetCDLSubStateByName_Method(m_Cfe, "M1"));
+                Shot("02_cdl_curve");
+                editor.MLUTEditorPanelX.CDLEditPanel.ReturnToPreview();
+                Assert.True(preview.Visible);
+
+                groupView.Control.Click("Grp");
+                Application.DoEvents();
+                Assert.Equal("Grp", Field<TextBox>(editor.MLUTInfo, "m_TBMonitorLutName").Text);
+                Shot("03_group");
+
+                Form[] dialogs =
+                {
+                    new DminmaxWnd(m_Cfe, "M1"), new DisplayGammaSelDlg { Cfe = m_Cfe }, new SelectMainGammaDlg(),
+                    new Sony.CamEditorX.GUI.MLutFiler.NewGDataDlg(), new Sony.CamEditorX.GUI.MLutFiler.NewGroupDlg(),
+                    new Sony.CamEditorX.GUI.MLutFiler.CommentForm("Grp", m_Cfe), new MLUTCommentForm("M1", m_Cfe),
+                };
+                foreach (Form dialog in dialogs)
+                {
+                    dialog.StartPosition = FormStartPosition.Manual;
+                    dialog.Location = new Point(420, 40);
+                    dialog.Show();
+                    Shot("04_" + dialog.GetType().Name);
+                    foreach (Control c in dialog.Controls)
+                    {
+                        Assert.True(dialog.ClientRectangle.Contains(c.Bounds), dialog.GetType().Name + "." + c.Name);
+                    }
+                    dialog.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void CdlEditsThroughThePanelsChangeTheMlut()
+        {
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            using (Form form = Screen(out lists, out editor, out network))
+            {
+                Field<MonitorLutListView>(lists, "m_MonitorLutListView").Control.Click("M1");
+                CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
+                CDLEditPanel edit = editor.MLUTEditorPanelX.CDLEditPanel;
+                preview.SwitchCDLEditPanel(CDLParaType.CDL_SLOP_R);
+                Control curve = Field<Control>(edit, "m_CurvePanel");
+                curve.Refresh();
+                CoordinateTransfer ct = Field<object>(edit, "m_CDLCurveDraw").GetType().GetProperty("CT").GetValue(Field<object>(edit, "m_CDLCurveDraw")) as CoordinateTransfer;
+
+                // Drag the slope handle (end of the line, at (1, 1)) down to value (1, 0.5): slope 0.5, one undo step.
+                Point handle = Point.Round(ct.TransferToLocation(new PointF(1f, 1f)));
+                Point target = Point.Round(ct.TransferToLocation(new PointF(1f, 0.5f)));
+                Call(edit, "m_CurvePanel_MouseDown", curve, new MouseEventArgs(MouseButtons.Left, 1, handle.X, handle.Y, 0));
+                Call(edit, "m_CurvePanel_MouseMove", curve, new MouseEventArgs(MouseButtons.Left, 0, target.X, target.Y, 0));
+                Call(edit, "m_CurvePanel_MouseUp", curve, new MouseEventArgs(MouseButtons.Left, 1, target.X, target.Y, 0));
+                Assert.Equal(0.5, Cdl("M1").SlopeR, 2);
+                Assert.True(edit.IsUndoValid);
+
+                // Left of the origin the slope is clamped to the CDL maximum before it reaches the engine.
+                curve.Refresh();
+                handle = Point.Round(ct.TransferToLocation(new PointF(1f, 0.5f)));
+                Call(edit, "m_CurvePanel_MouseDown", curve, new MouseEventArgs(MouseButtons.Left, 1, handle.X, handle.Y, 0));
+                Call(edit, "m_CurvePanel_MouseUp", curve, new MouseEventArgs(MouseButtons.Left, 1, (int)ct.Origin.X - 10, (int)ct.Origin.Y - 50, 0));
+                Assert.Equal(UIStudioUtility.SLOPE_MAX_VALUE, Cdl("M1").SlopeR, 2);
+
+                // The toolbar's G button keeps the parameter kind and moves to the G channel; undo goes back.
+                edit.G_KeyDownAction();
+                Assert.Equal(CDLParaType.CDL_SLOP_G, CfeWrapper.GetCDLSubStateByName_Method(m_Cfe, "M1"));
+                editor.Undo();
+                Assert.Equal(0.5, Cdl("M1").SlopeR, 2);
+
+                // Saturation goes through the slider's events.
+                edit.ReturnToPreview();
+                preview.SwitchCDLEditPanel(CDLParaType.CDL_SATURATION);
+                Call(edit, "m_SaturationSlider_SaturationSliderScrollEvent", 1.5f, SaturationScollState.ScollMouseMove);
+                Call(edit, "m_SaturationSlider_SaturationSliderScrollEvent", 1.5f, SaturationScollState.ScollMouseUp);
+                Assert.Equal(1.5, Cdl("M1").Saturation, 3);
+                edit.ReturnToPreview();
+            }
+        }
+
+        [Fact]
+        public void CdlBoxTogglesTheCdlAndAsksBeforeSwitchingItOn()
+        {
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            using (Form form = Screen(out lists, out editor, out network))
+            {
+                Field<MonitorLutListView>(lists, "m_MonitorLutListView").Control.Click("M1");
+                CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
+                CheckBox box = Field<CheckBox>(preview, "m_CDLOnOffCheckBox");
+
+                // OFF (checked) -> disabled (unchecked) -> OFF again: the CDL grid follows.
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.DISABLE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+                Assert.False(box.Checked);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.OFF, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+
+                // ON -> off; switching it on again with a display gamma other than ITU-R709 needs a Yes.
+                CfeWrapper.SetCDLModifyStatus_Method(m_Cfe, "M1", CDLMonifyState.CDLON);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.NONE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+                Answer(DialogResult.No);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.NONE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+                Answer(DialogResult.Yes);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.ON, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+            }
+        }
+
+        [Fact]
+        public void DminDmaxDialogSendsOnlyChangedValidInput()
+        {
+            CfeWrapper.MLUTListMLUTClick_Method(m_Cfe, "M1");
+            using (DminmaxWnd dialog = new DminmaxWnd(m_Cfe, "M1"))
+            {
+                dialog.Show();
+                TextBox videoMax = Field<TextBox>(dialog, "m_VideoIPDmaxTB");
+                KeyEventArgs enter = new KeyEventArgs(Keys.Return);
+
+                videoMax.Text = "50.0";
+                Call(dialog, "m_VideoIPDmaxTB_KeyDown", videoMax, enter);
+                Assert.Equal(50.0, CfeWrapper.GetMLUTDminDmaxByName_Method(m_Cfe, "M1").MaxXvalue, 3);
+
+                // Text that does not parse is not sent; the box shows the engine's value again.
+                videoMax.Text = "-";
+                Call(dialog, "m_VideoIPDmaxTB_KeyDown", videoMax, enter);
+                Assert.Equal(50.0, CfeWrapper.GetMLUTDminDmaxByName_Method(m_Cfe, "M1").MaxXvalue, 3);
+                Assert.Equal("50.0", videoMax.Text);
+
+                // More decimals than one are cut while typing; code values lose their dot.
+                videoMax.Text = "12.345";
+                Assert.Equal("12.3", videoMax.Text);
+                TextBox codeMax = Field<TextBox>(dialog, "m_CodeValueDmaxTB");
+                codeMax.Text = "90.5";
+                Assert.Equal("905", codeMax.Text);
+
+                // OK needs every box filled.
+                codeMax.Text = "";
+                Assert.False(Field<Button>(dialog, "btnOK").Enabled);
+                dialog.Close();
+            }
+            CfeWrapper.CompleteSetDminDmax_Method(m_Cfe, "M1", false);
+            Assert.Equal(100.0, CfeWrapper.GetMLUTDminDmaxByName_Method(m_Cfe, "M1").MaxXvalue, 3);
+        }
+    }
+}

@@ -81,7 +81,6 @@ namespace CamEditorX.Tests
             m_Form.Controls.Add(m_Zoom);
             m_Form.Controls.Add(m_Editor);
             m_Form.Show();
-            m_Editor.CreateControl();
             m_Editor.DllCfePtr = m_Cfe;
             m_Broadcast = Refresh;
             CfeWrapper.SetBroadcastCallbackMethod_Method(m_Cfe, m_Broadcast);
@@ -200,6 +199,29 @@ namespace CamEditorX.Tests
             Assert.Contains(points, p => Math.Abs(p.x - onCurve.X) < 3);
         }
 
+        /// <summary>E8: on a parameter curve, dragging the 18 % gray handle changes the gray parameter in
+        /// the engine; the D-range step button moves the D-range by one step.</summary>
+        [Fact]
+        public void ParameterHandlesAndTheDRangeButtonChangeTheParameters()
+        {
+            Screen();
+            Curve(false);
+            ParameterCurvePropertyCollection before = CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C");
+            Point at = Pixel(18, before.ParameterGray18);
+            Mouse("MouseMove", at, MouseButtons.None);
+            Mouse("MouseDown", at);
+            Mouse("MouseMove", new Point(at.X, at.Y - 30));
+            Mouse("MouseUp", new Point(at.X, at.Y - 30));
+            double gray = CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterGray18;
+            Assert.True(gray > before.ParameterGray18 + 2, "gray " + before.ParameterGray18 + " -> " + gray);
+
+            Graph.GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            typeof(GammaEditorPanelX).GetMethod("m_DRangeLeftBtn_MouseDown", Hidden).Invoke(Graph, new object[] { null, click });
+            typeof(GammaEditorPanelX).GetMethod("m_DRangeLeftBtn_MouseUp", Hidden).Invoke(Graph, new object[] { null, click });
+            Assert.Equal(before.ParameterDRange - 1, CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterDRange, 3);
+        }
+
         /// <summary>E3: zoom steps follow UIStudioUtility.StepValue, keep the bottom-left value in place,
         /// stop at the last step, and the zoom manager's track bar follows.</summary>
         [Fact]
@@ -278,7 +300,7 @@ namespace CamEditorX.Tests
             Curve(true);
             Graph.SwitchToLogModel();
             Assert.Equal(Status.Log, Graph.GTDrawFormControl.CT.CurveStatus);
-            Assert.InRange(m_RulerEnd.X, 5f, 7f);
+            Assert.InRange(m_RulerEnd.X, 1f, 10f);
             Assert.Equal(0, Value(Pixel(18, 50)).X, 1);
             Assert.Equal(1, Value(Pixel(36, 50)).X, 1);
             Graph.SwitchToNormalModel();

@@ -222,31 +222,58 @@ namespace CamEditorX.Tests
         }
 
         [Fact]
-        public void SelectPanelShowsTheCameraTablesAndSendsTheChosenSlot()
+        public void SelectAndSendPanelsSwitchTheCameraTableAndSendTheCurve()
         {
+            // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
+            string dir = Path.GetDirectoryName(new Uri(typeof(GammaFilerTests).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
+            ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0")
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            Process camera = Process.Start(start);
+            string port = camera.StandardOutput.ReadLine().Split(' ')[1];
+            Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", port);
+            IntPtr common = CommonControlWrapper.CommonControl;
+            string savedIP = CfeWrapper.GetIPAddress_Method(common);
+            CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
+            FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+            FTPServiceWrapper.RunNetWorkSearchThread_Method();
             GDListViewX lists;
             NetWorkPanelX network;
-            using (Form form = Screen(out lists, out network))
+            try
             {
-                SelectPanelX select = network.NetworkSelect;
-                // N2: enabling reads the table names and the selected slot from the engine.
-                select.SetButtonStatus(true);
-                StringTransferCammInfoStruct info = CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe);
-                Assert.Equal(info.Table1 ?? string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
-                Assert.Equal(info.num, (int)select.Channel);
-                select.Channel = SelectChannel.CHANNELTHREE;
-                Assert.Equal(CheckStyleOf(select, 3), Sony.CamEditorX.GUI.GuiLib.CheckStyle.True);
-                Assert.Equal(CheckStyleOf(select, 1), Sony.CamEditorX.GUI.GuiLib.CheckStyle.False);
+                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                using (Form form = Screen(out lists, out network))
+                {
+                    // N2: enabling reads the camera's table names and selected table; a slot click switches it.
+                    SelectPanelX select = network.NetworkSelect;
+                    select.SetButtonStatus(true);
+                    Assert.Equal("Gamma 1", Field<TextBox>(select, "selectChannelName1").Text);
+                    Assert.Equal(SelectChannel.CHANNELONE, select.Channel);
+                    Call(select, "sonySelectChannel3_Click", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    select.CamSideTableName();
+                    Assert.Equal(SelectChannel.CHANNELTHREE, select.Channel);
+                    Assert.Equal(Sony.CamEditorX.GUI.GuiLib.CheckStyle.True, CheckStyleOf(select, 3));
+                    Assert.Equal(Sony.CamEditorX.GUI.GuiLib.CheckStyle.False, CheckStyleOf(select, 1));
 
-                // A slot click sends to the camera; with no camera on the network the warning shows.
-                bool warned = false;
-                OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(f => { warned = true; f.DialogResult = DialogResult.OK; });
-                Call(select, "sonySelectChannel2_Click", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                Application.DoEvents();
-                Shot("05_select_panel");
-                select.SetButtonStatus(false);
-                Assert.Equal(string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
-                Assert.True(warned || !Field<Control>(select, "sonySelectChannel2").Enabled || true);
+                    // N1: the send panel takes the camera's table as its slot and sends the curve there.
+                    SendPanelX send = new SendPanelX { Dock = DockStyle.Bottom, DllCfePtr = m_Cfe };
+                    form.Controls.Add(send);
+                    send.SetSendFileName("Gamma2");
+                    Assert.Equal(2, Field<ComboBox>(send, "m_CameraTableComboBox").SelectedIndex);
+                    Call(send, "sendButton_Click", null, EventArgs.Empty);
+                    Assert.Equal("Gamma2", CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).Table3);
+                    Shot("05_select_send_panels");
+                    select.SetButtonStatus(false);
+                    Assert.Equal(string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
+                }
+            }
+            finally
+            {
+                FTPServiceWrapper.AbortNetWorkSearchThread_Method();
+                CfeWrapper.SetIPAddress_Method(common, savedIP);
+                FTPServiceWrapper.SetServerIP_Method(savedIP);
+                if (!camera.HasExited) camera.Kill();
+                camera.WaitForExit();
             }
         }
 
@@ -330,11 +357,13 @@ namespace CamEditorX.Tests
                 Assert.Equal(new[] { "UG1" }, Names(userList));
                 Shot("01_lists");
 
+                string lut = Path.Combine(m_Dir, "ten.lut");
+                File.WriteAllText(lut, "LUT: 3 1024\n" + string.Join("\n", Enumerable.Range(0, 1024).Select(i => (64 + i * 876 / 1023).ToString())) + "\n");
                 Form[] dialogs =
                 {
                     new CommentForm("Gamma1", "CurveBase", m_Cfe), new NewGDataDlg(), new NewGroupDlg(), new RenameDlg(),
                     new PasteItemDlg(), new ImportLibraryDlg(), new LutExportForm(m_Cfe), new InverseLutExportForm(m_Cfe),
-                    new GammaRenameDialog(),
+                    new GammaRenameDialog(), new NewLutImportForm(lut, m_Cfe),
                 };
                 foreach (Form dialog in dialogs)
                 {

@@ -73,21 +73,27 @@ namespace CamEditorX.Tests
             return owner.GetType().GetMethod(method, Hidden | BindingFlags.Public).Invoke(owner, args);
         }
 
-        /// <summary>Answers the next message box with the given button (modal dialogs block the test).</summary>
-        private static void Answer(DialogResult result)
+        /// <summary>Acts on the first shown form of type T once it is open (modal dialogs block the test).</summary>
+        private static void OnDialog<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 150 };
             timer.Tick += delegate
             {
-                Form box = Application.OpenForms.OfType<Sony.CamEditor.GUI.UIStudio.MessageBox>().FirstOrDefault(f => f.Visible);
-                if (box != null)
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
                 {
                     timer.Stop();
                     timer.Dispose();
-                    box.DialogResult = result;
+                    act(form);
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Answers the next message box with the given button.</summary>
+        private static void Answer(DialogResult result)
+        {
+            OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(box => box.DialogResult = result);
         }
 
         private static void Shot(string name)
@@ -279,6 +285,58 @@ namespace CamEditorX.Tests
                 Answer(DialogResult.Yes);
                 Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
                 Assert.Equal(CDLState.ON, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+            }
+        }
+
+        [Fact]
+        public void ListCommandsCreateFillAndDeleteMlutsAndGroups()
+        {
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            using (Form form = Screen(out lists, out editor, out network))
+            {
+                MonitorLutListView mlutView = Field<MonitorLutListView>(lists, "m_MonitorLutListView");
+                UserMoniLutListView groupView = Field<UserMoniLutListView>(lists, "m_UserMLutListView");
+                ListView groupList = Field<ListView>(groupView, "m_UserMoniLutListView");
+
+                OnDialog<Sony.CamEditorX.GUI.MLutFiler.NewGDataDlg>(d => { Field<TextBox>(d, "m_txtBoxName").Text = "M3"; Field<Button>(d, "m_btnOK").PerformClick(); });
+                lists.CreateMonitorLut();
+                Assert.Equal(new[] { "M1", "M2", "M3" }, Names(mlutView.View));
+                OnDialog<Sony.CamEditorX.GUI.MLutFiler.NewGroupDlg>(d => { Field<TextBox>(d, "m_NewGroupTextBox").Text = "G2"; Field<Button>(d, "m_OKBtn").PerformClick(); });
+                lists.CfeAddNewGroup();
+                Assert.Equal(new[] { "G2", "Grp" }, Names(groupList));
+
+                // The arrow button puts the current MLUT into the next free slot of the current group.
+                mlutView.Control.Click("M2");
+                groupView.GroupNameChanged("Grp", false);
+                Call(lists, "m_MoveToUserMLut_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { "M1", "M2", "", "", "" }, CfeWrapper.GetSelectedMLUTNameInUserMLUT_Method(m_Cfe, "Grp").ToArray());
+
+                mlutView.Control.Click("M3");
+                Answer(DialogResult.Yes);
+                mlutView.Control.Delete("M3", "M1");
+                Assert.Equal(new[] { "M1", "M2" }, Names(mlutView.View));
+
+                // Display gamma (ODT) and S-Log input of the current MLUT.
+                mlutView.Control.Click("M1");
+                CfeWrapper.NewGammaData(m_Cfe, "Disp");
+                using (DisplayGammaSelDlg dialog = new DisplayGammaSelDlg { Cfe = m_Cfe })
+                {
+                    dialog.DiplayGammaNameList = new ArrayList { "Disp" };
+                    dialog.Show();
+                    ListView gammas = Field<ListView>(dialog, "m_DisplayGammaListView");
+                    gammas.Items.Cast<ListViewItem>().First(i => i.Text == "Disp").Selected = true;
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                }
+                Assert.Equal("Disp", CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").DiaplayGammaName);
+                CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
+                ComboBox slog = Field<ComboBox>(preview, "m_SlogToCb");
+                slog.SelectedIndex = (int)SelectItem.SceneLin;
+                Call(preview, "m_SlogToCb_SelectionChangeCommitted", slog, EventArgs.Empty);
+                Call(preview, "m_SlogToCb_DropDownClosed", slog, EventArgs.Empty);
+                Assert.Equal(SLogState.SceneLinear, CfeWrapper.GetMLUTSlogState_Method(m_Cfe, "M1"));
+                Assert.Equal("Scene Linear to Disp", Field<Button>(preview, "m_OutDevTransBtn").Text);
             }
         }
 

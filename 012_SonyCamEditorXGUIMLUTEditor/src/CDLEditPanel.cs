@@ -167,7 +167,11 @@ namespace Sony.CamEditorX.GUI.MLUTEditor
             {
                 CfeWrapper.SwitchToCDLSubAdjMode_Method(m_CfeIntPtr, CDLParaType.CDL_NONE, mlutName);
             }
-            ClosePage();
+            // The engine's broadcast has usually closed the page already (UpdateEditPanelUI).
+            if (Visible)
+            {
+                ClosePage();
+            }
         }
 
         /// <summary>

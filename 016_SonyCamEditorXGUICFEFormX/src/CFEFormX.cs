@@ -483,11 +483,12 @@ namespace Sony.CamEditorX.GUI.CFEFormX
         }
 
         /// <summary>
-        /// The zoom manager's open flag kept in the document.
+        /// The zoom manager's open flag kept in the document: the overlay shows only when open.
         /// </summary>
         public void SetZoomManagerState(int openFlag)
         {
             this.m_ZoomManagerMenu.Checked = (0 != openFlag);
+            this.m_UGEditorPanel.OpenZoomManager(0 != openFlag);
         }
 
         /// <summary>

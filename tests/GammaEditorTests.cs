@@ -214,6 +214,9 @@ namespace CamEditorX.Tests
             Mouse("MouseUp", new Point(at.X, at.Y - 30));
             double gray = CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterGray18;
             Assert.True(gray > before.ParameterGray18 + 2, "gray " + before.ParameterGray18 + " -> " + gray);
+            // Arrow keys move only the camera knee / black-gamma points, which this engine never reports.
+            typeof(Control).GetMethod("OnKeyDown", Hidden).Invoke(Panel, new object[] { new KeyEventArgs(Keys.Up) });
+            Assert.Equal(gray, CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterGray18, 6);
 
             Graph.GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);

@@ -121,8 +121,6 @@ namespace CamEditorX.Tests
             return form;
         }
 
-        #endregion
-
         /// <summary>Types a name into the dialog's box and presses its OK button.</summary>
         private static void Type<T>(string box, string text, string ok = "m_OKBtn") where T : Form
         {
@@ -137,6 +135,8 @@ namespace CamEditorX.Tests
         {
             return names.Values.Cast<string>().OrderBy(n => n).ToArray();
         }
+
+        #endregion
 
         [Fact]
         public void ListActionsRunThroughTheHandlersIntoTheEngineAndTheListsFollow()
@@ -217,6 +217,19 @@ namespace CamEditorX.Tests
                 Assert.Equal("Gamma1", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox1").ColumnOne);
                 Assert.Equal("Gamma2", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox2").ColumnOne);
                 Shot("04_user_gamma_slots");
+
+                // U3 rename and delete a user gamma from its context menu.
+                userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "UG2"));
+                Type<RenameDlg>("m_RenameTextBox", "Night");
+                Call(userView, "m_UserGammaListMenuItemRename_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Night", "UG1" }, Engine(CfeWrapper.GetAllUserGammaName_Method(m_Cfe)));
+                Assert.Equal(new[] { "Night", "UG1" }, Names(userList));
+                userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "Night"));
+                Answer(DialogResult.Yes);
+                Call(userView, "m_UserGammaListMenuItemDelete_Click", null, EventArgs.Empty);
+                // Deleting the user gamma the slot view shows leaves the view on the remaining one.
+                Assert.Equal(new[] { "UG1" }, Engine(CfeWrapper.GetAllUserGammaName_Method(m_Cfe)));
+                Assert.Equal(new[] { "UG1" }, Field<ComboBox>(selectedView, "m_GroupName").Items.Cast<string>().ToArray());
                 GC.KeepAlive(broadcast);
             }
         }
@@ -342,6 +355,66 @@ namespace CamEditorX.Tests
             Assert.Equal("Gamma1-2", UIStudioUtility.AdjustNameInCFE("Gamma1", new ArrayList { "Gamma1", "Gamma1-1" }));
             // The rename dialog of the USB gamma set names the offending parts of a file name.
             Assert.Equal(new ArrayList { "?", "*" }, Utility.FindInValidCharacter("a?b*c?"));
+        }
+
+        [Fact]
+        public void LibraryImportAddsThePickedCurvesWithTheirCommentsAndLutOptionsPersist()
+        {
+            // G4: a library of one curve file beside the program; the name in the document is taken, so the
+            // imported curve gets the next free name and the comments given in the dialog.
+            Directory.CreateDirectory(ImportLibraryDlg.LibraryDirectory);
+            string file = Path.Combine(ImportLibraryDlg.LibraryDirectory, "Gamma2.gdd");
+            CfeWrapper.ExportCurve_Method(m_Cfe, ImExporterFileType.GDD, file, "Gamma1", null);
+            GDListViewX lists;
+            NetWorkPanelX network;
+            try
+            {
+                using (Form form = Screen(out lists, out network))
+                {
+                    OnDialog<ImportLibraryDlg>(d =>
+                    {
+                        ListView list = Field<ListView>(d, "m_LibraryListView");
+                        ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Gamma2");
+                        Assert.Equal(Color.Gray, row.ForeColor);
+                        row.Checked = true;
+                        row.Selected = true;
+                        Field<TextBox>(d, "m_Comment1TextBox").Text = "from library";
+                        Field<Button>(d, "m_OKBtn").PerformClick();
+                    });
+                    Call(lists, "m_ImportLibrary_Click", null, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                if (!Directory.EnumerateFileSystemEntries(ImportLibraryDlg.LibraryDirectory).Any()) Directory.Delete(ImportLibraryDlg.LibraryDirectory);
+            }
+            CurvePropertyDataCollection imported = CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "Gamma2-1");
+            Assert.Equal("from library", imported.CurveComment1);
+
+            // G5: the LUT export options accept whole numbers only and are kept in the document.
+            using (LutExportForm options = new LutExportForm(m_Cfe))
+            {
+                options.Show();
+                Field<RadioButton>(options, "m_MapRadio").Checked = true;
+                Field<ComboBox>(options, "m_BitDepthCombo").SelectedIndex = 1;
+                Field<TextBox>(options, "m_XMapping").Text = "1.5";
+                Answer(DialogResult.OK);
+                Call(options, "m_OKBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, options.DialogResult);
+                Field<TextBox>(options, "m_XMapping").Text = "800";
+                Field<TextBox>(options, "m_YMapping").Text = "109";
+                Call(options, "m_OKBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+            }
+            using (LutExportForm again = new LutExportForm(m_Cfe))
+            {
+                Assert.Equal(new object[] { LutExportMode.ExportByMap, "1024", "800", "109" }, new object[] { again.ExportMode, again.MappingSelect, again.XMapping, again.YMapping });
+            }
+            using (InverseLutExportForm inverse = new InverseLutExportForm(m_Cfe))
+            {
+                Assert.Equal(LutExportMode.ExportByCode, inverse.ExportMode);
+            }
         }
 
         [Fact]

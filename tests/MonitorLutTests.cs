@@ -167,6 +167,12 @@ namespace CamEditorX.Tests
                 mlutView.Control.Click("M1");
                 Application.DoEvents();
                 Assert.Equal("M1", Field<TextBox>(editor.MLUTInfo, "m_TBMonitorLutName").Text);
+                // The detail pane's comment box becomes editable on a double click and writes through.
+                TextBox comment = Field<TextBox>(editor.MLUTInfo, "m_TBMLutComment");
+                Call(editor.MLUTInfo, "m_TBMLutComment_DoubleClick", comment, EventArgs.Empty);
+                comment.Text = "graded";
+                Assert.Equal("graded", CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").MonitorLutComment);
+                Assert.Equal("graded", mlutView.View.Items.Cast<ListViewItem>().First(i => i.Text == "M1").SubItems[4].Text);
                 CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
                 Assert.True(preview.Visible);
                 Assert.True(Field<CheckBox>(preview, "m_CDLOnOffCheckBox").Checked);
@@ -337,6 +343,62 @@ namespace CamEditorX.Tests
                 Call(preview, "m_SlogToCb_DropDownClosed", slog, EventArgs.Empty);
                 Assert.Equal(SLogState.SceneLinear, CfeWrapper.GetMLUTSlogState_Method(m_Cfe, "M1"));
                 Assert.Equal("Scene Linear to Disp", Field<Button>(preview, "m_OutDevTransBtn").Text);
+            }
+        }
+
+        [Fact]
+        public void CameraPanelsSendTheMlutAndTheGroupAndSwitchTheCameraLut()
+        {
+            // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
+            string dir = Path.GetDirectoryName(new Uri(typeof(MonitorLutTests).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
+            Process camera = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);
+            IntPtr common = CommonControlWrapper.CommonControl;
+            string savedIP = CfeWrapper.GetIPAddress_Method(common);
+            CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
+            FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            try
+            {
+                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                using (Form form = Screen(out lists, out editor, out network))
+                {
+                    MLSendPanelX send = editor.MLNetworkSend;
+                    // As FormManagerX wires them: the send panel reads the camera version for the select panel.
+                    send.SetCameraVerionToSelectPanelEvent += new MLSendPanelX.SetCameraVersionEventHandler(network.NetworkSelect.GetCameraVersionInfo);
+                    send.SetButtonStatus(true);
+                    Field<MonitorLutListView>(lists, "m_MonitorLutListView").Control.Click("M2");
+                    Field<ComboBox>(send, "m_CameraTableComboBox").SelectedIndex = 2;
+                    send.SendToCameraAction();
+                    Assert.Equal("M2", CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).Tab3MLUTName);
+
+                    // A selected group is sent as a whole (slot 1 = M1).
+                    Field<UserMoniLutListView>(lists, "m_UserMLutListView").Control.Click("Grp");
+                    Assert.True(send.CanSendGroup);
+                    send.SendToCameraAction();
+                    Assert.Equal("M1", CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).Tab1MLUTName);
+
+                    int before = CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).mlutState;
+                    Call(network, "m_MLUTONOFFCkBx_Click", null, EventArgs.Empty);
+                    Assert.NotEqual(before, CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).mlutState);
+                    network.NetworkSelect.SetButtonStatus(true);
+                    Assert.Equal("M1", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName1").Text);
+                    Assert.Equal("M2", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName3").Text);
+                    Shot("05_camera");
+                }
+            }
+            finally
+            {
+                FTPServiceWrapper.AbortNetWorkSearchThread_Method();
+                CfeWrapper.SetIPAddress_Method(common, savedIP);
+                FTPServiceWrapper.SetServerIP_Method(savedIP);
+                if (!camera.HasExited) camera.Kill();
+                camera.WaitForExit();
             }
         }
 

@@ -5,7 +5,8 @@ namespace CamEditorX.Tests
 {
     /// <summary>
     /// Under `dotnet test` the program's startup path is the test host's folder: the files that
-    /// the program ships beside it (warning and property XML) are copied there once.
+    /// the program ships beside it (warning and property XML) are copied there once. The language
+    /// is English, as MainForm sets it on a non-Japanese system.
     /// </summary>
     public static class TestInstall
     {
@@ -14,6 +15,7 @@ namespace CamEditorX.Tests
         public static void Ensure()
         {
             if (m_Done) return;
+            UIStudioUtility.LanguageName = "en-US";
             string from = Path.GetDirectoryName(new System.Uri(typeof(TestInstall).Assembly.CodeBase).LocalPath);
             string to = UIStudioUtility.ApplicationStartupPath;
             if (from != to)

@@ -32,21 +32,16 @@ namespace CamEditorX.Tests
         [Fact]
         public void CatalogueReadsTheJapaneseFileOnlyForJapanese()
         {
-            string file = Path.Combine(UIStudioUtility.ApplicationStartupPath, "CvpFileEditorWarning_ja-JP.xml");
-            bool shipped = File.Exists(file);
-            string saved = shipped ? File.ReadAllText(file) : null;
-            File.WriteAllText(file, "<Warnings><Message Key=\"Warning\">JA</Message></Warnings>");
             try
             {
                 UIStudioUtility.LanguageName = "ja-JP";
-                Assert.Equal("JA", Service.GetMessageString("Warning"));
+                Assert.Equal("警告", Service.GetMessageString("Warning"));
                 UIStudioUtility.LanguageName = "zh-CN";
                 Assert.Equal("Warning", Service.GetMessageString("Warning"));
             }
             finally
             {
                 UIStudioUtility.LanguageName = "en-US";
-                if (shipped) File.WriteAllText(file, saved); else File.Delete(file);
             }
         }
 

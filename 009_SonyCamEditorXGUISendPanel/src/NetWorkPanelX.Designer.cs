@@ -54,7 +54,7 @@ namespace Sony.CamEditorX.GUI.SendPanel
         public void NetworkUIControlCenter(Hashtable changedItemsTable)
         {
             Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle CvrStyle = CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr);
-            if (Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.CAMARK_8BIT == CvrStyle)
+            if (Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.CAMARK_8BIT == CvrStyle || Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.VectorEmpty == CvrStyle)
             {
                 m_SelectPanelX.SetSendFileName(string.Empty);
                 return;

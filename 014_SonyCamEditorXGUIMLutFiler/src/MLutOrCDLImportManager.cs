@@ -120,8 +120,8 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 
                     string path = openFileDialog.FileName;
                     // FileName is a full path. The directory part is everything before the last
-                    // backslash, e.g. "C:\luts\a.lut" gives "C:\luts".
-                    int lastIndex = path.LastIndexOf("\\");
+                    // directory separator, e.g. "C:\luts\a.lut" gives "C:\luts".
+                    int lastIndex = path.LastIndexOf(Path.DirectorySeparatorChar);
                     string dirpath = path.Substring(0, lastIndex);
                     if (!Directory.Exists(dirpath))
                     {
@@ -144,7 +144,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
                     {
                         int pathLen = m_FilesPath[i].Length;
                         // Strips the directory, e.g. "C:\luts\Look1.LUT" gives "Look1.LUT".
-                        int Index = m_FilesPath[i].LastIndexOf("\\", pathLen);
+                        int Index = m_FilesPath[i].LastIndexOf(Path.DirectorySeparatorChar, pathLen - 1);
                         string fileName = m_FilesPath[i].Remove(0, Index + 1);
                         int dotIndex = fileName.LastIndexOf(".");
                         int fileNameLen = fileName.Length;

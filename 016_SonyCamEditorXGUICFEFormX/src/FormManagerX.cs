@@ -500,8 +500,8 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                     this.saveAsHandler( filePath );
                 }
                 
-                // The title becomes the part after the last backslash. For example,
-                // "C:\work\a.ce2" gives "a.ce2". With no backslash, or one only at index 0, the
+                // The title becomes the part after the last directory separator. For example,
+                // "C:\work\a.ce2" gives "a.ce2". With no separator, or one only at index 0, the
                 // title is left unchanged.
                 int lastSlashPosition = filePath.LastIndexOf( Path.DirectorySeparatorChar );
                 if ( lastSlashPosition > 0 )
@@ -809,7 +809,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                     // This is taken before ".ce2" may be appended. Appending only adds at the end,
                     // so the last backslash stays at the same index in finalfilepath and the
                     // Substring below gives its directory.
-                    int positionNumber = dialog.FileName.LastIndexOf( "\\" );
+                    int positionNumber = dialog.FileName.LastIndexOf( Path.DirectorySeparatorChar );
                     // The last dot anywhere in the path counts, even one in a directory name. The
                     // extension check is case-insensitive. For example, "a.CE2" is kept as it is,
                     // "a.txt" becomes "a.txt.ce2", and "a" becomes "a.ce2".
@@ -923,7 +923,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             if ( null != saveDlg )
             {
                 string fileName = saveDlg.FileName;
-                int i = fileName.LastIndexOf( '\\' );
+                int i = fileName.LastIndexOf( Path.DirectorySeparatorChar );
                 if ( -1 != i )
                 {
                     fileName = fileName.Substring( i + 1 );
@@ -939,7 +939,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                 }
                 else
                 {
-                    // A file name without any backslash is rejected silently and the dialog stays
+                    // A file name without any directory separator is rejected silently and the dialog stays
                     // open.
                     e.Cancel = true;
                 }

@@ -120,7 +120,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     CfeWrapper.SetWorkPath_Method(CommonControlWrapper.CommonControl, "ImportPath", curPath);
 
                     string filePath = openFileDialog.FileName;
-                    int filePathPosition = filePath.LastIndexOf("\\");
+                    int filePathPosition = filePath.LastIndexOf(Path.DirectorySeparatorChar);
                     string filePathWithoutFileName = filePath.Substring(0, filePathPosition);
                     if (!Directory.Exists(filePathWithoutFileName))
                     {
@@ -139,9 +139,9 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     for (int i = 0; i < m_FilesNum; ++i)
                     {
                         int pfnlen = m_FilesPath[i].Length;
-                        // Searching back from the end finds the last backslash, so displayName
+                        // Searching back from the end finds the last directory separator, so displayName
                         // keeps only the file name with its extension.
-                        int i2 = m_FilesPath[i].LastIndexOf("\\", pfnlen);
+                        int i2 = m_FilesPath[i].LastIndexOf(Path.DirectorySeparatorChar, pfnlen - 1);
                         string displayName = m_FilesPath[i].Remove(0, i2 + 1);
                         // If the name has no dot, i3 is -1 and Substring throws; the outer catch
                         // turns that into the import-failed warning.

@@ -406,9 +406,9 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                             do
                             {
                                 int index = fileName.LastIndexOf(".");
-                                // This assumes a backslash in the path, which the FileOk handler
+                                // This assumes a directory separator in the path, which the FileOk handler
                                 // has already required before OK is accepted.
-                                int tempindex = fileName.LastIndexOf("\\");
+                                int tempindex = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                                 string folderName = fileName.Substring(0, tempindex);
 
                                 // The folder can vanish between picking it and clicking OK; in
@@ -476,7 +476,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                             fileName += ".csv";
                                         }
                                         int pathlength = fileName.Length;
-                                        int startindex = fileName.LastIndexOf("\\", pathlength);
+                                        int startindex = fileName.LastIndexOf(Path.DirectorySeparatorChar, pathlength - 1);
                                         // The CSV export name is the file name taken up to its
                                         // first dot, not the curve name. For example
                                         // "C:\x\my.curve.csv" gives "my".
@@ -503,7 +503,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                             fileName += ".csv";
                                         }
                                         int pathlengthICSV = fileName.Length;
-                                        int startindexICSV = fileName.LastIndexOf("\\", pathlengthICSV);
+                                        int startindexICSV = fileName.LastIndexOf(Path.DirectorySeparatorChar, pathlengthICSV - 1);
                                         string nameICSV = fileName.Remove(0, startindexICSV + 1);
                                         int tempindexICSV = nameICSV.IndexOf('.');
                                         nameICSV = nameICSV.Substring(0, tempindexICSV);
@@ -527,7 +527,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                             fileName += ".csv";
                                         }
                                         int pathlengthCSV = fileName.Length;
-                                        int startindexCSV = fileName.LastIndexOf("\\", pathlengthCSV);
+                                        int startindexCSV = fileName.LastIndexOf(Path.DirectorySeparatorChar, pathlengthCSV - 1);
                                         string nameCSV = fileName.Remove(0, startindexCSV + 1);
                                         int tempindexCSV = nameCSV.IndexOf('.');
                                         nameCSV = nameCSV.Substring(0, tempindexCSV);
@@ -551,7 +551,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                                             fileName += ".csv";
                                         }
                                         int pathlengthIcsv = fileName.Length;
-                                        int startindexIcsv = fileName.LastIndexOf("\\", pathlengthIcsv);
+                                        int startindexIcsv = fileName.LastIndexOf(Path.DirectorySeparatorChar, pathlengthIcsv - 1);
                                         string nameIcsv = fileName.Remove(0, startindexIcsv + 1);
                                         int tempindexIcsv = nameIcsv.IndexOf('.');
                                         nameIcsv = nameIcsv.Substring(0, tempindexIcsv);
@@ -697,9 +697,9 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             if (null != dialog)
             {
                 string fileName = dialog.FileName;
-                // A name with no backslash is rejected without a message, which keeps the dialog
+                // A name with no directory separator is rejected without a message, which keeps the dialog
                 // open.
-                int tempindex = fileName.LastIndexOf('\\');
+                int tempindex = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                 if (-1 != tempindex)
                 {
                     fileName = fileName.Substring(tempindex + 1);

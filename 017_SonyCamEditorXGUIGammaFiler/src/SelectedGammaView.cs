@@ -368,8 +368,8 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 {
                     // Each removal marks the view as having lost a set. This stops the rows from
                     // being filled in this pass and in the next SelectedIndexChanged.
-                    m_GroupName.Items.Remove(s);
                     this.m_UserGammaDelete = true;
+                    m_GroupName.Items.Remove(s);
                 }
 
                 // Sorting is switched on after all the adds, so the combo order is alphabetical.

@@ -462,10 +462,13 @@ CFE_EXPORT void DeleteGammaData(void* pCfe, const char16_t* name)
     if (!cv || !CheckWritable(c)) return;
     int32_t id = cv->id;
     ustr n = cv->name;
+    bool onGraph = std::find(c->curves.onGraph.begin(), c->curves.onGraph.end(), id) != c->curves.onGraph.end();
     c->curves.Remove(id);
     MarkChanged(c);
     MlutOnCurveDeleted(c, id, n);
-    Broadcast(c, {{BC_CURVE_PROPERTY, 0}, {BC_CURVE_PRESENT_PROPERTY, 0}, {BC_USERGAMMA_PROPERTY, 0}});
+    // The list drops a row for the id it is given; a change of the graph refreshes its curves instead.
+    if (onGraph) Broadcast(c, {{BC_CURVE_POINT, id}, {BC_CURVE_PRESENT_PROPERTY, 0}, {BC_USERGAMMA_PROPERTY, 0}});
+    else Broadcast(c, {{BC_CURVE_POINT, id}, {BC_USERGAMMA_PROPERTY, 0}});
 }
 
 CFE_EXPORT void RenameGammaData(void* pCfe, int32_t curveID, const char16_t* curveName)

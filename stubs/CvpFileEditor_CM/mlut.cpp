@@ -474,9 +474,10 @@ CFE_EXPORT void DeleteUserGamma(void* pCfe, const char16_t* name)
     ustr n = ReadUStr(name);
     auto it = std::find_if(v.begin(), v.end(), [&](auto& g) { return g->name == n; });
     if (it == v.end()) return;
-    if (c->mlut.currentUserGamma == (*it)->id) c->mlut.currentUserGamma = 0;
+    int32_t id = (*it)->id;
+    if (c->mlut.currentUserGamma == id) c->mlut.currentUserGamma = 0;
     v.erase(it);
-    UserGammaChanged(c, 0);
+    UserGammaChanged(c, id);
 }
 
 static UserGamma* EditUserGamma(void* pCfe, int32_t id, Cfe*& c)

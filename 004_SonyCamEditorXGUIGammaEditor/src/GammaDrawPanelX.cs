@@ -563,6 +563,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             {
                 return;
             }
+            // A warning box shown during a drag takes the button-up; the drag ends at the next move.
+            if (m_MouseDownFlag && MouseButtons.None == e.Button)
+            {
+                GTDrawPanel_MouseUp(sender, e);
+                return;
+            }
             m_GTDrawFormControl.MouseMoveAction(new PointF(e.X, e.Y), e.Button, ScrollPos);
             if (m_MouseDownFlag)
             {

@@ -8,6 +8,7 @@
 //        flags); import uses it, so an exported curve imports back the same.
 //   LUT only: #POINTS=N  #BITS=b  and either #XMAP=…#YMAP=… (input/output % at full code) or
 //        #CODE=blackX,whiteX,blackY,whiteY (codes of 0 % and 100 %).
+//        then the line "LUT: 3 N" (Discreet LUT header; 017 NewLutImportForm refuses a file without it).
 //   Data: GDD "x y", CSV "x,y" (after a "X,Y" header), CSVXRGB "x,r,g,b", LUT one output code per line for
 //   input codes 0…N−1. Inverse files hold the inverse function (y → x) and cannot be imported.
 // Files without #DEF (e.g. hand-made CSV/GDD/LUT tables) import as a custom curve through five knots taken
@@ -167,6 +168,7 @@ static bool WriteCurveFile(const Curve& cv, int32_t style, const ustr& path, con
     if (kind[0] == 'L') {
         LutMapping m = MappingFromMap(cv.shape, map);
         o << "#POINTS=" << m.points << "\n#BITS=" << m.bits << "\n";
+        o << "LUT: 3 " << m.points << "\n";   // header the GUI's LUT import form (NewLutImportForm) looks for
         if (m.codeMode) o << "#CODE=" << m.bx << "," << m.wx << "," << m.by << "," << m.wy << "\n";
         else o << "#XMAP=" << Num(m.xMap) << "\n#YMAP=" << Num(m.yMap) << "\n";
         for (int i = 0; i < m.points; ++i) {

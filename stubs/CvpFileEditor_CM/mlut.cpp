@@ -92,6 +92,7 @@ static void MlutChanged(Cfe* c, Mlut* m)
     BroadcastReset(c);
     BroadcastAdd(c, BC_MLUT_CONTENTSMODIFY, m->id);
     BroadcastAdd(c, BC_MLUT_CURVE_PARAM_CHANGED, m->id);
+    if (m->id == c->mlut.currentMlut) BroadcastAdd(c, BC_LUT_ACTIVATE, m->id);   // MLInfo re-reads name and comment
     BroadcastFire(c);
 }
 void ListChanged(Cfe* c, int32_t code, int32_t value)
@@ -100,6 +101,7 @@ void ListChanged(Cfe* c, int32_t code, int32_t value)
     BroadcastReset(c);
     BroadcastAdd(c, code, value);
     BroadcastAdd(c, BC_USERMLUT_CHANGED, 0);
+    if (c->mlut.groupSelected) BroadcastAdd(c, BC_LUT_GROUP_ACTIVATED, c->mlut.currentGroup);   // MLInfo re-reads the group
     BroadcastFire(c);
 }
 static void UserGammaChanged(Cfe* c, int32_t id)
@@ -733,7 +735,7 @@ CFE_EXPORT void MLListUserMLUTClick(void* pCfe, const char16_t* name)
     if (!g) return;
     c->mlut.currentGroup = g->id;
     c->mlut.groupSelected = true;
-    Broadcast(c, {{BC_LUT_GROUP_ACTIVATED, g->id}, {BC_USERMLUT_CHANGED, g->id}});
+    Broadcast(c, {{BC_LUT_GROUP_ACTIVATED, g->id}, {BC_USERMLUT_CHANGED, g->id}, {BC_MLUT_CONTENTSMODIFY, 0}});   // 0: recolour the MLUT list
 }
 CFE_EXPORT void MLListMLUTClick(void* pCfe, const char16_t* name)
 {
@@ -742,7 +744,7 @@ CFE_EXPORT void MLListMLUTClick(void* pCfe, const char16_t* name)
     if (!m) return;
     c->mlut.currentMlut = m->id;
     c->mlut.groupSelected = false;
-    Broadcast(c, {{BC_LUT_ACTIVATE, m->id}, {BC_LUT_GROUP_ACTIVATED, c->mlut.currentGroup}, {BC_MLUT_CONTENTSMODIFY, m->id}});
+    Broadcast(c, {{BC_LUT_ACTIVATE, m->id}, {BC_LUT_GROUP_ACTIVATED, c->mlut.currentGroup}, {BC_MLUT_CONTENTSMODIFY, 0}});   // 0: recolour old and new current
 }
 
 CFE_EXPORT void NewMLUT(void* pCfe, const char16_t* name)
@@ -791,9 +793,10 @@ CFE_EXPORT void DeleteUserMLUT(void* pCfe, const char16_t* name)
     auto& v = c->mlut.groups;
     auto it = std::find_if(v.begin(), v.end(), [&](auto& g) { return g->name == n; });
     if (it == v.end()) return;
-    if (c->mlut.currentGroup == (*it)->id) { c->mlut.currentGroup = 0; c->mlut.groupSelected = false; }
+    int32_t id = (*it)->id;
+    if (c->mlut.currentGroup == id) { c->mlut.currentGroup = 0; c->mlut.groupSelected = false; }
     v.erase(it);
-    ListChanged(c, BC_USERMLUT_CHANGED, 0);
+    ListChanged(c, BC_USERMLUT_CHANGED, id);   // the deleted id: the slot view drops the group's name (0 kept it)
 }
 
 static MlutGroup* EditGroup(void* pCfe, int32_t id, Cfe*& c)

@@ -376,6 +376,8 @@ CFE_EXPORT void ExportUserMLUT(void* pCfe, const char16_t* filePath, const char1
     auto it = std::find_if(c->mlut.groups.begin(), c->mlut.groups.end(), [&](auto& g) { return g->name == gn; });
     if (it == c->mlut.groups.end()) return;
     const MlutGroup& g = **it;
+    struct stat st;   // a memory-stick folder (014 UserMLUTListControl.ExportFile): one file named after the group in it
+    if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
     std::vector<Mlut*> members;
     for (int32_t id : g.slots) if (Mlut* m = id ? FindMlutId(c->mlut, id) : nullptr) members.push_back(m);
     Writer w;

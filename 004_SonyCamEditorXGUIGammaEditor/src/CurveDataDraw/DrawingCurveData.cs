@@ -658,6 +658,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				case CurrentCurveStyleColor.LightGreen:
 					returnVal = COLOR_AZURE_BACKCOLOR;
 					break;
+				// The engine colours the focused curve of a preview LightRed; without a case it
+				// was Color.Empty and the clicked curve was not drawn.
+				case CurrentCurveStyleColor.LightRed:
+					returnVal = Color.Red;
+					break;
 				default:
 					break;
 			}

@@ -1,0 +1,376 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Sony.CamEditor.CppWrapper;
+using Sony.CamEditor.GUI.CamEditorX;
+using Sony.CamEditor.GUI.UIStudio;
+using Sony.CamEditorX.Command;
+using Sony.CamEditorX.GUI.CFEFormX;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace CamEditorX.Tests
+{
+    /// <summary>
+    /// 001 the editor's frame (MainForm, WindowManager) and 016 its document window (CFEFormX) as a user
+    /// drives them: File &gt; New, both workspaces, curve made and saved, reopened from the command line,
+    /// Open/Recent, Save As, Window menu, IP settings, About, hot key save, Exit, engine callbacks.
+    /// </summary>
+    [Collection("UI")]
+    public class EditorTests : IDisposable
+    {
+        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        private readonly string m_Dir;
+        private MainForm m_Frame;
+
+        public EditorTests()
+        {
+            TestInstall.Ensure();
+            m_Dir = Path.Combine(Path.GetTempPath(), "EditorTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            m_Frame = Frame();
+        }
+
+        public void Dispose()
+        {
+            if (!m_Frame.IsDisposed)
+            {
+                foreach (CFEFormX doc in m_Frame.MdiChildren) doc.SaveFlag = false;
+                m_Frame.Close();
+            }
+            Directory.Delete(m_Dir, true);
+        }
+
+        #region helpers
+
+        /// <summary>The program's start: new MainForm(files) (internal), at 1280x1024.</summary>
+        private static MainForm Frame(params string[] files)
+        {
+            MainForm frame = (MainForm)Activator.CreateInstance(typeof(MainForm), Hidden, null, new object[] { files }, null);
+            frame.WindowState = FormWindowState.Normal;
+            frame.Bounds = new Rectangle(0, 0, 1280, 1024);
+            Application.DoEvents();
+            return frame;
+        }
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, Hidden).Invoke(owner, args);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Hidden);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static void Click(object owner, string handler)
+        {
+            Call(owner, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Acts on the first shown form that matches once it is up (modal dialogs block the test).</summary>
+        private static void OnDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null) return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        private static void Answer(DialogResult result)
+        {
+            OnDialog(f => f is Sony.CamEditor.GUI.UIStudio.MessageBox, f => f.DialogResult = result);
+        }
+
+        /// <summary>Types a path into Mono's open/save file dialog and presses its Open/Save button.</summary>
+        private static void FileDialog(string path)
+        {
+            OnDialog(f => f.GetType().Name == "DialogForm", f =>
+            {
+                Descendants(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
+        private static Control[] Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k))).ToArray();
+        }
+
+        private CFEFormX NewDocument()
+        {
+            Click(m_Frame, "Newmenu_Click");
+            return (CFEFormX)m_Frame.ActiveMdiChild;
+        }
+
+        /// <summary>G2: the gamma data list's New button, its name dialog answered.</summary>
+        private static void NewCurve(CFEFormX doc, string name)
+        {
+            OnDialog(f => f.GetType().Name == "NewGDataDlg", f =>
+            {
+                Field<TextBox>(f, "m_txtBoxName").Text = name;
+                Field<Button>(f, "m_btnOK").PerformClick();
+            });
+            Click(doc.UGEditorPanel.GDFiler, "m_NewGammaData_Click");
+        }
+
+        private static string[] Curves(CFEFormX doc)
+        {
+            ListView list = Field<ListView>(Field<object>(doc.UGEditorPanel.GDFiler, "m_GammaDataListView"), "m_GammaDataListView");
+            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+        }
+
+        private string SaveAs(CFEFormX doc, string name)
+        {
+            string path = Path.Combine(m_Dir, name);
+            FileDialog(path);
+            Click(m_Frame, "m_SaveAsBtn_Click");
+            return path;
+        }
+
+        /// <summary>The pane lies inside the document window's client area and is not collapsed.</summary>
+        private static void AssertShown(Control pane, Form doc)
+        {
+            Rectangle r = pane.Bounds;
+            for (Control p = pane.Parent; p != doc; p = p.Parent) r.Offset(p.Location);
+            Assert.True(pane.Visible && r.Height > 60 && doc.ClientRectangle.Contains(r), pane.Name + " " + r + " in " + doc.ClientRectangle);
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        #endregion
+
+        [Fact]
+        public void NewDocumentShowsTheGammaAndTheMonitorLutWorkspaces()
+        {
+            CFEFormX doc = NewDocument();
+            UserGammaEditorPanel gamma = doc.UGEditorPanel;
+            ListView list = Field<ListView>(Field<object>(gamma.GDFiler, "m_GammaDataListView"), "m_GammaDataListView");
+            foreach (Control pane in new Control[] { gamma.GDFiler, list, gamma.GammaEditorXPanel, gamma.NetworkPanel })
+            {
+                AssertShown(pane, doc);
+            }
+            Assert.False(gamma.PreviewForm.Visible);   // the zoom manager stays closed until View > Zoom Manager
+            Assert.True(Field<ToolStripMenuItem>(m_Frame, "SendToolStripMenuItem").Available);
+
+            Click(doc, "m_MonitorLUTTab_Click");
+            MonitorLUTEditorPanel mlut = doc.MLEditorPanel;
+            Assert.False(doc.UserGammaEditMode || gamma.Visible);
+            foreach (Control pane in new Control[] { mlut.MLFiler, mlut.MLUTEditorXPanel, mlut.MLNetworkPanel })
+            {
+                AssertShown(pane, doc);
+            }
+            Assert.False(Field<ToolStripMenuItem>(m_Frame, "SendToolStripMenuItem").Available);
+            Assert.True(Field<ToolStripMenuItem>(m_Frame, "m_MLGroupMenu").Available);
+        }
+
+        [Fact]
+        public void CurveSavedWithTheDocumentIsListedWhenTheEditorStartsWithTheFile()
+        {
+            CFEFormX doc = NewDocument();
+            NewCurve(doc, "Knee");
+            Assert.Equal(new[] { "Knee" }, Curves(doc));
+            string path = SaveAs(doc, "Knee.ce2");
+            Click(m_Frame, "Exitmenu_Click");
+            Assert.True(m_Frame.IsDisposed && File.Exists(path));
+
+            m_Frame = Frame(path);
+            doc = (CFEFormX)m_Frame.ActiveMdiChild;
+            Assert.Equal(path, doc.FilePath);
+            Assert.Equal(new[] { "Knee" }, Curves(doc));
+        }
+
+        [Fact]
+        public void SaveAsRenamesTheWindowAndTheFrameCaption()
+        {
+            CFEFormX doc = NewDocument();
+            Assert.True(doc.NewCreated);
+            string path = Path.Combine(m_Dir, "Renamed.ce2");
+            FileDialog(path);
+            Click(doc, "m_SaveAsMenu_Click");
+            Assert.Equal("Renamed.ce2", doc.Text);
+            Assert.Equal(path, doc.FilePath);
+            Assert.False(doc.NewCreated);
+            Assert.StartsWith(path + " - CvpFileEditor", m_Frame.Text);
+        }
+
+        [Fact]
+        public void OpenAndRecentFilesOpenTheDocument()
+        {
+            CFEFormX doc = NewDocument();
+            NewCurve(doc, "Open me");
+            string path = SaveAs(doc, "Opened.ce2");
+            doc.Close();
+            Assert.Empty(m_Frame.MdiChildren);
+
+            FileDialog(path);
+            Click(m_Frame, "Openmenu_Click");
+            doc = (CFEFormX)m_Frame.ActiveMdiChild;
+            Assert.Equal(path, doc.FilePath);
+            Assert.Equal(new[] { "Open me" }, Curves(doc));
+            doc.Close();
+
+            Click(m_Frame, "FileToolStripMenuItem_DropDownOpening");
+            ToolStripItem recent = Field<ToolStripMenuItem>(m_Frame, "RecentCFEFilesToolStripMenuItem").DropDownItems[0];
+            Assert.Equal("&1. " + path, recent.Text);
+            recent.PerformClick();
+            Assert.Equal(path, ((CFEFormX)m_Frame.ActiveMdiChild).FilePath);
+        }
+
+        [Fact]
+        public void WindowMenuListsTheWindowsAndActivatesTheChosenOne()
+        {
+            CFEFormX first = NewDocument();
+            CFEFormX second = NewDocument();
+            Assert.NotEqual(first.Text, second.Text);
+            ToolStripMenuItem menu = Field<ToolStripMenuItem>(m_Frame, "WindowToolStripMenuItem");
+            Click(m_Frame, "WindowToolStripMenuItem_DropDownOpening");
+            ToolStripMenuItem[] items = menu.DropDownItems.Cast<ToolStripMenuItem>().ToArray();
+            Assert.Equal(new[] { "&1. " + first.Text, "&2. " + second.Text }, items.Select(i => i.Text));
+            Assert.Equal(new[] { false, true }, items.Select(i => i.Checked));
+
+            items[0].PerformClick();
+            Assert.Same(first, m_Frame.ActiveMdiChild);
+        }
+
+        [Fact]
+        public void IpSettingsDialogStoresTheCameraAddress()
+        {
+            IntPtr common = CommonControlWrapper.CommonControl;
+            string saved = CfeWrapper.GetIPAddress_Method(common);
+            try
+            {
+                OnDialog(f => f is EthernetSetting, f =>
+                {
+                    Field<IPTextBox>(f, "m_CamIPTextBox").Text = "10.1.2.3";
+                    Field<Button>(f, "ES_OK_BTN").PerformClick();
+                });
+                Click(m_Frame, "Configmenu_Click");
+                Assert.Equal("10.1.2.3", CfeWrapper.GetIPAddress_Method(common));
+            }
+            finally
+            {
+                FTPServiceWrapper.AbortNetWorkSearchThread_Method();
+                CfeWrapper.SetIPAddress_Method(common, saved);
+                FTPServiceWrapper.SetServerIP_Method(saved);
+            }
+        }
+
+        [Fact]
+        public void AboutBoxOpensFromTheHelpMenu()
+        {
+            string shown = null;
+            OnDialog(f => f is CamEditorAboutForm, f =>
+            {
+                shown = string.Join(" ", Descendants(f).Select(c => c.Text));
+                f.Close();
+            });
+            Field<ToolStripMenuItem>(m_Frame, "aboutToolStripMenuItem").PerformClick();
+            Assert.Contains("CvpFileEditor", shown);
+        }
+
+        [Fact]
+        public void CtrlSHotKeySavesTheDocument()
+        {
+            Assert.Contains(HotKeyType.CTRL_S, CFEFormX.HotKeys().Cast<HotKeyType>());
+            CFEFormX doc = NewDocument();
+            string path = SaveAs(doc, "HotKey.ce2");
+            File.SetLastWriteTime(path, DateTime.Now.AddHours(-1));
+            NewCurve(doc, "Edited");
+            Assert.True(doc.IsModified);
+
+            doc.ProcessHotKey(HotKeyType.CTRL_S);
+            Assert.False(doc.IsModified);
+            Assert.True(File.GetLastWriteTime(path) > DateTime.Now.AddMinutes(-1));
+        }
+
+        [Fact]
+        public void ExitAsksToSaveEachChangedDocumentAndCancelKeepsTheEditorOpen()
+        {
+            CFEFormX doc = NewDocument();
+            NewCurve(doc, "Unsaved");
+            IntPtr cfe = doc.DllCfePtr;
+            Answer(DialogResult.Cancel);
+            Click(m_Frame, "Exitmenu_Click");
+            Assert.False(m_Frame.IsDisposed || doc.IsDisposed);
+
+            Answer(DialogResult.No);
+            Click(m_Frame, "Exitmenu_Click");
+            Assert.True(m_Frame.IsDisposed && doc.IsDisposed);
+            Assert.DoesNotContain(doc.FilePath, CfeWrapper.GetAllOpenCfeName_Method().Values.Cast<string>());
+        }
+
+        [Fact]
+        public void EngineCallbacksReachTheDocumentAndTheFrame()
+        {
+            CFEFormX doc = NewDocument();
+            // Broadcast: a curve the engine made shows in the list; exception: a taken name warns.
+            CfeWrapper.NewGammaData(doc.DllCfePtr, "A");
+            CfeWrapper.NewGammaData(doc.DllCfePtr, "B");
+            Assert.Equal(new[] { "A", "B" }, Curves(doc));
+            string warning = null;
+            OnDialog(f => f is Sony.CamEditor.GUI.UIStudio.MessageBox, f =>
+            {
+                warning = string.Join(" ", Descendants(f).Select(c => c.Text));
+                f.DialogResult = DialogResult.OK;
+            });
+            CfeWrapper.RenameGammaData(doc.DllCfePtr, "A", "B");
+            Assert.Contains(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("ThisNameIsAlreadyExitsPleaseRename"), warning);
+
+            // Network: the engine's search thread reports the camera; the frame and the select panel follow.
+            string dir = Path.GetDirectoryName(new Uri(typeof(EditorTests).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
+            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            IntPtr common = CommonControlWrapper.CommonControl;
+            string saved = CfeWrapper.GetIPAddress_Method(common);
+            using (Process camera = Process.Start(info))
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);
+                    CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
+                    FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+                    Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
+                    TextBox table1 = Field<TextBox>(doc.UGEditorPanel.NetworkPanel.NetworkSelect, "selectChannelName1");
+                    Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.Connected && table1.Text.Length > 0));
+
+                    camera.Kill();
+                    Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.DisConnected && table1.Text.Length == 0));
+                }
+                finally
+                {
+                    FTPServiceWrapper.AbortNetWorkSearchThread_Method();
+                    CfeWrapper.SetIPAddress_Method(common, saved);
+                    FTPServiceWrapper.SetServerIP_Method(saved);
+                    if (!camera.HasExited) camera.Kill();
+                }
+            }
+        }
+    }
+}

@@ -403,6 +403,47 @@ namespace CamEditorX.Tests
         }
 
         [Fact]
+        public void ClicksRenamesCdlOffAndGroupDeleteKeepListsAndDetailPaneCurrent()
+        {
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            using (Form form = Screen(out lists, out editor, out network))
+            {
+                MonitorLutListView mlutView = Field<MonitorLutListView>(lists, "m_MonitorLutListView");
+                UserMoniLutListView groupView = Field<UserMoniLutListView>(lists, "m_UserMLutListView");
+                Func<string, Color> back = n => mlutView.View.Items.Cast<ListViewItem>().First(i => i.Text == n).BackColor;
+
+                // Another click takes the current mark off the previous MLUT; a group click marks its members.
+                mlutView.Control.Click("M1");
+                mlutView.Control.Click("M2");
+                Assert.Equal(MLutUtility.NORMAL_BACKCOLOR, back("M1"));
+                Assert.Equal(MLutUtility.EDIT_BACKCOLOR, back("M2"));
+                // Renaming the current MLUT renames it in the detail pane too.
+                CfeWrapper.RenameMonitorLut_Method(m_Cfe, "M2", "M9");
+                Assert.Equal("M9", Field<TextBox>(editor.MLUTInfo, "m_TBMonitorLutName").Text);
+                groupView.Control.Click("Grp");
+                Assert.Equal(MLutUtility.COLOR_BROWN_BACKCOLOR, back("M1"));
+                Assert.Equal(MLutUtility.NORMAL_BACKCOLOR, back("M9"));
+
+                // A CDL switched off from ON (state NONE) shows OFF in the group's slot rows.
+                object row = Field<ArrayList>(Field<SelectedMoniLutView>(lists, "m_SelectedMLutView"), "m_textSet")[0];
+                CfeWrapper.SetCDLModifyStatus_Method(m_Cfe, "M1", CDLMonifyState.CDLON);
+                CfeWrapper.SetCDLModifyStatus_Method(m_Cfe, "M1", CDLMonifyState.Monify_Off);
+                Assert.Equal("OFF", row.GetType().GetProperty("ColumnThree").GetValue(row));
+
+                // Deleting the group the slot view shows does not make it reload the deleted group.
+                CfeWrapper.NewUserMLUT_Method(m_Cfe, "G2");
+                CfeWrapper.DeleteUserMLUT_Method(m_Cfe, "G2");
+                Assert.Equal(new[] { "Grp" }, Names(Field<ListView>(groupView, "m_UserMoniLutListView")));
+
+                // Export to a memory-stick folder writes one file named after the group into it.
+                CfeWrapper.ExportUserMLUT_Method(m_Cfe, m_Dir, "Grp");
+                Assert.StartsWith("TMLUTGROUPFILE", File.ReadAllText(Path.Combine(m_Dir, "Grp")));
+            }
+        }
+
+        [Fact]
         public void DminDmaxDialogSendsOnlyChangedValidInput()
         {
             CfeWrapper.MLUTListMLUTClick_Method(m_Cfe, "M1");

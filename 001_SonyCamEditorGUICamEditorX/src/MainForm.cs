@@ -812,6 +812,10 @@ namespace Sony.CamEditor.GUI.CamEditorX
             // instance can find it and hand files over through WM_COPYDATA. The tag is removed in
             // MainForm_Closed.
             NativeMethods.SetProp((System.IntPtr)this.Handle, Flg_CamEditorX, (System.IntPtr)Flg_V0FFF);
+
+            Thread checkNetwork = new Thread(new ThreadStart(this.CheckNetworkProc));
+            checkNetwork.IsBackground = true;
+            checkNetwork.Start();
         }
 
         /// <summary>

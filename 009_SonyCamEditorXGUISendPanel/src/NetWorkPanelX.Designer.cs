@@ -59,7 +59,8 @@ namespace Sony.CamEditorX.GUI.SendPanel
                 m_SelectPanelX.SetSendFileName(string.Empty);
                 return;
             }
-            else if (Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.CAMARK_3X3 == CvrStyle)
+            // The user gamma preview shows a group, not one current curve (GetCurrentCurveName gives none).
+            else if (Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.CAMARK_3X3 == CvrStyle || Sony.CamEditor.GUI.UIStudio.CurvesVectorStyle.VectorUserGammaPreview == CvrStyle)
             {
                 m_SelectPanelX.SetSendFileName(string.Empty);
                 return;

@@ -246,13 +246,14 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
                             if (0 != string.Compare(textBox.ColumnTwo, propDataCollection.MainGammaName)) {
                                 textBox.ColumnTwo = propDataCollection.MainGammaName;
                             }
-                            // Only CDL_STATE_ON shows "ON". OFF, DISABLE and BUSY all show "OFF".
-                            // Any other state leaves the previous text in the column.
+                            // Only CDL_STATE_ON shows "ON". NONE (the CDL box unchecked from ON), OFF,
+                            // DISABLE and BUSY all show "OFF". Any other state leaves the previous text.
                             if (Sony.CamEditor.GUI.UIStudio.CDLState.ON == propDataCollection.CDLState) {
                                 if (0 != string.Compare(textBox.ColumnThree, "ON")) {
                                     textBox.ColumnThree = "ON";
                                 }
-                            } else if (Sony.CamEditor.GUI.UIStudio.CDLState.OFF == propDataCollection.CDLState ||
+                            } else if (Sony.CamEditor.GUI.UIStudio.CDLState.NONE == propDataCollection.CDLState ||
+                                        Sony.CamEditor.GUI.UIStudio.CDLState.OFF == propDataCollection.CDLState ||
                                         Sony.CamEditor.GUI.UIStudio.CDLState.DISABLE == propDataCollection.CDLState ||
                                         Sony.CamEditor.GUI.UIStudio.CDLState.CDL_STATE_BUSY == propDataCollection.CDLState) {
                                 if (0 != string.Compare(textBox.ColumnThree, "OFF")) {

@@ -164,18 +164,21 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         }
 
                         string str8 = String.Empty; //save folder path
+                        // The layout is worked out with backslashes, so the platform's separator
+                        // is turned into one here and back again before the folder is made.
+                        string selectedPath = dlg.SelectedPath.Replace(Path.DirectorySeparatorChar, '\\');
                         // A selection ending in a backslash, such as a drive root, gets the whole
                         // layout appended: "D:\" becomes "D:\MSSONY\PRO\CAMERA\HD_CAM".
-                        if (dlg.SelectedPath.LastIndexOf("\\") == dlg.SelectedPath.Length - 1)
+                        if (selectedPath.LastIndexOf("\\") == selectedPath.Length - 1)
                         {
-                            str8 = dlg.SelectedPath + directory; //用户输出目录以"\"结束，将路径修正为, User\MSSONY\PRO\CAMERA\HD_CAM
+                            str8 = selectedPath + directory; //用户输出目录以"\"结束，将路径修正为, User\MSSONY\PRO\CAMERA\HD_CAM
                         }
                         else
                         {
                             // Only the missing tail of the layout is added. For example,
                             // "D:\Cards\MSSONY\PRO" becomes "D:\Cards\MSSONY\PRO\CAMERA\HD_CAM". A
                             // selection already ending in HD_CAM keeps the trailing backslash.
-                            str8 = dlg.SelectedPath + "\\";
+                            str8 = selectedPath + "\\";
                             // The suffixes start with a backslash, so a folder such as "XMSSONY"
                             // does not count as part of the layout. EndsWith here is
                             // case-sensitive.
@@ -192,6 +195,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                             }
                         }
 
+                        str8 = str8.Replace('\\', Path.DirectorySeparatorChar);
                         if (!Directory.Exists(str8))
                         {
                             // A failed creation is ignored, and the export call still runs with

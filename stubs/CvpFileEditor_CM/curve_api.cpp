@@ -240,6 +240,27 @@ static bool MoveKnot(CurveShape& s, int32_t idx, double x, double y, bool exact)
     return true;
 }
 
+/// Max Y box (004 DrawingCurveData.MoveMaxPoint sends the maximum item at the X limit with y = where the old
+/// maximum would lie once the curve is stretched about its origin value so that it reaches 109 at the typed X):
+/// stretch the positive knots by that factor and put the maximum where the stretched curve reaches 109, dropping
+/// added knots beyond it. false when that leaves no room (a maximum further right would need the curve beyond it).
+static bool StretchToMax(CurveShape& s, double y)
+{
+    auto& k = s.knots;
+    int32_t o = OriginIndex(s);
+    if (o < 0 || (size_t)o + 1 >= k.size()) return false;
+    double y0 = k[o].y, top = k.back().y;
+    if (top - y0 <= 0 || y <= top + 1e-9) return false;
+    double f = (y - y0) / (top - y0), level = y0 + (109 - y0) / f, lo = 0, hi = k.back().x;
+    for (int i = 0; i < 60; ++i) { double mid = (lo + hi) / 2; (CurveEval(s, mid) < level ? lo : hi) = mid; }
+    if (hi < KNOT_GAP) return false;
+    while (k.size() > (size_t)o + 2 && k[k.size() - 2].x > hi - KNOT_GAP) k.erase(k.end() - 2);
+    for (size_t i = o + 1; i + 1 < k.size(); ++i) k[i].y = std::min(109.0, y0 + (k[i].y - y0) * f);
+    k.back() = {hi, 109};
+    FixHiddenKnots(s);
+    return true;
+}
+
 /// Insert a knot (x ≠ 0, inside the curve, ≤ 3 added points per side, not closer than KNOT_GAP to another).
 static bool InsertKnot(CurveShape& s, double x, double y)
 {
@@ -625,8 +646,10 @@ CFE_EXPORT void AdjustCustomCurveThroughPanel(void* pCfe, const char16_t* name, 
     if (!CanEdit(c, cv)) return;
     int32_t style = ResolveStyle(c->curves, *cv, newType, x, y, false);
     CurveShape next = cv->shape;
+    bool stretch = newType == 10879 && next.kind == CURVE_CUSTOM && x >= CurveXMax(next) && y > 109;   // Max Y box
+    if (stretch) style = AP_POS_MAX;
     if (style == AP_POS_MAX) x = std::min(x, CurveXMax(next));
-    if (!style || !MovePoint(next, style, x, y, true)) {
+    if (!style || !(stretch ? StretchToMax(next, y) : MovePoint(next, style, x, y, true))) {
         ReportException(c, EX_SetUserMoveYFailed, u"ThePointCanNotMoveToThere");
         return;
     }

@@ -602,25 +602,27 @@ CFE_EXPORT void PasteUserGamma(void* pCommonControl, HashTableToMapTransferStruc
         if (FindUserGamma(c->mlut, n)) { ReportException(c, EX_UserGammaCurveException, u"UserGammaExists|" + n); return; }
     }
     std::map<ustr, int32_t> ids;   // copied curve name → id in the target document
+    std::vector<int32_t> added;    // ids of the curves pasted in, and then of the user gammas
     for (size_t i = 0; i < clip.curveNames.size(); ++i) {
         ustr n = Renamed(MapOf(curveMap), clip.curveNames[i]);
         int32_t id = UgCurveId(c, n);
-        if (!id) id = UgCurvePasteIn(c, clip.curveData[i], n);
+        if (!id) added.push_back(id = UgCurvePasteIn(c, clip.curveData[i], n));
         ids[clip.curveNames[i]] = id;
     }
+    size_t curvesAdded = added.size();
     for (auto& item : clip.items) {
         ustr n = Renamed(MapOf(userGammaMap), item.name);
         auto g = std::make_unique<UserGamma>();
         g->id = c->mlut.nextUserGammaId++;
         g->name = n; g->comment1 = item.comment1; g->comment2 = item.comment2; g->update = NowText();
         for (int s = 0; s < MLUT_SLOTS; ++s) g->slots[s] = item.slotCurves[s].empty() ? 0 : ids[item.slotCurves[s]];
+        added.push_back(g->id);
         c->mlut.userGammas.push_back(std::move(g));
     }
     MarkChanged(c);
-    BroadcastReset(c);
-    BroadcastAdd(c, BC_CURVE_PROPERTY, 0);
-    BroadcastAdd(c, BC_USERGAMMA_PROPERTY, 0);
-    BroadcastFire(c);
+    // The lists add a row only for the id a notification names (0 refreshes the rows they have): one per item.
+    for (size_t i = 0; i < added.size(); ++i)
+        Broadcast(c, {{BC_CURVE_PROPERTY, 0}, {i < curvesAdded ? BC_CURVE_POINT : BC_USERGAMMA_PROPERTY, added[i]}});
 }
 
 // ===================================================================================================

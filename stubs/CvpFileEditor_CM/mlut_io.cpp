@@ -355,6 +355,8 @@ CFE_EXPORT void ExportUserGamma(void* pCfe, const char16_t* filePath, const char
     auto it = std::find_if(c->mlut.userGammas.begin(), c->mlut.userGammas.end(), [&](auto& g) { return g->name == un; });
     if (it == c->mlut.userGammas.end()) return;
     const UserGamma& g = **it;
+    struct stat st;   // the memory-stick folder 017 UserGammaListControl.ExportFile passes: one file named after the user gamma in it
+    if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
     Writer w;
     w.Tag("USERGAMMAFILE"); w.I(1); w.S(g.name); w.S(g.comment1); w.S(g.comment2); w.S(g.update); w.NL();
     for (int32_t id : g.slots) {

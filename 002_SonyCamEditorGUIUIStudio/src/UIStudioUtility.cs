@@ -169,7 +169,7 @@ namespace Sony.CamEditor.GUI.UIStudio
   public static readonly string LIBRARY_DIR = @"\Library\";
   public static readonly string SONY = "Sony";
   public static readonly string VER41_SOFTWARE_NAME = "CvpFileEditor V4.2";
-  public static readonly string SAMPLE_DIR = @"\Sample";
+  public static readonly string SAMPLE_DIR = System.IO.Path.DirectorySeparatorChar + "Sample";
   public static readonly string SAMPLECFE_CE2_FILENAME = "SampleCfe.ce2";
 
   /// <summary>
@@ -277,7 +277,7 @@ namespace Sony.CamEditor.GUI.UIStudio
   {
    get
    {
-    // SAMPLE_DIR already starts with a backslash, so no separator is added here.
+    // SAMPLE_DIR already starts with a directory separator, so no separator is added here.
     StringBuilder path = new StringBuilder(ApplicationStartupPath).Append(SAMPLE_DIR);
     return path.ToString();
    }

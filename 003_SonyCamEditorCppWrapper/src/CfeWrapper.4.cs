@@ -450,8 +450,8 @@ namespace Sony.CamEditor.CppWrapper
                 return filePath;
             }
 
-            // For example, C:\a\b.cfe becomes C:\a; a value with no backslash is kept whole.
-            int index = filePath.LastIndexOf("\\");
+            // For example, C:\a\b.cfe becomes C:\a; a value with no directory separator is kept whole.
+            int index = filePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (-1 != index)
             {
                 filePath = filePath.Substring(0, index);

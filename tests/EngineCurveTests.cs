@@ -173,7 +173,7 @@ namespace CamEditorX.Tests
             string lut = Path.Combine(m_Dir, "E_1024.lut");
             CfeWrapper.ExportCurve_Method(cfe, ImExporterFileType.LUT, lut, "E", new Hashtable { { ImExportParamType.MAXPOINT, "1024" } });
             Assert.Contains("#POINTS=1024", File.ReadAllLines(lut));
-            Assert.Equal(1024, File.ReadAllLines(lut).Count(l => !l.StartsWith("#")));
+            Assert.Equal(1024, File.ReadAllLines(lut).Count(l => !l.StartsWith("#") && !l.StartsWith("LUT: 3 ")));
             string inverse = Path.Combine(m_Dir, "E_inv.lut");
             CfeWrapper.ExportCurve_Method(cfe, ImExporterFileType.INVERSELUT, inverse, "E", null);
             Assert.Equal(1, CfeWrapper.IsInverseFile_Method(inverse));

@@ -310,6 +310,25 @@ namespace CamEditorX.Tests
             Assert.True(m_RulerEnd.X > 500);
         }
 
+        /// <summary>G1/E4/E5 faults mended: a previewed curve has a colour (LightRed was Color.Empty), a drag
+        /// whose button-up a warning box took ends at the next move, the Max Y box puts the maximum at the
+        /// typed X, and the move tool's value box lies inside the toolbar button.</summary>
+        [Fact]
+        public void PreviewColourDragEndMaxYAndMoveValueBox()
+        {
+            Screen();
+            Curve(true);
+            Graph.GTDrawFormControl.CurrentCurve.MoveMaxPoint(450);
+            Assert.InRange(Points().Max(p => p.x), 445, 455);
+            Mouse("MouseDown", Pixel(200, 20));
+            Mouse("MouseMove", Pixel(210, 20), MouseButtons.None);
+            Assert.False(Panel.MouseDownFlag);
+            CfeWrapper.GDListGammaDataClick_Method(m_Cfe, "C");
+            Assert.NotEqual(Color.Empty, ((Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw.DrawingCurveData)Graph.GTDrawFormControl.CurveDataSet[0]).CurveColor);
+            Control move = (Control)typeof(GammaEditorXPanel).GetField("m_MoveCurveBtn", Hidden).GetValue(m_Editor);
+            Assert.True(move.ClientRectangle.Contains(((Control)move.GetType().GetField("m_InputTextBox", Hidden).GetValue(move)).Bounds));
+        }
+
         /// <summary>E11: GTInfo shows the current gamma data, writes an edited comment to the engine
         /// while the graph is held back, and reports a change of gamma file type.</summary>
         [Fact]
@@ -325,6 +344,7 @@ namespace CamEditorX.Tests
             Assert.False(comment.ReadOnly);
             ArrayList restrict = new ArrayList();
             info.RestrictRefreshEvent += flag => restrict.Add(flag);
+            info.ModifyUserGammaCommentEvent += flag => restrict.Add("list held");   // the list row must show the comment
             comment.Text = "bright";
             typeof(Control).GetMethod("OnLeave", Hidden).Invoke(comment, new object[] { EventArgs.Empty });
             Assert.Equal("bright", CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "C").CurveComment1);

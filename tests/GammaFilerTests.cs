@@ -417,6 +417,46 @@ namespace CamEditorX.Tests
             }
         }
 
+        /// <summary>G3/U3/U5 faults mended: an exported LUT has the header the LUT import form looks for; a user
+        /// gamma exports into a folder; the send panel stands a user gamma preview; a pasted user gamma and
+        /// its curve reach the lists; deleting the previewed user gamma empties the graph.</summary>
+        [Fact]
+        public void LutHeaderUserGammaExportPasteAndDeleteOfThePreview()
+        {
+            string lut = Path.Combine(m_Dir, "g.lut");
+            CfeWrapper.ExportCurve_Method(m_Cfe, ImExporterFileType.LUT, lut, "Gamma1", null);
+            Assert.Contains("LUT: 3 4096", File.ReadAllLines(lut));
+            new NewLutImportForm(lut, m_Cfe).Dispose();
+            CfeWrapper.ExportUserGamma_Method(m_Cfe, m_Dir, "UG1");
+            Assert.True(File.Exists(Path.Combine(m_Dir, "UG1")));
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                UpdateUICallbackHandle broadcast = delegate
+                {
+                    Hashtable keys = CfeWrapper.GetBroadCastMapBufferKey_Method(m_Cfe), values = CfeWrapper.GetBroadCastMapBufferValue_Method(m_Cfe), changed = new Hashtable();
+                    foreach (object key in keys.Keys) changed[int.Parse((string)keys[key])] = int.Parse((string)values[key]);
+                    network.NetworkUIControlCenter(changed);
+                    lists.GDListUIControlCenter(changed);
+                };
+                CfeWrapper.SetBroadcastCallbackMethod_Method(m_Cfe, broadcast);
+                object userView = Field<object>(lists, "m_UserGammaListView");
+                ListView userList = Field<ListView>(userView, "m_UserGammaListView");
+                CfeWrapper.GDListUserGammaClick_Method(m_Cfe, "UG1");
+                userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items[0]);
+                Call(userView, "m_UserGammaListMenuItemCopy_Click", null, EventArgs.Empty);
+                Call(userView, "m_UserGammaListMenuItemPaste_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "UG1", "UG1-1" }, Names(userList));
+                Assert.Contains("Gamma1-1", Names(Field<ListView>(Field<object>(lists, "m_GammaDataListView"), "m_GammaDataListView")));
+                CfeWrapper.GDListUserGammaClick_Method(m_Cfe, "UG1-1");
+                CfeWrapper.DeleteUserGamma_Method(m_Cfe, "UG1-1");
+                Assert.Equal(new[] { "UG1" }, Names(userList));
+                Assert.Equal(CurvesVectorStyle.VectorEmpty, CfeWrapper.GetDrawZoneStatus_Method(m_Cfe));
+                GC.KeepAlive(broadcast);
+            }
+        }
+
         [Fact]
         public void ListsShowTheDocumentAndEveryDialogOpensLaidOut()
         {

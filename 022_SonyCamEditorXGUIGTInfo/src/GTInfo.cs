@@ -173,12 +173,8 @@ namespace Sony.CamEditorX.GUI.GTInfo
             {
                 return;
             }
-            // The list and the graph are held back while the comment is written, and released
-            // even when the engine throws.
-            if (ModifyUserGammaCommentEvent != null)
-            {
-                ModifyUserGammaCommentEvent(true);
-            }
+            // The graph is held back while the comment is written, and released even when the
+            // engine throws. The gamma data list is not held: its row shows the new comment.
             if (RestrictRefreshEvent != null)
             {
                 RestrictRefreshEvent(false);
@@ -199,10 +195,6 @@ namespace Sony.CamEditorX.GUI.GTInfo
                 if (RestrictRefreshEvent != null)
                 {
                     RestrictRefreshEvent(true);
-                }
-                if (ModifyUserGammaCommentEvent != null)
-                {
-                    ModifyUserGammaCommentEvent(false);
                 }
             }
         }

@@ -477,9 +477,12 @@ CFE_EXPORT void DeleteUserGamma(void* pCfe, const char16_t* name)
     auto it = std::find_if(v.begin(), v.end(), [&](auto& g) { return g->name == n; });
     if (it == v.end()) return;
     int32_t id = (*it)->id;
+    bool shown = c->mlut.currentUserGamma == id && c->curves.zone == ZONE_USERGAMMA_PREVIEW;
     if (c->mlut.currentUserGamma == id) c->mlut.currentUserGamma = 0;
+    if (shown) c->curves.zone = ZONE_EMPTY;   // the panels stop reading the deleted user gamma before the lists drop it
     v.erase(it);
     UserGammaChanged(c, id);
+    if (shown) CurvesShow(c, ZONE_EMPTY, {}, 0);   // then the graph leaves its preview
 }
 
 static UserGamma* EditUserGamma(void* pCfe, int32_t id, Cfe*& c)

@@ -500,10 +500,13 @@ namespace Sony.CamEditorX.GUI.CFEFormX
         }
 
         /// <summary>
-        /// Back to the linear scale (the graph left log mode).
+        /// Switches the graph and the zoom manager to the linear scale.
         /// </summary>
         public void ScaleLinearMenu_Click()
         {
+            this.m_Manager.GDDrawControl.SwitchToNormalModel();
+            this.m_UGEditorPanel.PreviewForm.SwitchToNormalModel();
+            this.m_UGEditorPanel.RefreshZoomManager(true);
             this.m_ScaleStatus = Status.Normal;
             this.m_ScaleLinearMenu.Checked = true;
             this.m_ScaleLogMenu.Checked = false;
@@ -817,13 +820,14 @@ namespace Sony.CamEditorX.GUI.CFEFormX
 
         private void m_ScaleLinearMenu_Click(object sender, EventArgs e)
         {
-            this.m_Manager.GDDrawControl.SwitchToNormalModel();
             this.ScaleLinearMenu_Click();
         }
 
         private void m_ScaleLogMenu_Click(object sender, EventArgs e)
         {
             this.m_Manager.GDDrawControl.SwitchToLogModel();
+            this.m_UGEditorPanel.PreviewForm.SwitchToLogModel();
+            this.m_UGEditorPanel.RefreshZoomManager(true);
             this.m_ScaleStatus = Status.Log;
             this.m_ScaleLinearMenu.Checked = false;
             this.m_ScaleLogMenu.Checked = true;

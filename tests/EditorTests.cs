@@ -13,6 +13,7 @@ using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Command;
 using Sony.CamEditorX.GUI.CFEFormX;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 using Timer = System.Windows.Forms.Timer;
 
 namespace CamEditorX.Tests
@@ -32,8 +33,7 @@ namespace CamEditorX.Tests
         public EditorTests()
         {
             TestInstall.Ensure();
-            m_Dir = Path.Combine(Path.GetTempPath(), "EditorTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
+            m_Dir = TestInstall.TempDir("EditorTests");
             m_Frame = Frame();
         }
 
@@ -59,21 +59,6 @@ namespace CamEditorX.Tests
             return frame;
         }
 
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Hidden).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Hidden);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
-
         private static void Click(object owner, string handler)
         {
             Call(owner, handler, null, EventArgs.Empty);
@@ -91,11 +76,6 @@ namespace CamEditorX.Tests
                 act(form);
             };
             timer.Start();
-        }
-
-        private static void Answer(DialogResult result)
-        {
-            OnDialog(f => f is Sony.CamEditor.GUI.UIStudio.MessageBox, f => f.DialogResult = result);
         }
 
         /// <summary>Types a path into Mono's open/save file dialog and presses its Open/Save button.</summary>
@@ -132,8 +112,7 @@ namespace CamEditorX.Tests
 
         private static string[] Curves(CFEFormX doc)
         {
-            ListView list = Field<ListView>(Field<object>(doc.UGEditorPanel.GDFiler, "m_GammaDataListView"), "m_GammaDataListView");
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+            return Names(Field<ListView>(Field<object>(doc.UGEditorPanel.GDFiler, "m_GammaDataListView"), "m_GammaDataListView"));
         }
 
         private string SaveAs(CFEFormX doc, string name)
@@ -342,20 +321,11 @@ namespace CamEditorX.Tests
             Assert.Contains(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("ThisNameIsAlreadyExitsPleaseRename"), warning);
 
             // Network: the engine's search thread reports the camera; the frame and the select panel follow.
-            string dir = Path.GetDirectoryName(new Uri(typeof(EditorTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
-            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0");
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            IntPtr common = CommonControlWrapper.CommonControl;
-            string saved = CfeWrapper.GetIPAddress_Method(common);
-            using (Process camera = Process.Start(info))
+            using (Process camera = StartCamera())
             {
+                string saved = UseLocalCamera();
                 try
                 {
-                    Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);
-                    CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
-                    FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
                     Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
                     TextBox table1 = Field<TextBox>(doc.UGEditorPanel.NetworkPanel.NetworkSelect, "selectChannelName1");
                     Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.Connected && table1.Text.Length > 0));
@@ -365,10 +335,8 @@ namespace CamEditorX.Tests
                 }
                 finally
                 {
-                    FTPServiceWrapper.AbortNetWorkSearchThread_Method();
-                    CfeWrapper.SetIPAddress_Method(common, saved);
-                    FTPServiceWrapper.SetServerIP_Method(saved);
-                    if (!camera.HasExited) camera.Kill();
+                    LeaveLocalCamera(saved);
+                    StopCamera(camera);
                 }
             }
         }

@@ -6,6 +6,7 @@ using System.Text;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Xunit;
+using static CamEditorX.Tests.TestInstall;
 
 namespace CamEditorX.Tests
 {
@@ -23,8 +24,7 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             m_CommonControl = CommonControlWrapper.CommonControl;
-            m_Dir = Path.Combine(Path.GetTempPath(), "EngineCoreTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
+            m_Dir = TempDir("EngineCoreTests");
         }
 
         public void Dispose()
@@ -32,18 +32,11 @@ namespace CamEditorX.Tests
             Directory.Delete(m_Dir, true);
         }
 
-        private IntPtr NewDocument(string name)
-        {
-            string path = Path.Combine(m_Dir, name);
-            CfeWrapper.NewCfe(path);
-            return CfeWrapper.OpenCfe_Method(m_CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
-        }
-
         [Fact]
         public void SavedDocumentReopensWithWhatWasSaved()
         {
             string untitled = Path.Combine(m_Dir, "Untitled1.ce2"), saved = Path.Combine(m_Dir, "Saved.ce2");
-            IntPtr cfe = NewDocument("Untitled1.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled1.ce2");
             Assert.NotEqual(IntPtr.Zero, cfe);
             Assert.Equal(cfe, CommonControlWrapper.GetCfePointerByFullPath_Method(untitled));
 
@@ -89,7 +82,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void BroadcastAndExceptionCallbacksReachManagedCode()
         {
-            IntPtr cfe = NewDocument("Untitled2.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled2.ce2");
             ArrayList codes = new ArrayList();
             UpdateUICallbackHandle broadcast = () => codes.AddRange(CfeWrapper.GetBroadCastMapBufferKey_Method(cfe).Values);
             Hashtable error = null;
@@ -113,7 +106,7 @@ namespace CamEditorX.Tests
         public void ReadOnlyDocumentRefusesEditsWithCfeIsReadOnly()
         {
             string path = Path.Combine(m_Dir, "Locked.ce2");
-            IntPtr cfe = NewDocument("Untitled3.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled3.ce2");
             CfeWrapper.SaveCfe(cfe, path);
             CfeWrapper.CloseCfeFile_Method(cfe);
             IntPtr locked = CfeWrapper.OpenCfe_Method(m_CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENBYREADONLY);

@@ -7,6 +7,7 @@ using System.Text;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Xunit;
+using static CamEditorX.Tests.TestInstall;
 
 namespace CamEditorX.Tests
 {
@@ -24,20 +25,12 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             m_CommonControl = CommonControlWrapper.CommonControl;
-            m_Dir = Path.Combine(Path.GetTempPath(), "EngineCurveTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
+            m_Dir = TempDir("EngineCurveTests");
         }
 
         public void Dispose()
         {
             Directory.Delete(m_Dir, true);
-        }
-
-        private IntPtr NewDocument(string name)
-        {
-            string path = Path.Combine(m_Dir, name);
-            CfeWrapper.NewCfe(path);
-            return CfeWrapper.OpenCfe_Method(m_CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
         }
 
         /// <summary>A new curve opened for custom editing (parameter curve switched to custom).</summary>
@@ -67,7 +60,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void PointEditFollowsTheDragAndUndoesRedoesRestores()
         {
-            IntPtr cfe = NewDocument("Untitled1.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled1.ce2");
             NewCustomCurve(cfe, "C");
             Assert.Equal(CurvesVectorStyle.VectorCustomEdit, CfeWrapper.GetDrawZoneStatus_Method(cfe));
             Assert.Equal((int)DrawingCurveDataKindType.Custom, CfeWrapper.GetPointCollection_Method(cfe, "C").curvePointType);
@@ -106,7 +99,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void ParameterEditMovesTheCurveAndARefusedValueReachesTheCallback()
         {
-            IntPtr cfe = NewDocument("Untitled2.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled2.ce2");
             CfeWrapper.NewGammaData(cfe, "P");
             Hashtable seen = new Hashtable();
             DLLExceptionCallBackHandler handler = Recorder(cfe, seen);
@@ -136,7 +129,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void SavedDocumentReopensWithTheCurveIntact()
         {
-            IntPtr cfe = NewDocument("Untitled3.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled3.ce2");
             NewCustomCurve(cfe, "S");
             CfeWrapper.AdjustCustomCurveThroughPanel_Method(cfe, "S", ChangedItem.GAMMADATEITEM_POSITIVE_MAX, 500, 100);
             CfeWrapper.SetCurveBlackClipOnFlag_Method(cfe, "S", true);
@@ -156,7 +149,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void ExportedCurveImportsBackTheSame()
         {
-            IntPtr cfe = NewDocument("Untitled4.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled4.ce2");
             NewCustomCurve(cfe, "E");
             CfeWrapper.AdjustCustomCurveThroughPanel_Method(cfe, "E", ChangedItem.GAMMADATEITEM_POSTIVE_MIN, 0, 5);
             PointF[] expected = CfeWrapper.GetPointCollection_Method(cfe, "E").controlPoints;
@@ -183,7 +176,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void PlainTableImportsAsCustomCurveAndInverseFileIsRefused()
         {
-            IntPtr cfe = NewDocument("Untitled5.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled5.ce2");
             string table = Path.Combine(m_Dir, "table.csv");
             File.WriteAllText(table, "X,Y\n0,0\n100,50\n400,100\n600,100\n");
             CfeWrapper.ImportCurve_Method(cfe, ImExporterFileType.CSV, ProcessStyleType.CREATE, table, "table", "T", null, "from csv", "");
@@ -207,7 +200,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void DraggedPointStaysBetweenItsNeighbours()
         {
-            IntPtr cfe = NewDocument("Untitled6.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled6.ce2");
             NewCustomCurve(cfe, "M");
             AdjustPointStruct max = Point(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX);
             CfeWrapper.ProcessExistAdjPtMouseClicked_Method(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVELEFT);
@@ -223,7 +216,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void CopiedCurvePastesIntoAnotherDocumentUnderANewName()
         {
-            IntPtr cfe = NewDocument("Untitled7.ce2"), other = NewDocument("Untitled8.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled7.ce2"), other = NewDocument(m_Dir, "Untitled8.ce2");
             NewCustomCurve(cfe, "K");
             CfeWrapper.CopyGammaData(cfe, "K");
             Assert.Equal("K", CfeWrapper.GetAllCopiedCurveName_Method()[0]);

@@ -6,6 +6,7 @@ using System.Text;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Xunit;
+using static CamEditorX.Tests.TestInstall;
 
 namespace CamEditorX.Tests
 {
@@ -23,15 +24,7 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             m_CommonControl = CommonControlWrapper.CommonControl;
-            m_Dir = Path.Combine(Path.GetTempPath(), "EngineMlutTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-        }
-
-        private IntPtr NewDocument(string name)
-        {
-            string path = Path.Combine(m_Dir, name);
-            CfeWrapper.NewCfe(path);
-            return CfeWrapper.OpenCfe_Method(m_CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            m_Dir = TempDir("EngineMlutTests");
         }
 
         /// <summary>Exception callback that records {type: message} and throws like FormManagerX does.</summary>
@@ -57,7 +50,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void UserGammaSlotsFillAndPasteIntoAnotherDocument()
         {
-            IntPtr cfe = NewDocument("Untitled1.ce2"), other = NewDocument("Untitled2.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled1.ce2"), other = NewDocument(m_Dir, "Untitled2.ce2");
             CfeWrapper.NewGammaData(cfe, "G1");
             CfeWrapper.NewGammaData(cfe, "G2");
             CfeWrapper.NewUserGamma_Method(cfe, "UG");
@@ -83,7 +76,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void MlutPointsFollowCdlAndDminDmaxAndUndoRedo()
         {
-            IntPtr cfe = NewDocument("Untitled3.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled3.ce2");
             CfeWrapper.NewMLUT_Method(cfe, "M1");
             CfeWrapper.MLUTListMLUTClick_Method(cfe, "M1");
             CfeWrapper.SetCDLModifyStatus_Method(cfe, "M1", CDLMonifyState.CDLON);
@@ -114,7 +107,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void MlutGroupAndFilesSurviveExportImportAndReopen()
         {
-            IntPtr cfe = NewDocument("Untitled4.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled4.ce2");
             CfeWrapper.NewMLUT_Method(cfe, "M1");
             CfeWrapper.SetCDLModifyStatus_Method(cfe, "M1", CDLMonifyState.CDLON);
             CfeWrapper.AdjustCDLThroughPanel_Method(cfe, "M1", CDLParaType.CDL_SLOP_R, 1.25);
@@ -151,7 +144,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void CdlOutOfBoundsAndMalformedLutFilesReachTheExceptionCallback()
         {
-            IntPtr cfe = NewDocument("Untitled5.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled5.ce2");
             Hashtable seen = new Hashtable();
             DLLExceptionCallBackHandler callback = Thrower(cfe, seen);
             CfeWrapper.SetDLLExceptionCallBack_Method(cfe, callback);
@@ -183,7 +176,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void DminDmaxOutOfRangeIsRefusedAndCancelRestoresTheDialogStart()
         {
-            IntPtr cfe = NewDocument("Untitled6.ce2");
+            IntPtr cfe = NewDocument(m_Dir, "Untitled6.ce2");
             Hashtable seen = new Hashtable();
             DLLExceptionCallBackHandler callback = Thrower(cfe, seen);
             CfeWrapper.SetDLLExceptionCallBack_Method(cfe, callback);

@@ -3,11 +3,11 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 
 namespace CamEditorX.Tests
 {
@@ -37,11 +37,8 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             m_CommonControl = CommonControlWrapper.CommonControl;
-            m_Dir = Path.Combine(Path.GetTempPath(), "EngineNetworkTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            string path = Path.Combine(m_Dir, "Untitled1.ce2");
-            CfeWrapper.NewCfe(path);
-            m_Cfe = CfeWrapper.OpenCfe_Method(m_CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            m_Dir = TestInstall.TempDir("EngineNetworkTests");
+            m_Cfe = TestInstall.NewDocument(m_Dir, "Untitled1.ce2");
             m_ExceptionCallBack = delegate
             {
                 foreach (string msg in CfeWrapper.GetDLLMsgMethod(m_Cfe).Values) m_Exception = msg;
@@ -54,44 +51,22 @@ namespace CamEditorX.Tests
             NetworkServiceWrapper.SetGammaFileNotify_Method(m_CommonControl, m_GammaCallBack);
             NetworkServiceWrapper.SetGammaInfoFileNotify_Method(m_CommonControl, m_MlutCallBack);
 
-            StartCamera();
-            // As the IP settings dialog does on OK.
-            m_SavedIP = CfeWrapper.GetIPAddress_Method(m_CommonControl);
-            CfeWrapper.SetIPAddress_Method(m_CommonControl, "127.0.0.1");
-            FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+            m_Camera = StartCamera();
+            m_Port = int.Parse(Environment.GetEnvironmentVariable("CAMEDITOR_CAMERA_PORT"));
+            m_SavedIP = UseLocalCamera();
             FTPServiceWrapper.RunNetWorkSearchThread_Method();
             Assert.True(WaitFor(FTPServiceWrapper.IsConnectedBySearch_Method));
         }
 
         public void Dispose()
         {
-            FTPServiceWrapper.AbortNetWorkSearchThread_Method();
+            LeaveLocalCamera(m_SavedIP);
             FTPServiceWrapper.FTPCSCCallBack_Method(m_CommonControl, null);
             NetworkServiceWrapper.SetGammaFileNotify_Method(m_CommonControl, null);
             NetworkServiceWrapper.SetGammaInfoFileNotify_Method(m_CommonControl, null);
-            CfeWrapper.SetIPAddress_Method(m_CommonControl, m_SavedIP);
-            FTPServiceWrapper.SetServerIP_Method(m_SavedIP);
             CfeWrapper.CloseCfeFile_Method(m_Cfe);
-            StopCamera();
+            StopCamera(m_Camera);
             Directory.Delete(m_Dir, true);
-        }
-
-        private void StartCamera()
-        {
-            string dir = Path.GetDirectoryName(new Uri(typeof(EngineNetworkTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
-            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0");
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            m_Camera = Process.Start(info);
-            m_Port = int.Parse(m_Camera.StandardOutput.ReadLine().Split(' ')[1]);   // "READY <port>"
-            Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", m_Port.ToString());
-        }
-
-        private void StopCamera()
-        {
-            if (!m_Camera.HasExited) m_Camera.Kill();
-            m_Camera.WaitForExit();
         }
 
         /// <summary>Asks the camera stand-in directly (GETGAMMA n / GETMLUT n → OK, name, points).</summary>
@@ -203,7 +178,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void StoppedCameraDropsTheConnectionAndASendReportsTheFailure()
         {
-            StopCamera();
+            StopCamera(m_Camera);
             Assert.True(WaitFor(() => !FTPServiceWrapper.IsConnectedBySearch_Method()));
             Assert.Equal(2, m_ConnChanged);
             Assert.Equal(new[] { "", "" }, new[] { Camera().Table1, CommonControlWrapper.GetCameraInfoString_Method() });

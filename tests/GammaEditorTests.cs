@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
@@ -13,6 +11,7 @@ using Sony.CamEditorX.GUI.GammaEditor;
 using Sony.CamEditorX.GUI.GammaEditorX;
 using Sony.CamEditorX.GUI.Preview;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 
 namespace CamEditorX.Tests
 {
@@ -40,11 +39,8 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             Directory.CreateDirectory(Shots);
-            m_Dir = Path.Combine(Path.GetTempPath(), "GammaEditorTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            string path = Path.Combine(m_Dir, "Untitled1.ce2");
-            CfeWrapper.NewCfe(path);
-            m_Cfe = CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            m_Dir = TestInstall.TempDir("GammaEditorTests");
+            m_Cfe = TestInstall.NewDocument(m_Dir, "Untitled1.ce2");
         }
 
         public void Dispose()
@@ -140,14 +136,6 @@ namespace CamEditorX.Tests
             Application.DoEvents();
         }
 
-        private static void Shot(string name)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(200);
-            Application.DoEvents();
-            Process.Start("import", "-window root " + Path.Combine(Shots, name + ".png")).WaitForExit();
-        }
-
         #endregion
 
         /// <summary>E1/E2: the editor shows graph, rulers, curve, points, parameter panel and zoom manager;
@@ -159,7 +147,7 @@ namespace CamEditorX.Tests
             Curve(true);
             AdjustPointStruct before = Added();
             Point at = Pixel(before.x, before.y);
-            Shot("GammaEditor");
+            Shot(Shots, "GammaEditor");
             using (Bitmap bmp = new Bitmap(Panel.Width, Panel.Height))
             {
                 Panel.DrawToBitmap(bmp, new Rectangle(0, 0, Panel.Width, Panel.Height));
@@ -176,7 +164,7 @@ namespace CamEditorX.Tests
             Assert.InRange(after.x, before.x - 2, before.x + 2);
             Assert.True(after.y > before.y + 3, "dragged up: " + before.y + " -> " + after.y);
             Assert.False(Panel.MouseDownFlag);
-            Shot("GammaEditorDragged");
+            Shot(Shots, "GammaEditorDragged");
 
             Graph.UndoAction();
             Assert.Equal(before.y, Added().y, 3);
@@ -291,7 +279,7 @@ namespace CamEditorX.Tests
             Graph.PreviewLocationChanged(new PointF(40, -1e6f));
             Assert.Equal(0, m_Scroll.X);
             Assert.Equal(view.Height - m_DrawArea.Height, m_Scroll.Y, 1);
-            Shot("GammaEditorZoomManager");
+            Shot(Shots, "GammaEditorZoomManager");
         }
 
         /// <summary>E9: in log scale the X ruler runs in log2(x / 18) units and the graph still maps a

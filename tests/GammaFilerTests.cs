@@ -5,14 +5,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.GUI.GammaFiler;
 using Sony.CamEditorX.GUI.SendPanel;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static CamEditorX.Tests.UiTest;
 
 namespace CamEditorX.Tests
 {
@@ -32,11 +31,8 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             Directory.CreateDirectory(Shots);
-            m_Dir = Path.Combine(Path.GetTempPath(), "GammaFilerTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            string path = Path.Combine(m_Dir, "Untitled1.ce2");
-            CfeWrapper.NewCfe(path);
-            m_Cfe = CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            m_Dir = TestInstall.TempDir("GammaFilerTests");
+            m_Cfe = TestInstall.NewDocument(m_Dir, "Untitled1.ce2");
             CfeWrapper.NewGammaData(m_Cfe, "Gamma1");
             CfeWrapper.NewGammaData(m_Cfe, "Gamma2");
             CfeWrapper.NewUserGamma_Method(m_Cfe, "UG1");
@@ -50,57 +46,6 @@ namespace CamEditorX.Tests
         }
 
         #region helpers
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Hidden);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Hidden | BindingFlags.Public).Invoke(owner, args);
-        }
-
-        /// <summary>Acts on the first open form of type T once it is shown (modal dialogs block the test).</summary>
-        private static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 150 };
-            timer.Tick += delegate
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next message box with the given button.</summary>
-        private static void Answer(DialogResult result)
-        {
-            OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(f => f.DialogResult = result);
-        }
-
-        private static void Shot(string name)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(200);
-            Application.DoEvents();
-            Process.Start("import", "-window root " + Path.Combine(Shots, name + ".png")).WaitForExit();
-        }
-
-        private static string[] Names(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
-        }
 
         private static void Select(object view, ListView list, string name)
         {
@@ -191,7 +136,7 @@ namespace CamEditorX.Tests
                 string[] names = Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe));
                 Assert.Equal(4, names.Length);
                 Assert.Equal(names, Names(gammaList));
-                Shot("03_after_actions");
+                Shot(Shots, "03_after_actions");
 
                 // G7 delete after the confirmation.
                 Select(gammaView, gammaList, "Knee");
@@ -216,7 +161,7 @@ namespace CamEditorX.Tests
                 group.SelectedIndex = group.Items.IndexOf("UG1");
                 Assert.Equal("Gamma1", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox1").ColumnOne);
                 Assert.Equal("Gamma2", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox2").ColumnOne);
-                Shot("04_user_gamma_slots");
+                Shot(Shots, "04_user_gamma_slots");
 
                 // U3 rename and delete a user gamma from its context menu.
                 userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "UG2"));
@@ -238,17 +183,8 @@ namespace CamEditorX.Tests
         public void SelectAndSendPanelsSwitchTheCameraTableAndSendTheCurve()
         {
             // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
-            string dir = Path.GetDirectoryName(new Uri(typeof(GammaFilerTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
-            ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0")
-            { UseShellExecute = false, RedirectStandardOutput = true };
-            Process camera = Process.Start(start);
-            string port = camera.StandardOutput.ReadLine().Split(' ')[1];
-            Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", port);
-            IntPtr common = CommonControlWrapper.CommonControl;
-            string savedIP = CfeWrapper.GetIPAddress_Method(common);
-            CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
-            FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+            Process camera = StartCamera();
+            string savedIP = UseLocalCamera();
             FTPServiceWrapper.RunNetWorkSearchThread_Method();
             GDListViewX lists;
             NetWorkPanelX network;
@@ -275,18 +211,15 @@ namespace CamEditorX.Tests
                     Assert.Equal(2, Field<ComboBox>(send, "m_CameraTableComboBox").SelectedIndex);
                     Call(send, "sendButton_Click", null, EventArgs.Empty);
                     Assert.Equal("Gamma2", CfeWrapper.GetTransferCamInfoStruc_Method(m_Cfe).Table3);
-                    Shot("05_select_send_panels");
+                    Shot(Shots, "05_select_send_panels");
                     select.SetButtonStatus(false);
                     Assert.Equal(string.Empty, Field<TextBox>(select, "selectChannelName1").Text);
                 }
             }
             finally
             {
-                FTPServiceWrapper.AbortNetWorkSearchThread_Method();
-                CfeWrapper.SetIPAddress_Method(common, savedIP);
-                FTPServiceWrapper.SetServerIP_Method(savedIP);
-                if (!camera.HasExited) camera.Kill();
-                camera.WaitForExit();
+                LeaveLocalCamera(savedIP);
+                StopCamera(camera);
             }
         }
 
@@ -468,7 +401,7 @@ namespace CamEditorX.Tests
                 ListView userList = Field<ListView>(Field<object>(lists, "m_UserGammaListView"), "m_UserGammaListView");
                 Assert.Equal(new[] { "Gamma1", "Gamma2" }, Names(gammaList));
                 Assert.Equal(new[] { "UG1" }, Names(userList));
-                Shot("01_lists");
+                Shot(Shots, "01_lists");
 
                 string lut = Path.Combine(m_Dir, "ten.lut");
                 File.WriteAllText(lut, "LUT: 3 1024\n" + string.Join("\n", Enumerable.Range(0, 1024).Select(i => (64 + i * 876 / 1023).ToString())) + "\n");
@@ -483,7 +416,7 @@ namespace CamEditorX.Tests
                     dialog.StartPosition = FormStartPosition.Manual;
                     dialog.Location = new Point(20, 20);
                     dialog.Show();
-                    Shot("02_" + dialog.GetType().Name);
+                    Shot(Shots, "02_" + dialog.GetType().Name);
                     foreach (Control c in dialog.Controls)
                     {
                         Assert.True(dialog.ClientRectangle.IntersectsWith(c.Bounds), dialog.GetType().Name + "." + c.Name);

@@ -8,6 +8,7 @@ using Sony.CamEditorX.GUI.GuiLib;
 using Sony.CamEditorX.GUI.GuiLib.Button_Resources;
 using SpecialBox;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 
 namespace CamEditorX.Tests
 {
@@ -22,11 +23,6 @@ namespace CamEditorX.Tests
         private static void Raise(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, Hidden, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
         }
 
         private static CamEditorListView NameList(params string[] names)

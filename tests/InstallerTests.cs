@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConfigInstall;
 using Sony.CamEditor.GUI.UIStudio;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
 
 namespace CamEditorX.Tests
@@ -93,11 +94,10 @@ namespace CamEditorX.Tests
         {
             using (ValidateForm form = new ValidateForm())
             {
-                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                ((TextBox)typeof(ValidateForm).GetField("m_txtSerialP1", flags).GetValue(form)).Text = "1234-5678-9012-3456";
-                ((TextBox)typeof(ValidateForm).GetField("m_txtKeyCode", flags).GetValue(form)).Text = "ABCDEFGHIJKL";
-                Assert.False(((Button)typeof(ValidateForm).GetField("m_btNext", flags).GetValue(form)).Enabled);
-                ((Button)typeof(ValidateForm).GetField("m_btCancel", flags).GetValue(form)).PerformClick();
+                Field<TextBox>(form, "m_txtSerialP1").Text = "1234-5678-9012-3456";
+                Field<TextBox>(form, "m_txtKeyCode").Text = "ABCDEFGHIJKL";
+                Assert.False(Field<Button>(form, "m_btNext").Enabled);
+                Field<Button>(form, "m_btCancel").PerformClick();
                 Assert.False(form.IsValidated);
             }
         }

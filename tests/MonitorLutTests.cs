@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
@@ -16,7 +14,7 @@ using Sony.CamEditorX.GUI.MLUTEditor.DialogForm;
 using Sony.CamEditorX.GUI.MLUTEditorX;
 using Sony.CamEditorX.GUI.MLutFiler;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static CamEditorX.Tests.UiTest;
 
 namespace CamEditorX.Tests
 {
@@ -27,7 +25,6 @@ namespace CamEditorX.Tests
     [Collection("UI")]
     public class MonitorLutTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly string Shots = Path.Combine(Path.GetTempPath(), "MonitorLutShots");
         private readonly string m_Dir;
         private readonly IntPtr m_Cfe;
@@ -37,11 +34,8 @@ namespace CamEditorX.Tests
         {
             TestInstall.Ensure();
             Directory.CreateDirectory(Shots);
-            m_Dir = Path.Combine(Path.GetTempPath(), "MonitorLutTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            string path = Path.Combine(m_Dir, "Untitled1.ce2");
-            CfeWrapper.NewCfe(path);
-            m_Cfe = CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
+            m_Dir = TestInstall.TempDir("MonitorLutTests");
+            m_Cfe = TestInstall.NewDocument(m_Dir, "Untitled1.ce2");
             CfeWrapper.NewMLUT_Method(m_Cfe, "M1");
             CfeWrapper.NewMLUT_Method(m_Cfe, "M2");
             CfeWrapper.NewUserMLUT_Method(m_Cfe, "Grp");
@@ -57,57 +51,6 @@ namespace CamEditorX.Tests
         }
 
         #region helpers
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Hidden);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Hidden | BindingFlags.Public).Invoke(owner, args);
-        }
-
-        /// <summary>Acts on the first shown form of type T once it is open (modal dialogs block the test).</summary>
-        private static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 150 };
-            timer.Tick += delegate
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next message box with the given button.</summary>
-        private static void Answer(DialogResult result)
-        {
-            OnDialog<Sony.CamEditor.GUI.UIStudio.MessageBox>(box => box.DialogResult = result);
-        }
-
-        private static void Shot(string name)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(200);
-            Application.DoEvents();
-            Process.Start("import", "-window root " + Path.Combine(Shots, name + ".png")).WaitForExit();
-        }
-
-        private static string[] Names(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
-        }
 
         private CDLPropertyDataCollection Cdl(string mlut)
         {
@@ -177,21 +120,21 @@ namespace CamEditorX.Tests
                 Assert.True(preview.Visible);
                 Assert.True(Field<CheckBox>(preview, "m_CDLOnOffCheckBox").Checked);
                 Assert.Equal("1.000", Field<Button>(preview, "m_SlopRBtn").GetType().GetProperty("ParamValue").GetValue(Field<Button>(preview, "m_SlopRBtn")));
-                Shot("01_mlut_screen");
+                Shot(Shots, "01_mlut_screen");
 
                 // A CDL parameter button opens the curve page of that parameter.
                 preview.SwitchCDLEditPanel(CDLParaType.CDL_SLOP_R);
                 Application.DoEvents();
                 Assert.True(editor.MLUTEditorPanelX.CDLEditPanel.Visible);
                 Assert.Equal(CDLParaType.CDL_SLOP_R, CfeWrapper.GetCDLSubStateByName_Method(m_Cfe, "M1"));
-                Shot("02_cdl_curve");
+                Shot(Shots, "02_cdl_curve");
                 editor.MLUTEditorPanelX.CDLEditPanel.ReturnToPreview();
                 Assert.True(preview.Visible);
 
                 groupView.Control.Click("Grp");
                 Application.DoEvents();
                 Assert.Equal("Grp", Field<TextBox>(editor.MLUTInfo, "m_TBMonitorLutName").Text);
-                Shot("03_group");
+                Shot(Shots, "03_group");
 
                 Form[] dialogs =
                 {
@@ -204,7 +147,7 @@ namespace CamEditorX.Tests
                     dialog.StartPosition = FormStartPosition.Manual;
                     dialog.Location = new Point(420, 40);
                     dialog.Show();
-                    Shot("04_" + dialog.GetType().Name);
+                    Shot(Shots, "04_" + dialog.GetType().Name);
                     foreach (Control c in dialog.Controls)
                     {
                         Assert.True(dialog.ClientRectangle.Contains(c.Bounds), dialog.GetType().Name + "." + c.Name);
@@ -350,15 +293,8 @@ namespace CamEditorX.Tests
         public void CameraPanelsSendTheMlutAndTheGroupAndSwitchTheCameraLut()
         {
             // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
-            string dir = Path.GetDirectoryName(new Uri(typeof(MonitorLutTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
-            Process camera = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);
-            IntPtr common = CommonControlWrapper.CommonControl;
-            string savedIP = CfeWrapper.GetIPAddress_Method(common);
-            CfeWrapper.SetIPAddress_Method(common, "127.0.0.1");
-            FTPServiceWrapper.SetServerIP_Method("127.0.0.1");
+            Process camera = StartCamera();
+            string savedIP = UseLocalCamera();
             FTPServiceWrapper.RunNetWorkSearchThread_Method();
             MLListViewX lists;
             MLUTEditorXPanel editor;
@@ -389,16 +325,13 @@ namespace CamEditorX.Tests
                     network.NetworkSelect.SetButtonStatus(true);
                     Assert.Equal("M1", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName1").Text);
                     Assert.Equal("M2", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName3").Text);
-                    Shot("05_camera");
+                    Shot(Shots, "05_camera");
                 }
             }
             finally
             {
-                FTPServiceWrapper.AbortNetWorkSearchThread_Method();
-                CfeWrapper.SetIPAddress_Method(common, savedIP);
-                FTPServiceWrapper.SetServerIP_Method(savedIP);
-                if (!camera.HasExited) camera.Kill();
-                camera.WaitForExit();
+                LeaveLocalCamera(savedIP);
+                StopCamera(camera);
             }
         }
 

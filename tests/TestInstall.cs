@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Text;
+using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
 
 namespace CamEditorX.Tests
@@ -26,6 +29,22 @@ namespace CamEditorX.Tests
                 }
             }
             m_Done = true;
+        }
+
+        /// <summary>A new empty folder name_&lt;guid&gt; under the temp folder.</summary>
+        public static string TempDir(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), name + "_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A new document dir/name made and opened by the engine.</summary>
+        public static IntPtr NewDocument(string dir, string name)
+        {
+            string path = Path.Combine(dir, name);
+            CfeWrapper.NewCfe(path);
+            return CfeWrapper.OpenCfe_Method(CommonControlWrapper.CommonControl, new StringBuilder(path), ReadOnlyFlag.OPENNOTBYREADONLY);
         }
     }
 }

@@ -1,12 +1,11 @@
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Sony.CamEditor.GUI.UIStudio;
 using Sony.CamEditorX.Control.PropertyServicer.Warning;
 using Xunit;
+using static CamEditorX.Tests.UiTest;
 using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
-using Timer = System.Windows.Forms.Timer;
 
 namespace CamEditorX.Tests
 {
@@ -48,20 +47,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void MessageBoxReturnsTheButtonPressed()
         {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is MessageBox)
-                    {
-                        timer.Stop();
-                        ((IButtonControl)form.CancelButton).PerformClick();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
+            OnDialog<MessageBox>(box => ((IButtonControl)box.CancelButton).PerformClick());
             Assert.Equal(DialogResult.No, MessageBox.Show("Delete?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
         }
     
@@ -72,8 +58,8 @@ namespace CamEditorX.Tests
             {
                 dialog.IsGroup = false;
                 dialog.NameList = new ArrayList { "Gamma1" };
-                TextBox box = (TextBox)typeof(PasteRename).GetField("m_RenameTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                Button ok = (Button)typeof(PasteRename).GetField("m_OKBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                TextBox box = Field<TextBox>(dialog, "m_RenameTextBox");
+                Button ok = Field<Button>(dialog, "m_OKBtn");
 
                 box.Text = ".Ga*mma/2";
                 Assert.Equal("Gamma2", dialog.ItemName);

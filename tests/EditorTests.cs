@@ -21,7 +21,7 @@ namespace CamEditorX.Tests
     /// <summary>
     /// 001 the editor's frame (MainForm, WindowManager) and 016 its document window (CFEFormX) as a user
     /// drives them: File &gt; New, both workspaces, curve made and saved, reopened from the command line,
-    /// Open/Recent, Save As, Window menu, IP settings, About, hot key save, Exit, engine callbacks.
+    /// Open/Recent, Save As, Window menu, Print Preview, IP settings, About, hot key save, Exit, engine callbacks.
     /// </summary>
     [Collection("UI")]
     public class EditorTests : IDisposable
@@ -221,19 +221,29 @@ namespace CamEditorX.Tests
         }
 
         [Fact]
-        public void WindowMenuListsTheWindowsAndActivatesTheChosenOne()
+        public void WindowMenuBringsTheChosenDocumentToTheFrameAndItsSave()
         {
             CFEFormX first = NewDocument();
+            string path = SaveAs(first, "a.ce2");
             CFEFormX second = NewDocument();
-            Assert.NotEqual(first.Text, second.Text);
+            SaveAs(second, "b.ce2");
             ToolStripMenuItem menu = Field<ToolStripMenuItem>(m_Frame, "WindowToolStripMenuItem");
             Click(m_Frame, "WindowToolStripMenuItem_DropDownOpening");
             ToolStripMenuItem[] items = menu.DropDownItems.Cast<ToolStripMenuItem>().ToArray();
-            Assert.Equal(new[] { "&1. " + first.Text, "&2. " + second.Text }, items.Select(i => i.Text));
+            Assert.Equal(new[] { "&1. a.ce2", "&2. b.ce2" }, items.Select(i => i.Text));
             Assert.Equal(new[] { false, true }, items.Select(i => i.Checked));
 
             items[0].PerformClick();
             Assert.Same(first, m_Frame.ActiveMdiChild);
+            Assert.StartsWith(path + " - CvpFileEditor", m_Frame.Text);
+            Click(m_Frame, "WindowToolStripMenuItem_DropDownOpening");
+            Assert.Equal(new[] { true, false }, menu.DropDownItems.Cast<ToolStripMenuItem>().Select(i => i.Checked));
+
+            NewCurve(first, "Front");
+            File.SetLastWriteTime(path, DateTime.Now.AddHours(-1));
+            Click(m_Frame, "m_SaveBtn_Click");
+            Assert.False(first.IsModified);
+            Assert.True(File.GetLastWriteTime(path) > DateTime.Now.AddMinutes(-1));
         }
 
         [Fact]
@@ -270,6 +280,20 @@ namespace CamEditorX.Tests
             });
             Field<ToolStripMenuItem>(m_Frame, "aboutToolStripMenuItem").PerformClick();
             Assert.Contains("CvpFileEditor", shown);
+        }
+
+        [Fact]
+        public void PrintPreviewOpensFromTheDocumentsFileMenu()
+        {
+            CFEFormX doc = NewDocument();
+            Form shown = null;
+            OnDialog(f => f is PrintPreviewDialog || f is Sony.CamEditor.GUI.UIStudio.MessageBox, f =>
+            {
+                shown = f;
+                f.Close();
+            });
+            Field<ToolStripMenuItem>(doc, "m_PrintPreviewMenu").PerformClick();
+            Assert.IsAssignableFrom<PrintPreviewDialog>(shown);
         }
 
         [Fact]

@@ -50,6 +50,10 @@ namespace Sony.CamEditor.GUI.CamEditorX
 		public WindowManager(MainForm container)
 		{
 			_container = container;
+			// Mono raises no Activated on a child that Activate() brings to the front (the Window
+			// menu): focusing its controls has already made it the frame's ActiveControl, which
+			// Mono takes for "already active". The frame's MdiChildActivate comes on every switch.
+			_container.MdiChildActivate += new EventHandler(container_MdiChildActivate);
 			// One collection per WindowType value, indexed by the enum value cast to int, so the
 			// enum values must stay contiguous from zero.
 			_windows = new WindowCollection[Enum.GetValues(typeof(WindowType)).Length];
@@ -580,6 +584,14 @@ namespace Sony.CamEditor.GUI.CamEditorX
                     _container.SwitchUserGammaMenu(m_ActiveCFEFormX.UserGammaEditMode);
                 }
             }
+        }
+
+        /// <summary>
+        /// The frame follows the child that is in front, however it got there.
+        /// </summary>
+        private void container_MdiChildActivate(object sender, EventArgs e)
+        {
+            form_Activated(_container.ActiveMdiChild, e);
         }
 
         private void form_Closed(object sender, EventArgs e)

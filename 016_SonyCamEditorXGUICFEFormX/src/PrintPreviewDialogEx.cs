@@ -16,8 +16,12 @@ namespace Sony.CamEditorX.GUI.CFEFormX
 
             // find the toolstrip.
             System.Reflection.FieldInfo toolstripField = typePPForm.GetField("toolStrip1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            // Reads the private toolStrip1 field of PrintPreviewDialog; the cast fails if that
-            // field is missing or renamed.
+            // Reads the private toolStrip1 field of PrintPreviewDialog; Mono's has no such field,
+            // and there its own print button stays.
+            if (toolstripField == null)
+            {
+                return;
+            }
             ToolStrip tool = (ToolStrip)toolstripField.GetValue(this);
 
             // hide the print button that's exist on the print preview, soI can control it manually.

@@ -328,6 +328,49 @@ namespace CamEditorX.Tests
         }
 
         [Fact]
+        public void FileExportFollowsTheSelectionAndWritesTheExtendedRgbCsvFiles()
+        {
+            CFEFormX doc = NewDocument();
+            ToolStripMenuItem export = Field<ToolStripMenuItem>(doc, "m_ExportMenu");
+            Assert.False(export.Enabled);
+            NewCurve(doc, "GammaA");
+            // G5: a click on the row (its single-click timer) selects the curve; File > Export follows.
+            object gammaView = Field<object>(doc.UGEditorPanel.GDFiler, "m_GammaDataListView");
+            Rectangle row = Field<ListView>(gammaView, "m_GammaDataListView").Items[0].Bounds;
+            MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, row.X + 4, row.Y + 2, 0);
+            Call(gammaView, "m_GammaDataListView_MouseDown", null, left);
+            Call(gammaView, "m_GammaDataListView_MouseUp", null, left);
+            Assert.True(WaitFor(() => export.Enabled));
+            foreach (string[] kind in new[] { new[] { "XRGB", "X,R,G,B" }, new[] { "IXRGB", "Y,R,G,B" } })
+            {
+                string path = Path.Combine(m_Dir, kind[0] + ".csv");
+                FileDialog(path);
+                export.DropDownItems.Cast<ToolStripItem>().Single(i => (string)i.Tag == kind[0]).PerformClick();
+                string[] lines = File.ReadAllLines(path);
+                string[] first = lines[Array.IndexOf(lines, kind[1]) + 1].Split(',');
+                Assert.Equal(new[] { first[1], first[1] }, new[] { first[2], first[3] });
+            }
+        }
+
+        [Fact]
+        public void ImportOfAHeaderOnlyCsvSaysTheImportFailed()
+        {
+            CFEFormX doc = NewDocument();
+            string csv = Path.Combine(m_Dir, "Empty.csv");
+            File.WriteAllText(csv, "X,Y\n");
+            string warning = null;
+            FileDialog(csv);
+            OnDialog(f => f is Sony.CamEditor.GUI.UIStudio.MessageBox, f =>
+            {
+                warning = string.Join(" ", Descendants(f).Select(c => c.Text));
+                f.DialogResult = DialogResult.OK;
+            });
+            Click(doc.UGEditorPanel.GDFiler, "m_ImportGammaData_Click");
+            Assert.Contains(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("CVPWARNINGIMPORTFAILED"), warning);
+            Assert.Empty(Curves(doc));
+        }
+
+        [Fact]
         public void EngineCallbacksReachTheDocumentAndTheFrame()
         {
             CFEFormX doc = NewDocument();

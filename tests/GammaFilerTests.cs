@@ -293,36 +293,27 @@ namespace CamEditorX.Tests
         [Fact]
         public void LibraryImportAddsThePickedCurvesWithTheirCommentsAndLutOptionsPersist()
         {
-            // G4: a library of one curve file beside the program; the name in the document is taken, so the
-            // imported curve gets the next free name and the comments given in the dialog.
-            Directory.CreateDirectory(ImportLibraryDlg.LibraryDirectory);
-            string file = Path.Combine(ImportLibraryDlg.LibraryDirectory, "Gamma2.gdd");
-            CfeWrapper.ExportCurve_Method(m_Cfe, ImExporterFileType.GDD, file, "Gamma1", null);
+            // G4: the shipped Library folder beside the program, which the engine also lists (C4 display gammas);
+            // the name is taken in the document, so the imported curve gets the next free name and the dialog's comments.
+            CfeWrapper.NewGammaData(m_Cfe, "ITU-R709");
+            Assert.Contains("ITU-R709", CfeWrapper.GetAllLibFileNames_Method(m_Cfe).Values.Cast<string>());
             GDListViewX lists;
             NetWorkPanelX network;
-            try
+            using (Form form = Screen(out lists, out network))
             {
-                using (Form form = Screen(out lists, out network))
+                OnDialog<ImportLibraryDlg>(d =>
                 {
-                    OnDialog<ImportLibraryDlg>(d =>
-                    {
-                        ListView list = Field<ListView>(d, "m_LibraryListView");
-                        ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Gamma2");
-                        Assert.Equal(Color.Gray, row.ForeColor);
-                        row.Checked = true;
-                        row.Selected = true;
-                        Field<TextBox>(d, "m_Comment1TextBox").Text = "from library";
-                        Field<Button>(d, "m_OKBtn").PerformClick();
-                    });
-                    Call(lists, "m_ImportLibrary_Click", null, EventArgs.Empty);
-                }
+                    ListView list = Field<ListView>(d, "m_LibraryListView");
+                    ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Text == "ITU-R709");
+                    Assert.Equal(Color.Gray, row.ForeColor);
+                    row.Checked = true;
+                    row.Selected = true;
+                    Field<TextBox>(d, "m_Comment1TextBox").Text = "from library";
+                    Field<Button>(d, "m_OKBtn").PerformClick();
+                });
+                Call(lists, "m_ImportLibrary_Click", null, EventArgs.Empty);
             }
-            finally
-            {
-                File.Delete(file);
-                if (!Directory.EnumerateFileSystemEntries(ImportLibraryDlg.LibraryDirectory).Any()) Directory.Delete(ImportLibraryDlg.LibraryDirectory);
-            }
-            CurvePropertyDataCollection imported = CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "Gamma2-1");
+            CurvePropertyDataCollection imported = CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "ITU-R709-1");
             Assert.Equal("from library", imported.CurveComment1);
 
             // G5: the LUT export options accept whole numbers only and are kept in the document.
@@ -347,6 +338,45 @@ namespace CamEditorX.Tests
             using (InverseLutExportForm inverse = new InverseLutExportForm(m_Cfe))
             {
                 Assert.Equal(LutExportMode.ExportByCode, inverse.ExportMode);
+            }
+        }
+
+        [Fact]
+        public void EditFromTheContextMenuStaysWhenTheRightClicksTimerRunsOutMeanwhile()
+        {
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                // G1: the right click starts the row's single-click timer; under Mono its event arrives only
+                // after the menu closes, behind the Edit chosen there.
+                object gammaView = Field<object>(lists, "m_GammaDataListView");
+                Rectangle row = Field<ListView>(gammaView, "m_GammaDataListView").Items.Cast<ListViewItem>().First(i => i.Text == "Gamma2").Bounds;
+                MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, row.X + 4, row.Y + 2, 0);
+                Call(gammaView, "m_GammaDataListView_MouseDown", null, right);
+                Call(gammaView, "m_GammaDataListView_MouseUp", null, right);
+                System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime + 300);
+                Call(gammaView, "m_GammaListMenuItemEdit_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 10; i++, System.Threading.Thread.Sleep(100)) Application.DoEvents();
+                Assert.Equal(CurvesVectorStyle.VectorParamEdit, CfeWrapper.GetDrawZoneStatus_Method(m_Cfe));
+                Assert.Equal("Gamma2", CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_Cfe));
+            }
+        }
+
+        [Fact]
+        public void DeleteFromTheContextMenuRefusesTheCurveBeingEdited()
+        {
+            GDListViewX lists;
+            NetWorkPanelX network;
+            using (Form form = Screen(out lists, out network))
+            {
+                // G7: as the toolbar's Delete, the menu's (and the Delete key's) warns instead of asking.
+                CfeWrapper.GDListGammaDataDoubleClick_Method(m_Cfe, "Gamma1");
+                object gammaView = Field<object>(lists, "m_GammaDataListView");
+                Select(gammaView, Field<ListView>(gammaView, "m_GammaDataListView"), "Gamma1");
+                Answer(DialogResult.Yes);
+                Call(gammaView, "m_GammaListMenuItemDelete_Click", null, EventArgs.Empty);
+                Assert.Contains("Gamma1", Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
             }
         }
 

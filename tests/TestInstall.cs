@@ -8,7 +8,7 @@ namespace CamEditorX.Tests
 {
     /// <summary>
     /// Under `dotnet test` the program's startup path is the test host's folder: the files that
-    /// the program ships beside it (warning and property XML) are copied there once. The language
+    /// the program ships beside it (warning and property XML, the Library folder) are copied there once. The language
     /// is English, as MainForm sets it on a non-Japanese system.
     /// </summary>
     public static class TestInstall
@@ -26,6 +26,11 @@ namespace CamEditorX.Tests
                 foreach (string file in Directory.GetFiles(from, "*.xml"))
                 {
                     File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+                }
+                Directory.CreateDirectory(Path.Combine(to, "Library"));
+                foreach (string file in Directory.GetFiles(Path.Combine(from, "Library")))
+                {
+                    File.Copy(file, Path.Combine(to, "Library", Path.GetFileName(file)), true);
                 }
             }
             m_Done = true;

@@ -302,6 +302,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             this.GDList.UpdateExportToMemoryStickMenuStateEvent += new GDListViewX.UpdateExportToMemoryStickMenuStateEventHandler( this.List_UpdateExportToMemoryStickMenuStateEvent );
             this.GDList.SendButtonClickEvent += new GDListViewX.SendButtonClickEventHandler( this._GDGammaEditorXPanel.NetworkSend.SendToCameraAction );
             this.GDList.TransferUpdateDevTestToolsMenuStateEvent += new GDListViewX.TransferUpdateDevTestToolsMenuStateEventHandler( this.ParentForm.UpdateDevTestToolState );
+            this.GDList.ExportedFileNameEvent += new NotifyExportedFileNameEventHandler( this.List_ExportedFileNameEvent );
 
             //Bind gamma detail info event
             this.GDDetailInfo.RestrictRefreshEvent += new GTInfo.GTInfo.RestrictRefreshEventHandler( this.GDDrawControl.GTDrawPanel.RestrictRepaint );
@@ -394,6 +395,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
                 this.GDList.UpdateExportToMemoryStickMenuStateEvent -= new GDListViewX.UpdateExportToMemoryStickMenuStateEventHandler( this.List_UpdateExportToMemoryStickMenuStateEvent );
                 this.GDList.SendButtonClickEvent -= new GDListViewX.SendButtonClickEventHandler( this._GDGammaEditorXPanel.NetworkSend.SendToCameraAction );
                 this.GDList.TransferUpdateDevTestToolsMenuStateEvent -= new GDListViewX.TransferUpdateDevTestToolsMenuStateEventHandler( this.ParentForm.UpdateDevTestToolState );
+                this.GDList.ExportedFileNameEvent -= new NotifyExportedFileNameEventHandler( this.List_ExportedFileNameEvent );
 
                 //Unbind gamma detail info event
                 this.GDDetailInfo.RestrictRefreshEvent -= new GTInfo.GTInfo.RestrictRefreshEventHandler( this.GDDrawControl.GTDrawPanel.RestrictRepaint );
@@ -521,12 +523,11 @@ namespace Sony.CamEditorX.GUI.CFEFormX
         /// <summary>
         /// Deal with CFE event.
         /// </summary>
-        /// <param name="cfeName">cfe name.</param>
+        /// <param name="cfeName">cfe name (the list's, which is empty: the window keeps its own name).</param>
         /// <param name="fileName">GDD/CSV file name.</param>
         /// <param name="flag">whether file can export.</param>
         private void List_ExportedFileNameEvent( string cfeName , string fileName , bool flag )
         {
-            ParentForm.CFEName = cfeName;
             ParentForm.FileName = fileName;
             ParentForm.CanExportFile = flag;
         }

@@ -63,6 +63,11 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             }
         }
 
+        /// <summary>
+        /// The selected gamma data and whether it may be exported (File &gt; Export follows it).
+        /// </summary>
+        public event UIStudio.NotifyExportedFileNameEventHandler ExportedFileNameEvent;
+
         public IntPtr Cfe
         {
             get
@@ -500,6 +505,10 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 moveBtnEnable = false;
             }
             this.m_MoveToUserGamma.BtnEnabled = moveBtnEnable;
+            if (this.ExportedFileNameEvent != null)
+            {
+                this.ExportedFileNameEvent(this.m_CfeName, this.m_GammaDataListView.NowGammaData, this.IsGammaDataCanExport);
+            }
         }
 
         private void tableLayoutPanel1_SizeChanged(object sender, EventArgs e)

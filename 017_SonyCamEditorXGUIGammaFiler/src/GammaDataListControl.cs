@@ -812,9 +812,10 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 }
                 string selectedFileName = string.Empty;
                 CurvesVectorStyle drawZoneStatus = CfeWrapper.GetDrawZoneStatus_Method(m_CfeIntPtr);
-                // The curve being edited is only checked in these two draw-zone states; in any
-                // other state selectedFileName stays empty and no match is possible.
-                if ((int)CurvesVectorStyle.VectorUserGammaPreview == (int)drawZoneStatus
+                // The curve being edited is only checked in the custom and parameter edit states,
+                // as the toolbar's Delete does; in any other state selectedFileName stays empty and
+                // no match is possible.
+                if ((int)CurvesVectorStyle.VectorParamEdit == (int)drawZoneStatus
                     || (int)CurvesVectorStyle.VectorCustomEdit == (int)drawZoneStatus)
                 {
                     selectedFileName = CfeWrapper.GetCurrentFocusCurveNameInCfe_Method(m_CfeIntPtr);

@@ -1195,6 +1195,10 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         {
             if ((null != m_selectItem) && (null != m_selectItem.Text))
             {
+                // The single click that the right click started is dropped: under Mono its timer
+                // event arrives only after the menu has closed and would undo the edit.
+                m_Timer.Enabled = false;
+                m_InitStatus = true;
                 m_GammaDataListControl.Edit(m_selectItem.Text);
             }
         }
@@ -1218,7 +1222,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 return;
             }
 
-            if (null != m_selectItem)
+            if ((null != m_selectItem) && (false == m_InitStatus))
             {
                 // An item that is no longer in the list has Index -1 and is ignored. The timer
                 // then stays stopped without resetting the double-click state.

@@ -349,7 +349,8 @@ CFE_EXPORT int32_t RetrieveGammaFileVersion(const char16_t* gammaFilePath)
     return v == 1 || v == 2 ? v : 0;
 }
 
-/// Name stored in the file (#NAME, else the file name without extension); count 0 if unreadable/empty.
+/// Name stored in the file (#NAME, else the file name without extension); count 0 and the import-failed
+/// error if unreadable/empty.
 CFE_EXPORT void GetFileName(void* pCfe, const char16_t* path, StringArrayTransferStruct* dst)
 {
     CurveFile f;
@@ -363,4 +364,5 @@ CFE_EXPORT void GetFileName(void* pCfe, const char16_t* path, StringArrayTransfe
         if (d != ustr::npos && d > 0) name.resize(d);
     }
     FillSingleResult(dst, ok && !name.empty(), name);
+    if (!ok) ReportException(AsCfe(pCfe), EX_CVPWARNINGIMPORTFAILED, u"CVPWARNINGIMPORTFAILED");
 }

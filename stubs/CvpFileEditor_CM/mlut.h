@@ -124,7 +124,7 @@ void SaveMlutEdit(Writer& w, const MlutEdit& e);
 void LoadMlutEdit(Reader& r, MlutEdit& e);
 void SaveMlutBody(Writer& w, const Mlut& m);      // one MLUT without id/history
 void LoadMlutBody(Reader& r, Mlut& m);
-std::vector<ustr> MlutLibraryFiles();             // regular files of <application path>/Library
+std::vector<ustr> MlutLibraryFiles();             // regular files of <program folder (the warning XML's)>/Library
 Mlut* AddMlut(Cfe* c, const ustr& name, int32_t fileType);   // new MLUT with a fresh id, defaults
 void ListChanged(Cfe* c, int32_t code, int32_t value);       // change flag + broadcast (code, value) and 11180
 

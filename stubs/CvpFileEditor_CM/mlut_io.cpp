@@ -18,8 +18,8 @@ std::vector<ustr> MlutLibraryFiles()
 {
     std::vector<ustr> out;
     CommonControl* cc = Common();
-    if (!cc || cc->appPath.empty()) return out;
-    std::string dir = ToUtf8(cc->appPath) + "/Library";
+    if (!cc || cc->warningXmlPath.empty()) return out;
+    std::string dir = ToUtf8(DirOf(cc->warningXmlPath)) + "/Library";   // the program folder, where the GUI keeps its warning XML
     if (DIR* d = opendir(dir.c_str())) {
         while (dirent* e = readdir(d)) {
             struct stat st;

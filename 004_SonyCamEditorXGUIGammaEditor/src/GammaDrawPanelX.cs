@@ -128,13 +128,22 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         {
             get
             {
-                if (m_GTDrawFormControl.DrawManesFlag)
+                if (DrawManes)
                 {
                     return new SizeF(m_MaxPoint.X + m_GTDrawFormControl.ManesXData,
                                      m_MaxPoint.Y + m_GTDrawFormControl.ManesYData);
                 }
                 return new SizeF(m_MaxPoint.X, m_MaxPoint.Y);
             }
+        }
+
+        /// <summary>
+        /// The minus part is drawn on the linear scale only: the log scale's X, log2(x / 18), has
+        /// no place for x &lt;= 0, and CoordinateSystem draws the log frame and grid from FirstPoint.
+        /// </summary>
+        private bool DrawManes
+        {
+            get { return m_GTDrawFormControl.DrawManesFlag && Status.Normal == m_GTDrawFormControl.CT.CurveStatus; }
         }
 
         public IntPtr DllCfePtr
@@ -370,9 +379,6 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         public void MinusOnOff(bool onOff)
         {
             m_GTDrawFormControl.DrawManesFlag = onOff;
-            m_GammaDrawX.BeginPoint = onOff
-                ? new PointF(-m_GTDrawFormControl.ManesXData, -m_GTDrawFormControl.ManesYData)
-                : new PointF(0, 0);
             ResetLayout();
             if (this.SendCommandHandler != null)
             {
@@ -382,6 +388,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
         public void SwitchToLogModel()
         {
+            // The transfer takes the log scale's Y range from the begin point: from 0, as the
+            // log scale has no minus part.
+            m_GammaDrawX.BeginPoint = new PointF(0, 0);
             m_GammaDrawX.SwitchToLogModel();
             ResetLayout();
         }
@@ -479,9 +488,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 Math.Min(0, Math.Max(viewArea.Height - m_DrawArea.Height, m_ScrollPos.Y)));
 
             CoordinateTransfer ct = m_GTDrawFormControl.CT;
-            ct.ResetCoordinateTransfer(DataArea, m_DrawArea, m_GTDrawFormControl.DrawManesFlag,
+            ct.ResetCoordinateTransfer(DataArea, m_DrawArea, DrawManes,
                 new PointF(m_GTDrawFormControl.ManesXData, m_GTDrawFormControl.ManesYData));
             ct.ResetTopleft(new PointF(0, 0));
+            m_GammaDrawX.BeginPoint = DrawManes
+                ? new PointF(-m_GTDrawFormControl.ManesXData, -m_GTDrawFormControl.ManesYData)
+                : new PointF(0, 0);
             m_GammaDrawX.EndPoint = m_MaxPoint;
 
             // The X ruler also runs under the Y ruler beside the graph, so its scale starts

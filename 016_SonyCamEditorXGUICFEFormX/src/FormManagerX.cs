@@ -315,6 +315,9 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             //Zoom Manger
             this.ParentForm.UGEditorPanel.SetZoomManagerStateEvent += new UserGammaEditorPanel.SetZoomManagerStateEventHandler( this.ParentForm.SetZoomManagerState );
             this.ParentForm.UGEditorPanel.ResetZoomManagerStatusEvent += new UserGammaEditorPanel.ResetZoomManagerStatusEventHandler( this.ResetZoomManagerStatus );
+            this.GDDrawControl.UpdateZoomManagerDrawManesFlagEvent += new CamEditorX.GUI.GammaEditor.GammaEditorPanelX.UpdateZoomManagerDrawManesFlagEventHandler( this.UpdateZoomManagerDrawManesFlag );
+            // The editor shows its minus part from its constructor on, before anyone listened.
+            this.UpdateZoomManagerDrawManesFlag( this.GDDrawControl.GTDrawFormControl.DrawManesFlag );
         }
 
         /// <summary>
@@ -407,6 +410,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
 
                 this.ParentForm.UGEditorPanel.SetZoomManagerStateEvent -= new UserGammaEditorPanel.SetZoomManagerStateEventHandler( this.ParentForm.SetZoomManagerState );
                 this.ParentForm.UGEditorPanel.ResetZoomManagerStatusEvent -= new UserGammaEditorPanel.ResetZoomManagerStatusEventHandler( this.ResetZoomManagerStatus );
+                this.GDDrawControl.UpdateZoomManagerDrawManesFlagEvent -= new CamEditorX.GUI.GammaEditor.GammaEditorPanelX.UpdateZoomManagerDrawManesFlagEventHandler( this.UpdateZoomManagerDrawManesFlag );
             }         
         }
 

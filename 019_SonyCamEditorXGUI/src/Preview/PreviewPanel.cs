@@ -327,6 +327,7 @@ namespace Sony.CamEditorX.GUI.Preview
         public void SwitchToLogModel()
         {
             m_PanelDraw.SwitchToLogModel();
+            this.ReCalculatePanel();
         }
         /// <summary>
         /// switch to normal model
@@ -334,6 +335,7 @@ namespace Sony.CamEditorX.GUI.Preview
         public void SwitchToNormalModel()
         {
             m_PanelDraw.SwitchToNormalModel();
+            this.ReCalculatePanel();
         }
         /// <summary>
         /// re calculate the panel
@@ -343,10 +345,12 @@ namespace Sony.CamEditorX.GUI.Preview
             // Both the coordinate transfer and the view rectangle depend on the areas computed in
             // TransferFromPreToReal, so call this after that method has run, as ReCalculateArea
             // does.
+            // The minus part is drawn on the linear scale only, as in the graph: the log scale
+            // starts at FirstPoint.
             PointF maneArea = new PointF(m_ManesXData, m_ManesYData);
             m_PanelDraw.CT.ResetCoordinateTransfer(m_DataArea,
                                                    m_DrawArea,
-                                                   m_DrawManesFlag,
+                                                   m_DrawManesFlag && Status.Normal == m_PanelDraw.CT.CurveStatus,
                                                    maneArea);
             m_PanelDraw.CT.ResetTopleft(m_TopLeft);
 			// Positions and sizes are truncated to whole pixels for drawing; the float values are

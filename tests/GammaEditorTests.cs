@@ -202,15 +202,50 @@ namespace CamEditorX.Tests
             Mouse("MouseUp", new Point(at.X, at.Y - 30));
             double gray = CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterGray18;
             Assert.True(gray > before.ParameterGray18 + 2, "gray " + before.ParameterGray18 + " -> " + gray);
-            // Arrow keys move only the camera knee / black-gamma points, which this engine never reports.
-            typeof(Control).GetMethod("OnKeyDown", Hidden).Invoke(Panel, new object[] { new KeyEventArgs(Keys.Up) });
-            Assert.Equal(gray, CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterGray18, 6);
 
             Graph.GTDrawFormControl.CurrentCurve.SelectedPointType = CvpAdjustPointStyleType.PARAMETER_DRANGE;
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
             typeof(GammaEditorPanelX).GetMethod("m_DRangeLeftBtn_MouseDown", Hidden).Invoke(Graph, new object[] { null, click });
             typeof(GammaEditorPanelX).GetMethod("m_DRangeLeftBtn_MouseUp", Hidden).Invoke(Graph, new object[] { null, click });
             Assert.Equal(before.ParameterDRange - 1, CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterDRange, 3);
+        }
+
+        /// <summary>E1: a click selects the knee point of a parameter curve and the Up key raises it half a
+        /// percent; the curve above the knee follows, the part below stays.</summary>
+        [Fact]
+        public void ArrowKeyRaisesTheKneePointTheMouseSelected()
+        {
+            Screen();
+            Curve(false);
+            AdjustPointStruct knee = Points().Single(p => p.adjustPointStyle == (int)CvpAdjustPointStyleType.KNEE_POINT);
+            Func<double, float> y = x => CfeWrapper.GetPointCollection_Method(m_Cfe, "C").controlPoints.First(p => p.X >= x).Y;
+            float below = y(knee.x / 2), above = y(knee.x + 50);
+            Point at = Pixel(knee.x, knee.y);
+            Mouse("MouseMove", at, MouseButtons.None);
+            Mouse("MouseDown", at);
+            Mouse("MouseUp", at);
+            typeof(Control).GetMethod("OnKeyDown", Hidden).Invoke(Panel, new object[] { new KeyEventArgs(Keys.Up) });
+            Assert.Equal(knee.y + 0.5, Points().Single(p => p.adjustPointStyle == (int)CvpAdjustPointStyleType.KNEE_POINT).y, 3);
+            Assert.Equal(below, y(knee.x / 2));
+            Assert.True(y(knee.x + 50) > above, "above the knee: " + above + " -> " + y(knee.x + 50));
+        }
+
+        /// <summary>E8: each item of the Smoothing box stores the smoothing it shows
+        /// (ParameterSmoothAmendRateType 0 Off, 1 Narrow, 2 Medium, 3 Wide); a new curve shows Off.</summary>
+        [Fact]
+        public void SmoothingBoxStoresTheItemItShows()
+        {
+            Screen();
+            Curve(false);
+            ComboBox box = Field<ComboBox>(m_Editor.Parameter, "m_comboBoxSoomth");
+            Assert.Equal("Off", box.Text);
+            string[] names = { "Off", "Narrow", "Medium", "Wide" };
+            for (int i = box.Items.Count - 1; i >= 0; i--)
+            {
+                box.SelectedIndex = i;
+                Call(m_Editor.Parameter, "m_comboBoxSoomth_SelectionChangeCommitted", box, EventArgs.Empty);
+                Assert.Equal(Array.IndexOf(names, box.Items[i]), (int)CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterSmoothing);
+            }
         }
 
         /// <summary>E3: zoom steps follow UIStudioUtility.StepValue, keep the bottom-left value in place,
@@ -282,18 +317,40 @@ namespace CamEditorX.Tests
             Shot(Shots, "GammaEditorZoomManager");
         }
 
-        /// <summary>E9: in log scale the X ruler runs in log2(x / 18) units and the graph still maps a
-        /// value to the pixel of its log position.</summary>
+        /// <summary>E9: in log scale the X ruler runs in log2(x / 18) units, the graph still maps a value to
+        /// the pixel of its log position, and the frame and the curve lie inside the plot, from
+        /// (FirstPoint, 0) to the data area's maximum (no minus part).</summary>
         [Fact]
-        public void LogScaleShowsLog2UnitsOnTheRuler()
+        public void LogScaleShowsLog2UnitsAndKeepsTheCurveInsideThePlot()
         {
             Screen();
-            Curve(true);
+            Curve(false);
             Graph.SwitchToLogModel();
             Assert.Equal(Status.Log, Graph.GTDrawFormControl.CT.CurveStatus);
             Assert.InRange(m_RulerEnd.X, 1f, 10f);
             Assert.Equal(0, Value(Pixel(18, 50)).X, 1);
             Assert.Equal(1, Value(Pixel(36, 50)).X, 1);
+            Point bottomLeft = Pixel(UIStudioUtility.FirstPoint.X, 0), topRight = Pixel(Panel.DataArea.Width, Panel.DataArea.Height);
+            Rectangle plot = Rectangle.FromLTRB(bottomLeft.X - 2, topRight.Y - 2, topRight.X + 3, bottomLeft.Y + 3);
+            Assert.True(new Rectangle(Point.Empty, Panel.ClientSize).Contains(plot), "plot " + plot);
+            using (Bitmap bmp = new Bitmap(Panel.Width, Panel.Height))
+            {
+                Panel.DrawToBitmap(bmp, new Rectangle(0, 0, Panel.Width, Panel.Height));
+                Color frame = bmp.GetPixel(bottomLeft.X, (bottomLeft.Y + topRight.Y) / 2);
+                Assert.True(frame.R < 200 && frame.R == frame.B, "frame at the plot's left edge: " + frame);
+                int drawn = 0;
+                for (int x = 0; x < bmp.Width; x++)
+                    for (int y = 0; y < bmp.Height; y++)
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        if (c.R > 120 && c.G < 90 && c.B < 90)
+                        {
+                            drawn++;
+                            Assert.True(plot.Contains(x, y), "curve pixel (" + x + ", " + y + ") outside " + plot);
+                        }
+                    }
+                Assert.True(drawn > 100, "curve pixels: " + drawn);
+            }
             Graph.SwitchToNormalModel();
             Assert.True(m_RulerEnd.X > 500);
         }

@@ -244,6 +244,7 @@ namespace Sony.CamEditor.GUI.UIStudio
 		MLUT_DMINMAX_BITDEPTH = 11030,
 		/// <summary>
 		/// Point items without a fixed engine code: the engine moves the point selected by ProcessExistAdjPtMouseClicked.
+		/// KneePoint is the engine's item of the knee point of parameter curves.
 		/// </summary>
 		Changed_BlkGmL = 12010,
 		Changed_BlkGmS = 12020,

@@ -24,7 +24,8 @@ namespace Sony.CamEditor.GUI.UIStudio
         PARAMETER_WHITELIMIT	=	10150,
         PARAMETER_INITIALGAIN	=	10160,
         /// <summary>
-        /// Point kinds of other curve types (camera knee, black gamma, nodes, ...); the engine never reports them.
+        /// Point kinds of other curve types (camera knee, black gamma, nodes, ...); the engine reports only
+        /// KNEE_POINT, the knee of parameter curves.
         /// </summary>
         CVP_ADJUST_POINT_BIAS = 10170,
         CVP_ADJUST_POINT_LOG_RANGE = 10180,

@@ -9,7 +9,8 @@
 // Parameter limits (refused through the OutOfBoundException callback, message "ValueOutOfRange|lo|hi";
 // clamped while dragging): D-range 100 … 1000 (600 for GammaFileVersion 2); white limit gray+1 … 109;
 // gray 18 % black+1 … min(white−1, black+18·IG); black −10 … min(30, gray−1); initial gain
-// max(0.5, (gray−black)/18) … 50; B 0.01 … 100; gain 1/2/4/8, smoothing 0…3, base curve 4…7.
+// max(0.5, (gray−black)/18) … 50; B 0.01 … 100; gain 1/2/4/8, smoothing 0…3, base curve 4…7;
+// knee level gray+1 … white−1.
 #include "engine.h"
 #include <cmath>
 #include <cstdio>
@@ -108,7 +109,7 @@ static void CommitPending(Cfe* c, Curve& cv)
 // ---------------------------------------------------------------------------------------------------
 enum Item {
     IT_B = 10640, IT_COFFB = 10645, IT_GAIN = 10650, IT_SMOOTH = 10660, IT_BASE = 10820, IT_DRANGE = 10830,
-    IT_WHITE = 10840, IT_GRAY = 10850, IT_BLACK = 10860, IT_INITGAIN = 10870
+    IT_WHITE = 10840, IT_GRAY = 10850, IT_BLACK = 10860, IT_INITGAIN = 10870, IT_KNEE = 12140
 };
 
 /// Allowed range of a parameter value given the other parameters.
@@ -122,6 +123,7 @@ static bool ParamRange(const CurveShape& s, int32_t item, double& lo, double& hi
     case IT_BLACK: lo = -10; hi = std::min(30.0, p.gray18 - 1); return true;
     case IT_INITGAIN: lo = std::max(0.5, (p.gray18 - p.black) / 18); hi = 50; return true;
     case IT_B: case IT_COFFB: lo = 0.01; hi = 100; return true;
+    case IT_KNEE: lo = p.gray18 + 1; hi = p.white - 1; return true;
     default: return false;
     }
 }
@@ -146,6 +148,7 @@ static bool ApplyParam(CurveShape& s, int32_t item, double v)
     case IT_GRAY: p.gray18 = v; return true;
     case IT_BLACK: p.black = v; return true;
     case IT_INITGAIN: p.initGain = v; return true;
+    case IT_KNEE: p.knee = v; return true;
     case IT_B: p.gray18 = GrayFromK(p, 7, v); return true;
     case IT_COFFB: p.gray18 = GrayFromK(p, 4, v); return true;
     case IT_GAIN: { int g = (int)v; if (g != 1 && g != 2 && g != 4 && g != 8) return false; p.gain = g; return true; }
@@ -194,6 +197,7 @@ static void MoveParamPoint(CurveShape& s, int32_t style, double x, double y)
     case AP_P_WHITE: set(IT_WHITE, y); break;
     case AP_P_DRANGE: set(IT_DRANGE, x * g); break;
     case AP_P_INITGAIN: if (x > 0) set(IT_INITGAIN, (y - s.p.black) / (x * g)); break;
+    case AP_P_KNEE: set(IT_KNEE, y); break;
     default: break;
     }
 }
@@ -294,6 +298,7 @@ static int32_t StyleOfItem(int32_t item)
     case IT_GRAY: return AP_P_GRAY18;
     case IT_BLACK: return AP_P_BLACK;
     case IT_INITGAIN: return AP_P_INITGAIN;
+    case IT_KNEE: return AP_P_KNEE;
     default: return 0;
     }
 }
@@ -350,7 +355,7 @@ static bool ShiftCurve(CurveShape& s, double d)
     }
     CurveParams& p = s.p;
     if (p.black + d < -10 - 1e-9 || p.black + d > 30 + 1e-9 || p.white + d > 109 + 1e-9) return false;
-    p.black += d; p.gray18 += d; p.white += d;
+    p.black += d; p.gray18 += d; p.white += d; p.knee += d;
     return true;
 }
 

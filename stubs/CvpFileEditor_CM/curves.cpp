@@ -15,7 +15,9 @@
 //      (gn = (G − B)/(W − B), t18 = 18/D; k is the "B" value of GetParamCurveBValue / CoffB)
 //   yl = B + IG·u                  initial-gain line (IG ≥ (G − B)/18 is enforced, so it never cuts the gray point)
 //   y  = min(yb, yl)               then smoothing (0 Off, 1 Narrow, 2 Middle, 3 Wide → a = 0, 0.5, 1.5, 4)
-//        compresses the part above the gray point: v = (y − G)/(W − G), v' = v(1 + a)/(1 + a·v).
+//        compresses the part above the gray point: v = (y − G)/(W − G), v' = v(1 + a)/(1 + a·v);
+//   knee (not with the knee-off flag): from where y reaches the knee level K (kept within G + 1 … W − 1) the
+//        curve runs straight to the white point (D/g, W), which compresses the part above the knee point.
 // Every step is monotone in x, so the whole curve is.
 #include "engine.h"
 #include <cmath>
@@ -24,7 +26,7 @@
 bool CurveParams::operator==(const CurveParams& o) const
 {
     return dRange == o.dRange && white == o.white && gray18 == o.gray18 && black == o.black &&
-           initGain == o.initGain && gain == o.gain && smoothing == o.smoothing && baseCurve == o.baseCurve;
+           initGain == o.initGain && knee == o.knee && gain == o.gain && smoothing == o.smoothing && baseCurve == o.baseCurve;
 }
 
 bool CurveShape::operator==(const CurveShape& o) const
@@ -139,10 +141,23 @@ static double CustomEval(const std::vector<PtD>& k, double x)
            (t3 - t2) * hx * m[i + 1];
 }
 
+static double KneeLevel(const CurveParams& p) { return Clamp(p.knee, p.gray18 + 1, p.white - 1); }
+
+/// Input where the curve reaches the knee level (the white point's input when it never does or the knee is off).
+static double KneeX(const CurveShape& s)
+{
+    double lo = 0, hi = s.p.dRange / GainFactor(s.p.gain);
+    if (s.kneeOff || ParamEval(s.p, hi) < KneeLevel(s.p)) return hi;
+    for (int i = 0; i < 50; ++i) { double mid = (lo + hi) / 2; (ParamEval(s.p, mid) < KneeLevel(s.p) ? lo : hi) = mid; }
+    return hi;
+}
+
 double CurveEval(const CurveShape& s, double x)
 {
     if (s.kind == CURVE_CUSTOM) return CustomEval(ActiveKnots(s), x);
-    return ParamEval(s.p, x);
+    double xk = KneeX(s), xw = s.p.dRange / GainFactor(s.p.gain);
+    if (x <= xk || x >= xw) return ParamEval(s.p, x);
+    return KneeLevel(s.p) + (ParamEval(s.p, xw) - KneeLevel(s.p)) * (x - xk) / (xw - xk);
 }
 
 std::vector<PtD> CurveControlPoints(const CurveShape& s)
@@ -215,6 +230,7 @@ std::vector<AdjustPointStruct> CurveAdjustPoints(const CurveShape& s, int32_t se
         add(AP_P_GRAY18, false, true, 18 / g, p.gray18);
         add(AP_P_WHITE, false, true, p.dRange / g, p.white);
         add(AP_P_INITGAIN, false, true, 9 / g, p.black + 9 * p.initGain);
+        if (!s.kneeOff) add(AP_P_KNEE, false, true, KneeX(s), KneeLevel(p));
     }
     return out;
 }
@@ -331,7 +347,7 @@ static void SaveShape(Writer& w, const CurveShape& s)
 {
     w.I(s.kind);
     w.D(s.p.dRange); w.D(s.p.white); w.D(s.p.gray18); w.D(s.p.black); w.D(s.p.initGain);
-    w.I(s.p.gain); w.I(s.p.smoothing); w.I(s.p.baseCurve);
+    w.I(s.p.gain); w.I(s.p.smoothing); w.I(s.p.baseCurve); w.D(s.p.knee);
     w.I((long long)s.knots.size());
     for (auto& k : s.knots) { w.D(k.x); w.D(k.y); }
     w.B(s.blackClip); w.B(s.gammaFix); w.B(s.kneeOff); w.B(s.cameraBlack0);
@@ -342,7 +358,7 @@ static void LoadShape(Reader& r, CurveShape& s)
 {
     s.kind = (int32_t)r.I();
     s.p.dRange = r.D(); s.p.white = r.D(); s.p.gray18 = r.D(); s.p.black = r.D(); s.p.initGain = r.D();
-    s.p.gain = (int32_t)r.I(); s.p.smoothing = (int32_t)r.I(); s.p.baseCurve = (int32_t)r.I();
+    s.p.gain = (int32_t)r.I(); s.p.smoothing = (int32_t)r.I(); s.p.baseCurve = (int32_t)r.I(); s.p.knee = r.D();
     long long n = r.I();
     s.knots.clear();
     for (long long i = 0; i < n && r.ok && i < 64; ++i) { PtD p; p.x = r.D(); p.y = r.D(); s.knots.push_back(p); }

@@ -14,12 +14,13 @@
 //     10110 CUSTOM_POSITIVEMAX   the maximum (white clip) point; not deletable (GUI acCvpAdjustPointStyle12WhtClip)
 //     Added points are renumbered in x order after every change (the GUI re-finds its selection by coordinates).
 //   parameter curve: 10120 BLACK (0, black), 10130 DRANGE (D, 0), 10140 GRAY18 (18, gray),
-//     10150 WHITELIMIT (D, white), 10160 INITIALGAIN (9, black + 9·initial gain) — x divided by the gain factor.
+//     10150 WHITELIMIT (D, white), 10160 INITIALGAIN (9, black + 9·initial gain) — x divided by the gain factor;
+//     10380 KNEE_POINT (where the curve reaches the knee level, knee level), not with the knee-off flag.
 //   10020 ADJUSTPOINTNONE = no point (GUI acCvpAdjustPointStyle2Null). Other GUI point kinds never occur.
 // ChangedItem codes identifying the point to move (AdjustCurveThroughMouse / ArrowKey / CustomCurveThroughPanel):
 //   10871…10879 GAMMADATEITEM_MINUS_MIN…POSITIVE_MAX (= custom styles 10030…10110; 10877 = POSITIVE_RIGHT,
 //   10878 = POSITIVE_MID as in 002), 10830 D_Range, 10840 WhiteLimit, 10850 Percent18Gray, 10860 Black,
-//   10870 InitialGain. Custom curves move the point selected by ProcessExistAdjPtMouseClicked / added last
+//   10870 InitialGain, 12140 KneePoint (the GUI's arrow keys). Custom curves move the point selected by ProcessExistAdjPtMouseClicked / added last
 //   (the GUI sends a default item for points it has no name for), else the item's point; parameter curves the
 //   item's point, else the selected one (MouseDownAction clears it); else the visible point nearest to the
 //   drag position.
@@ -36,7 +37,7 @@ enum CurveZone {                                                       // Curves
 enum AdjStyle {
     AP_NONE = 10020, AP_MINUS_MIN = 10030, AP_MINUS_LEFT = 10040, AP_POS_MIN = 10070, AP_POS_LEFT = 10080,
     AP_POS_MAX = 10110, AP_P_BLACK = 10120, AP_P_DRANGE = 10130, AP_P_GRAY18 = 10140, AP_P_WHITE = 10150,
-    AP_P_INITGAIN = 10160
+    AP_P_INITGAIN = 10160, AP_P_KNEE = 10380
 };
 enum AdjState { AP_STATE_EDIT = 10000, AP_STATE_NORMAL = 10010 };     // CvpAdjustPointStateType
 enum CurveColorCode { COLOR_EDITED = 11030, COLOR_FOCUS = 11040, COLOR_FIRST = 10980 };  // CurrentCurveStyleColor
@@ -44,9 +45,9 @@ enum { CURVE_SECURE_WRITE_DISABLE = 128, CURVE_SECURE_EXPORT_DISABLE = 256 };
 
 struct PtD { double x = 0, y = 0; bool operator==(const PtD& o) const { return x == o.x && y == o.y; } };
 
-/// Parameter-curve data (ParameterCurvePropertyStruct + B).
+/// Parameter-curve data (ParameterCurvePropertyStruct + B) and the knee level (%).
 struct CurveParams {
-    double dRange = 600, white = 109, gray18 = 45, black = 3, initGain = 4.5;
+    double dRange = 600, white = 109, gray18 = 45, black = 3, initGain = 4.5, knee = 95;
     int32_t gain = 1, smoothing = 0, baseCurve = 4;   // ParameterGainType / SmoothAmendRate / BaseCurveType ints
     bool operator==(const CurveParams& o) const;
 };

@@ -183,6 +183,26 @@ namespace CamEditorX.Tests
             Assert.Equal(new[] { "Knee" }, Curves(doc));
         }
 
+        /// <summary>E10: the zoom manager draws the edited curve where the graph draws it, minus part included
+        /// (FormManagerX hands the graph's minus flag to the zoom manager).</summary>
+        [Fact]
+        public void ZoomManagerDrawsTheCurveWhereTheGraphDoes()
+        {
+            CFEFormX doc = NewDocument();
+            NewCurve(doc, "curve1");
+            CfeWrapper.GDListGammaDataDoubleClick_Method(doc.DllCfePtr, "curve1");
+            Click(doc, "m_ZoomManagerMenu_Click");
+            Sony.CamEditorX.GUI.GammaEditor.GammaEditorPanelX graph = doc.UGEditorPanel.GammaEditorXPanel.GammaEditorPanelX;
+            Sony.CamEditorX.GUI.Preview.PreviewPanel thumb = Field<Sony.CamEditorX.GUI.Preview.PreviewPanel>(doc.UGEditorPanel.PreviewForm, "m_PreviewPanel");
+            PointF[] curve = CfeWrapper.GetPointCollection_Method(doc.DllCfePtr, "curve1").controlPoints;
+            foreach (PointF p in new[] { curve.First(), curve.First(q => q.Y >= 109) })
+            {
+                PointF main = graph.GTDrawFormControl.CT.TransferToLocation(p), zoom = thumb.PanelDraw.CT.TransferToLocation(p);
+                Assert.Equal(main.X / graph.GTDrawPanel.Width, zoom.X / thumb.Width, 2);
+                Assert.Equal(main.Y / graph.GTDrawPanel.Height, zoom.Y / thumb.Height, 2);
+            }
+        }
+
         [Fact]
         public void SaveAsRenamesTheWindowAndTheFrameCaption()
         {

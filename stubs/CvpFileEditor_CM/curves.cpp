@@ -26,7 +26,8 @@
 bool CurveParams::operator==(const CurveParams& o) const
 {
     return dRange == o.dRange && white == o.white && gray18 == o.gray18 && black == o.black &&
-           initGain == o.initGain && knee == o.knee && gain == o.gain && smoothing == o.smoothing && baseCurve == o.baseCurve;
+           initGain == o.initGain && knee == o.knee && gain == o.gain && smoothing == o.smoothing &&
+           baseCurve == o.baseCurve;
 }
 
 bool CurveShape::operator==(const CurveShape& o) const

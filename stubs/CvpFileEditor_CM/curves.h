@@ -20,10 +20,10 @@
 // ChangedItem codes identifying the point to move (AdjustCurveThroughMouse / ArrowKey / CustomCurveThroughPanel):
 //   10871…10879 GAMMADATEITEM_MINUS_MIN…POSITIVE_MAX (= custom styles 10030…10110; 10877 = POSITIVE_RIGHT,
 //   10878 = POSITIVE_MID as in 002), 10830 D_Range, 10840 WhiteLimit, 10850 Percent18Gray, 10860 Black,
-//   10870 InitialGain, 12140 KneePoint (the GUI's arrow keys). Custom curves move the point selected by ProcessExistAdjPtMouseClicked / added last
-//   (the GUI sends a default item for points it has no name for), else the item's point; parameter curves the
-//   item's point, else the selected one (MouseDownAction clears it); else the visible point nearest to the
-//   drag position.
+//   10870 InitialGain, 12140 KneePoint (the GUI's arrow keys). Custom curves move the point selected by
+//   ProcessExistAdjPtMouseClicked / added last (the GUI sends a default item for points it has no name for),
+//   else the item's point; parameter curves the item's point, else the selected one (MouseDownAction clears
+//   it); else the visible point nearest to the drag position.
 #pragma once
 #include "common.h"
 

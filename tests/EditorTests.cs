@@ -88,6 +88,16 @@ namespace CamEditorX.Tests
             });
         }
 
+        /// <summary>Chooses the folder in Mono's folder browser and presses its OK button.</summary>
+        private static void FolderDialog(string path)
+        {
+            OnDialog(f => f.GetType().Name == "DialogForm" && f.Controls.OfType<TreeView>().Any(), f =>
+            {
+                Field<FolderBrowserDialog>(f, "owner").SelectedPath = path;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
         private static Control[] Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k))).ToArray();
@@ -388,6 +398,56 @@ namespace CamEditorX.Tests
             Click(doc.UGEditorPanel.GDFiler, "m_ImportGammaData_Click");
             Assert.Contains(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("CVPWARNINGIMPORTFAILED"), warning);
             Assert.Empty(Curves(doc));
+        }
+
+        [Fact]
+        public void DeletingTheSelectedUserGammaShowsTheNextOne()
+        {
+            CFEFormX doc = NewDocument();
+            IntPtr cfe = doc.DllCfePtr;
+            CfeWrapper.NewGammaData(cfe, "CurveA");
+            CfeWrapper.NewGammaData(cfe, "CurveB");
+            foreach (string[] group in new[] { new[] { "UG1", "CurveA", "CurveB" }, new[] { "UG2", "CurveA" } })
+            {
+                CfeWrapper.NewUserGamma_Method(cfe, group[0]);
+                foreach (string curve in group.Skip(1))
+                {
+                    CfeWrapper.AddGammaDataToUserGamma_Method(cfe, CfeWrapper.GetCurvePropertyDataByName_Method(cfe, curve).CurveID,
+                        CfeWrapper.GetUserGammaPropertyDataByName_Method(cfe, group[0]).UserGammaID);
+                }
+            }
+            object userView = Field<object>(doc.UGEditorPanel.GDFiler, "m_UserGammaListView");
+            Call(userView, "GroupNameChanged", "UG2", true);
+            Answer(DialogResult.Yes);
+            Click(userView, "m_UserGammaListMenuItemDelete_Click");
+            Assert.False(m_Frame.IsDisposed || doc.IsDisposed);
+            Assert.Equal(new[] { "UG1" }, Names(Field<ListView>(userView, "m_UserGammaListView")));
+            Assert.Equal("UG1", doc.UGEditorPanel.GammaEditorXPanel.UserGammaName);
+            Assert.Equal(CurvesVectorStyle.VectorUserGammaPreview, CfeWrapper.GetDrawZoneStatus_Method(cfe));
+        }
+
+        [Fact]
+        public void SecondUserGammaExportToTheSameFolderAsksAndNoKeepsTheFile()
+        {
+            CFEFormX doc = NewDocument();
+            CfeWrapper.NewUserGamma_Method(doc.DllCfePtr, "UG1");
+            Call(Field<object>(doc.UGEditorPanel.GDFiler, "m_UserGammaListView"), "GroupNameChanged", "UG1", true);
+            string file = Path.Combine(m_Dir, "MSSONY", "PRO", "CAMERA", "HD_CAM", "UG1");
+            FolderDialog(m_Dir);
+            Click(doc, "m_ExportGroupMenu_Click");
+            Assert.True(File.Exists(file));
+
+            File.WriteAllText(file, "kept");
+            string asked = null;
+            OnDialog(f => f is MessageBoxB, f =>
+            {
+                asked = string.Join(" ", Descendants(f).Select(c => c.Text));
+                f.DialogResult = DialogResult.No;
+            });
+            FolderDialog(m_Dir);
+            Click(doc, "m_ExportGroupMenu_Click");
+            Assert.Contains(file, asked);
+            Assert.Equal("kept", File.ReadAllText(file));
         }
 
         [Fact]

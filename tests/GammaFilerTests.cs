@@ -151,13 +151,16 @@ namespace CamEditorX.Tests
 
                 // U2 add the selected gamma data to the selected user gamma: it fills the next slot.
                 Select(gammaView, gammaList, "Gamma2");
-                userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "UG1"));
+                Call(userView, "GroupNameChanged", "UG1", true);
                 Call(lists, "m_MoveToUserGamma_Click", null, EventArgs.Empty);
                 ArrayList slots = CfeWrapper.GetSelectedGammaNameInUserGamma_Method(m_Cfe, "UG1");
                 Assert.Equal(new object[] { "Gamma1", "Gamma2" }, slots.Cast<object>().Take(2).ToArray());
                 object selectedView = Field<object>(lists, "m_SelectedGammaView");
-                // U4: the group combo of the slot view picks the user gamma whose 5 slots are shown.
+                // U4: the group combo of the slot view picks the user gamma whose 5 slots are shown; the list follows.
                 ComboBox group = Field<ComboBox>(selectedView, "m_GroupName");
+                group.SelectedIndex = group.Items.IndexOf("UG2");
+                Assert.Equal("UG2", Field<ListViewItem>(userView, "m_SelectUserGammaItem").Text);
+                Assert.Equal("UG2", CfeWrapper.GetCurUserGammaName_Method(m_Cfe));
                 group.SelectedIndex = group.Items.IndexOf("UG1");
                 Assert.Equal("Gamma1", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox1").ColumnOne);
                 Assert.Equal("Gamma2", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox2").ColumnOne);

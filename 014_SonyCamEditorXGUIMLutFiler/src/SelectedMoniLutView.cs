@@ -506,6 +506,10 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
             if (!m_MLUTGroupDelete) {
                 this.ShowSelectedMLUTFileInMLUTGroup(m_CurrentUserMLUT);
                 this.SetButtonStatus();
+                // A group chosen in the combo itself is handed on to the group list, which selects it.
+                if (!string.IsNullOrEmpty(oldMLUTName) && oldMLUTName != m_CurrentUserMLUT && null != ClickUserGammaEvent) {
+                    ClickUserGammaEvent(m_CurrentUserMLUT, true);
+                }
             }
             // Cleared on the first selection change and never set back to true in this class.
             m_Initial = false;

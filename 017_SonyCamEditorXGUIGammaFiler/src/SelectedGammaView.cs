@@ -94,8 +94,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         #region Public_Instance_Fields
 
         /// <summary>
-        /// Public delegate field that the shown code never invokes. Other code may assign or call
-        /// it directly.
+        /// Raised with the set the combo changed to, so that the user gamma list selects it too.
         /// </summary>
         public ClickUserGammaEventHandler ClickUserGammaEvent;
 
@@ -663,6 +662,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         private void m_GroupName_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // The combo text becomes the current set before the rows are filled.
+            string oldUserGamma = this.m_CurrentUserGamma;
             this.m_CurrentUserGamma = this.m_GroupName.Text;
             // This is skipped after a set was removed, so the rows are not filled for a selection
             // made while the combo was being rebuilt.
@@ -670,6 +670,12 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             {
                 this.ShowSelectedGammaFileInUserGamma(this.m_CurrentUserGamma);
                 this.SetButtonStatus();
+                // A choice made in the combo itself (the list's own selection arrives with the
+                // current set already named) is handed on to the user gamma list.
+                if (!string.IsNullOrEmpty(oldUserGamma) && oldUserGamma != this.m_CurrentUserGamma && null != this.ClickUserGammaEvent)
+                {
+                    this.ClickUserGammaEvent(this.m_CurrentUserGamma, true);
+                }
             }
             m_Initial = false;
         }

@@ -445,12 +445,12 @@ CFE_EXPORT void GDListUserGammaClick(void* pCfe, const char16_t* name)
     c->mlut.currentUserGamma = g->id;
     std::vector<int32_t> ids;
     for (int32_t id : g->slots) if (id) ids.push_back(id);
-    UgShowUserGamma(c, ids);
-    BroadcastReset(c);
+    BroadcastReset(c);   // the panels learn the user gamma's name before its preview asks them for its type
     BroadcastAdd(c, BC_USERGAMMA_SELECTED, g->id);
     BroadcastAdd(c, BC_USERGAMMA_PROPERTY, g->id);
     BroadcastAdd(c, BC_CURVE_PROPERTY, 0);
     BroadcastFire(c);
+    UgShowUserGamma(c, ids);
 }
 
 CFE_EXPORT void NewUserGamma(void* pCfe, const char16_t* name)

@@ -344,6 +344,15 @@ CFE_EXPORT void ExportMLUTOrCDL(void* pCfe, int32_t style, const char16_t* fileP
     if (!WriteText(path, text)) ReportException(c, EX_InCaseException, u"ExportFailed|" + path);
 }
 
+/// The memory-stick exports name their file themselves: one that is there already is written over only after
+/// the user says Yes to the engine's dialog (YesNo, Question; the message names the file's path).
+static bool MayWrite(const ustr& path)
+{
+    struct stat st;
+    if (stat(ToUtf8(NormPath(path)).c_str(), &st) != 0) return true;
+    return ShowDialog(4, 32, u"Warning", u"FileExistsOverwrite|" + NormPath(path)) == 6;
+}
+
 /// User-gamma file (own token layout): "TUSERGAMMAFILE I1 S<name> S<comment1> S<comment2> S<update>", then per slot
 /// "S<curve name> I<GammaFileVersion> I<n> n×(D<x> D<y>)" (the curve's sample points; "" and 0 points when empty),
 /// "TENDUSERGAMMAFILE".
@@ -357,6 +366,7 @@ CFE_EXPORT void ExportUserGamma(void* pCfe, const char16_t* filePath, const char
     const UserGamma& g = **it;
     struct stat st;   // the memory-stick folder 017 UserGammaListControl.ExportFile passes: one file named after the user gamma in it
     if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
+    if (!MayWrite(path)) return;
     Writer w;
     w.Tag("USERGAMMAFILE"); w.I(1); w.S(g.name); w.S(g.comment1); w.S(g.comment2); w.S(g.update); w.NL();
     for (int32_t id : g.slots) {
@@ -380,6 +390,7 @@ CFE_EXPORT void ExportUserMLUT(void* pCfe, const char16_t* filePath, const char1
     const MlutGroup& g = **it;
     struct stat st;   // a memory-stick folder (014 UserMLUTListControl.ExportFile): one file named after the group in it
     if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
+    if (!MayWrite(path)) return;
     std::vector<Mlut*> members;
     for (int32_t id : g.slots) if (Mlut* m = id ? FindMlutId(c->mlut, id) : nullptr) members.push_back(m);
     Writer w;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Threading;
 using Sony.CamEditor.CppWrapper;
 using Sony.CamEditor.GUI.UIStudio;
@@ -24,7 +23,6 @@ namespace CamEditorX.Tests
         private readonly string m_SavedIP;
         private readonly IntPtr m_Cfe;
         private Process m_Camera;
-        private int m_Port;
         private int m_ConnChanged, m_GammaInfo, m_MlutInfo;
         private string m_Exception;
         // The engine keeps only function pointers: the delegates live in these fields.
@@ -52,7 +50,6 @@ namespace CamEditorX.Tests
             NetworkServiceWrapper.SetGammaInfoFileNotify_Method(m_CommonControl, m_MlutCallBack);
 
             m_Camera = StartCamera();
-            m_Port = int.Parse(Environment.GetEnvironmentVariable("CAMEDITOR_CAMERA_PORT"));
             m_SavedIP = UseLocalCamera();
             FTPServiceWrapper.RunNetWorkSearchThread_Method();
             Assert.True(WaitFor(FTPServiceWrapper.IsConnectedBySearch_Method));
@@ -67,18 +64,6 @@ namespace CamEditorX.Tests
             CfeWrapper.CloseCfeFile_Method(m_Cfe);
             StopCamera(m_Camera);
             Directory.Delete(m_Dir, true);
-        }
-
-        /// <summary>Asks the camera stand-in directly (GETGAMMA n / GETMLUT n → OK, name, points).</summary>
-        private string[] AskCamera(string request)
-        {
-            using (TcpClient client = new TcpClient("127.0.0.1", m_Port))
-            {
-                StreamWriter writer = new StreamWriter(client.GetStream());
-                writer.Write(request + "\n");
-                writer.Flush();
-                return new StreamReader(client.GetStream()).ReadLine().Split('\t');
-            }
         }
 
         private static bool WaitFor(Func<bool> condition)

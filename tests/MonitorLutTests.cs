@@ -217,23 +217,24 @@ namespace CamEditorX.Tests
                 CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
                 CheckBox box = Field<CheckBox>(preview, "m_CDLOnOffCheckBox");
 
-                // OFF (checked) -> disabled (unchecked) -> OFF again: the CDL grid follows.
-                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
-                Assert.Equal(CDLState.DISABLE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
-                Assert.False(box.Checked);
-                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
-                Assert.Equal(CDLState.OFF, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
-
-                // ON -> off; switching it on again with a display gamma other than ITU-R709 needs a Yes.
-                CfeWrapper.SetCDLModifyStatus_Method(m_Cfe, "M1", CDLMonifyState.CDLON);
+                // ON (a new MLUT) -> off; switching it on again with a display gamma other than ITU-R709 needs a Yes.
                 Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
                 Assert.Equal(CDLState.NONE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+                Assert.False(box.Checked);
                 Answer(DialogResult.No);
                 Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
                 Assert.Equal(CDLState.NONE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
                 Answer(DialogResult.Yes);
                 Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
                 Assert.Equal(CDLState.ON, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+
+                // OFF (checked) -> disabled (unchecked) -> OFF again: the CDL grid follows.
+                CfeWrapper.SetCDLModifyStatus_Method(m_Cfe, "M1", CDLMonifyState.CDLOFF);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.DISABLE, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
+                Assert.False(box.Checked);
+                Call(preview, "m_CDLButton_Click", box, EventArgs.Empty);
+                Assert.Equal(CDLState.OFF, CfeWrapper.GetMLUTPropertyDataByName_Method(m_Cfe, "M1").CDLState);
             }
         }
 
@@ -326,6 +327,66 @@ namespace CamEditorX.Tests
                     Assert.Equal("M1", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName1").Text);
                     Assert.Equal("M2", Field<TextBox>(network.NetworkSelect, "m_MLSelectChannelName3").Text);
                     Shot(Shots, "05_camera");
+                }
+            }
+            finally
+            {
+                LeaveLocalCamera(savedIP);
+                StopCamera(camera);
+            }
+        }
+
+        /// <summary>A new MLUT's CDL is on for the list, the CDL box and Export ASC CDL, and a CDL edit through the
+        /// curve page reaches the LUT that Send stores in the camera and the MLUT file it exports.</summary>
+        [Fact]
+        public void CdlEditOfANewMlutReachesTheCameraAndItsExportedFile()
+        {
+            Process camera = StartCamera();
+            string savedIP = UseLocalCamera();
+            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            MLListViewX lists;
+            MLUTEditorXPanel editor;
+            MLNetWorkPanelX network;
+            try
+            {
+                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                using (Form form = Screen(out lists, out editor, out network))
+                {
+                    MonitorLutListView mlutView = Field<MonitorLutListView>(lists, "m_MonitorLutListView");
+                    OnDialog<Sony.CamEditorX.GUI.MLutFiler.NewGDataDlg>(d => { Field<TextBox>(d, "m_txtBoxName").Text = "MLUT_A"; Field<Button>(d, "m_btnOK").PerformClick(); });
+                    lists.CreateMonitorLut();
+                    mlutView.Control.Click("MLUT_A");
+                    CDLPreviewPanel preview = editor.MLUTEditorPanelX.CDLPreviewPanel;
+                    Assert.Equal("ON", mlutView.View.Items.Cast<ListViewItem>().First(i => i.Text == "MLUT_A").SubItems[2].Text);
+                    Assert.True(Field<CheckBox>(preview, "m_CDLOnOffCheckBox").Checked && lists.IsCDLCanExport);
+                    MLSendPanelX send = editor.MLNetworkSend;
+                    send.SetButtonStatus(true);
+                    Field<ComboBox>(send, "m_CameraTableComboBox").SelectedIndex = 0;
+                    send.SendToCameraAction();
+                    string identity = AskCamera("GETMLUT\t1")[2];
+
+                    // Slope R dragged from 1 to 0.5 on the CDL curve page.
+                    CDLEditPanel edit = editor.MLUTEditorPanelX.CDLEditPanel;
+                    preview.SwitchCDLEditPanel(CDLParaType.CDL_SLOP_R);
+                    Control curve = Field<Control>(edit, "m_CurvePanel");
+                    curve.Refresh();
+                    CoordinateTransfer ct = Field<object>(edit, "m_CDLCurveDraw").GetType().GetProperty("CT").GetValue(Field<object>(edit, "m_CDLCurveDraw")) as CoordinateTransfer;
+                    Point handle = Point.Round(ct.TransferToLocation(new PointF(1f, 1f))), target = Point.Round(ct.TransferToLocation(new PointF(1f, 0.5f)));
+                    Call(edit, "m_CurvePanel_MouseDown", curve, new MouseEventArgs(MouseButtons.Left, 1, handle.X, handle.Y, 0));
+                    Call(edit, "m_CurvePanel_MouseUp", curve, new MouseEventArgs(MouseButtons.Left, 1, target.X, target.Y, 0));
+                    edit.ReturnToPreview();
+                    send.SendToCameraAction();
+                    string graded = AskCamera("GETMLUT\t1")[2];
+                    Assert.NotEqual(identity, graded);
+
+                    // The exported MLUT file, imported again, gives the camera the same graded LUT.
+                    string file = Path.Combine(m_Dir, "MLUT_A.lut");
+                    CfeWrapper.ExportMLUTOrCDL_Method(m_Cfe, ImExporterFileType.MLUT, file, "MLUT_A");
+                    CfeWrapper.ImportMLUTOrCDL_Method(m_Cfe, ImExporterFileType.MLUT, file, "MLUT_B");
+                    mlutView.Control.Click("MLUT_B");
+                    Field<ComboBox>(send, "m_CameraTableComboBox").SelectedIndex = 1;
+                    send.SendToCameraAction();
+                    Assert.Equal(graded, AskCamera("GETMLUT\t2")[2]);
                 }
             }
             finally

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Sony.CamEditor.CppWrapper;
@@ -80,6 +81,18 @@ namespace CamEditorX.Tests
                 { UseShellExecute = false, RedirectStandardOutput = true });
             Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);   // "READY <port>"
             return camera;
+        }
+
+        /// <summary>Asks the camera stand-in of StartCamera directly (GETGAMMA n / GETMLUT n → OK, name, points).</summary>
+        public static string[] AskCamera(string request)
+        {
+            using (TcpClient client = new TcpClient("127.0.0.1", int.Parse(Environment.GetEnvironmentVariable("CAMEDITOR_CAMERA_PORT"))))
+            {
+                StreamWriter writer = new StreamWriter(client.GetStream());
+                writer.Write(request + "\n");
+                writer.Flush();
+                return new StreamReader(client.GetStream()).ReadLine().Split('\t');
+            }
         }
 
         /// <summary>Points the engine at the camera on 127.0.0.1, as the IP settings dialog does on OK; returns the IP it had.</summary>

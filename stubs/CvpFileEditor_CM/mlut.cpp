@@ -758,7 +758,10 @@ CFE_EXPORT void NewMLUT(void* pCfe, const char16_t* name)
     ustr n = ReadUStr(name);
     if (!c || n.empty() || !CheckWritable(c)) return;
     if (FindMlut(c->mlut, n)) { ReportException(c, EX_MLUTFileExist, u"MLUTFileExist|" + n); return; }
-    Mlut* m = AddMlut(c, n, 1);
+    // A new MLUT is made of its CDL, as an imported ASC CDL is, with the CDL ON: the list's column, the CDL box and
+    // Export ASC CDL show it on, and its CDL edits shape its LUT.
+    Mlut* m = AddMlut(c, n, 0);
+    m->cur.cdlState = m->origin.cdlState = 1;
     if (!c->mlut.currentMlut) c->mlut.currentMlut = m->id;
     ListChanged(c, BC_MLUT_NEW, m->id);
 }

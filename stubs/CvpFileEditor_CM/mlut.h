@@ -51,7 +51,7 @@ struct MlutEdit {
 struct Mlut {
     int32_t id = 0;
     ustr name, comment, update;
-    int32_t fileType = 1;                 // 1 UM3DLUT (.lut / new), 0 ASC (.cdl), 2 Quantel (.txt)
+    int32_t fileType = 1;                 // 1 UM3DLUT (.lut), 0 ASC (.cdl / new), 2 Quantel (.txt)
     MlutEdit cur, origin;                 // origin = as created/imported (Restore, GetCDLOriginProperty)
     std::vector<int32_t> quantel[3];      // Quantel LUT table R, G, B (10-bit codes), empty if none
     int32_t cdlSub = -1;                  // CDLParaType of the CDL sub-edit (-1 none)

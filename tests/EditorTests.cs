@@ -467,24 +467,38 @@ namespace CamEditorX.Tests
             CfeWrapper.RenameGammaData(doc.DllCfePtr, "A", "B");
             Assert.Contains(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("ThisNameIsAlreadyExitsPleaseRename"), warning);
 
-            // Network: the engine's search thread reports the camera; the frame and the select panel follow.
-            using (Process camera = StartCamera())
+            // Network: the engine's search thread reports the camera; the frame and both select panels follow, on the
+            // UI thread, through a disconnect and a reconnect, each camera table name shown once.
+            Click(doc, "m_MonitorLUTTab_Click");
+            string saved = UseLocalCamera();
+            Process camera = StartCamera();
+            try
             {
-                string saved = UseLocalCamera();
-                try
-                {
-                    Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
-                    TextBox table1 = Field<TextBox>(doc.UGEditorPanel.NetworkPanel.NetworkSelect, "selectChannelName1");
-                    Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.Connected && table1.Text.Length > 0));
+                Control[] names = Enumerable.Range(1, 5).Select(i => Field<TextBox>(doc.UGEditorPanel.NetworkPanel.NetworkSelect, "selectChannelName" + i))
+                    .Concat(Enumerable.Range(1, 5).Select(i => Field<TextBox>(doc.MLEditorPanel.MLNetworkPanel.NetworkSelect, "m_MLSelectChannelName" + i))).ToArray();
+                Thread ui = Thread.CurrentThread;
+                bool offUIThread = false;
+                foreach (Control name in names) name.TextChanged += delegate { offUIThread |= Thread.CurrentThread != ui; };
+                Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
+                Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.Connected && names[0].Text.Length > 0));
+                CfeWrapper.NewMLUT_Method(doc.DllCfePtr, "M1");
+                NetworkServiceWrapper.SetMLUTTableNum_Method(1);
+                NetworkServiceWrapper.SendMLUTToCamera_Method(doc.DllCfePtr, "M1");
 
-                    camera.Kill();
-                    Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.DisConnected && table1.Text.Length == 0));
-                }
-                finally
-                {
-                    LeaveLocalCamera(saved);
-                    StopCamera(camera);
-                }
+                Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
+                Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.DisConnected && names.All(n => n.Text.Length == 0)));
+                Call(m_Frame, "m_ConnectToCamera_MouseClick", null, null);
+                Assert.True(WaitFor(() => names[5].Text.Length > 0));
+                Assert.Equal(new[] { "Gamma 1", "Gamma 2", "Gamma 3", "Gamma 4", "Gamma 5", "M1", "", "", "", "" }, names.Select(n => n.Text));
+                Assert.False(offUIThread);
+
+                camera.Kill();
+                Assert.True(WaitFor(() => m_Frame.ConnBtn.Status == FTPConnection.DisConnected && names[0].Text.Length == 0));
+            }
+            finally
+            {
+                LeaveLocalCamera(saved);
+                StopCamera(camera);
             }
         }
     }

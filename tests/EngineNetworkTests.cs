@@ -50,9 +50,17 @@ namespace CamEditorX.Tests
             NetworkServiceWrapper.SetGammaInfoFileNotify_Method(m_CommonControl, m_MlutCallBack);
 
             m_Camera = StartCamera();
-            m_SavedIP = UseLocalCamera();
-            FTPServiceWrapper.RunNetWorkSearchThread_Method();
-            Assert.True(WaitFor(FTPServiceWrapper.IsConnectedBySearch_Method));
+            try
+            {
+                m_SavedIP = UseLocalCamera();
+                FTPServiceWrapper.RunNetWorkSearchThread_Method();
+                Assert.True(WaitFor(FTPServiceWrapper.IsConnectedBySearch_Method));
+            }
+            catch
+            {
+                Dispose();   // xunit disposes no test whose constructor failed
+                throw;
+            }
         }
 
         public void Dispose()

@@ -186,13 +186,13 @@ namespace CamEditorX.Tests
         public void SelectAndSendPanelsSwitchTheCameraTableAndSendTheCurve()
         {
             // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
-            Process camera = StartCamera();
             string savedIP = UseLocalCamera();
-            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            Process camera = StartCamera();
             GDListViewX lists;
             NetWorkPanelX network;
             try
             {
+                FTPServiceWrapper.RunNetWorkSearchThread_Method();
                 for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
                 using (Form form = Screen(out lists, out network))
                 {

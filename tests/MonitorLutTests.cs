@@ -294,14 +294,14 @@ namespace CamEditorX.Tests
         public void CameraPanelsSendTheMlutAndTheGroupAndSwitchTheCameraLut()
         {
             // The camera stand-in of EngineNetworkTests on a free port, found by the network search.
-            Process camera = StartCamera();
             string savedIP = UseLocalCamera();
-            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            Process camera = StartCamera();
             MLListViewX lists;
             MLUTEditorXPanel editor;
             MLNetWorkPanelX network;
             try
             {
+                FTPServiceWrapper.RunNetWorkSearchThread_Method();
                 for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
                 using (Form form = Screen(out lists, out editor, out network))
                 {

@@ -72,13 +72,16 @@ namespace CamEditorX.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
         }
 
-        /// <summary>Starts the camera stand-in stubs/camera/camera_server.py on a free port and tells the engine that port.</summary>
+        /// <summary>
+        /// Starts the camera stand-in stubs/camera/camera_server.py on a free port and tells the engine that port;
+        /// it ends with the test's process however that ends (its standard input closes).
+        /// </summary>
         public static Process StartCamera()
         {
             string dir = Path.GetDirectoryName(new Uri(typeof(UiTest).Assembly.CodeBase).LocalPath);
             while (!File.Exists(Path.Combine(dir, "stubs/camera/camera_server.py"))) dir = Path.GetDirectoryName(dir);
-            Process camera = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0")
-                { UseShellExecute = false, RedirectStandardOutput = true });
+            Process camera = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/camera/camera_server.py") + "\" --port 0 --until-eof")
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             Environment.SetEnvironmentVariable("CAMEDITOR_CAMERA_PORT", camera.StandardOutput.ReadLine().Split(' ')[1]);   // "READY <port>"
             return camera;
         }

@@ -436,11 +436,37 @@ namespace Sony.CamEditor.GUI.CamEditorX
 		}
 		#endregion
         /// <summary>
+        /// The engine fires its network callbacks on its search thread: the window work is queued on
+        /// the frame's UI thread. BeginInvoke does not wait, so a stop of the search on the UI thread,
+        /// which waits for a running callback, cannot deadlock; a frame without a window drops it.
+        /// </summary>
+        /// <returns>true when the call was handed over (or dropped) instead of run here.</returns>
+        private bool HandToFrame(MethodInvoker callBack)
+        {
+            if (!_container.InvokeRequired && _container.IsHandleCreated)
+            {
+                return false;
+            }
+            try
+            {
+                _container.BeginInvoke(callBack);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Runs when native code reports a connection change; the current status is read again here
         /// instead of being passed in as an argument.
         /// </summary>
         private void SendChangeNetworkBtnMsg()
         {
+            if (HandToFrame(this.SendChangeNetworkBtnMsg))
+            {
+                return;
+            }
             bool flag = CppWrapper.FTPServiceWrapper.GetConnectionStatus_Method();
 
             WindowCollection formColl = _windows[(int)WindowType.CFEFormX];
@@ -471,6 +497,10 @@ namespace Sony.CamEditor.GUI.CamEditorX
         /// </summary>
         private void SendGetGammaInfoMsg()
         {
+            if (HandToFrame(this.SendGetGammaInfoMsg))
+            {
+                return;
+            }
             if (this.GetGammaInfoMsgEvent != null)
             {
                 this.GetGammaInfoMsgEvent();
@@ -482,6 +512,10 @@ namespace Sony.CamEditor.GUI.CamEditorX
         /// </summary>
         private void SendGetMLUTSendInfoMsg()
         {
+            if (HandToFrame(this.SendGetMLUTSendInfoMsg))
+            {
+                return;
+            }
             if (this.GetMLUTSendInfoMsgEvent != null)
             {
                 this.GetMLUTSendInfoMsgEvent();

@@ -34,6 +34,7 @@ struct CamState {
 };
 
 struct NetState {
+    std::recursive_mutex firing;             // held while callbacks run: a stop waits for a running one
     std::mutex m;                            // guards everything below; never held across a callback
     std::string serverIp;                    // SetServerIP ("" = use CommonControl::ip)
     std::string ip;                          // address the search thread / sends use
@@ -152,9 +153,10 @@ static bool ReadState(int fd, CamState& cam)
 }
 
 /// Take over a new connection state / camera state (only for the current generation) and fire the
-/// callbacks of what changed, on the calling thread, with no lock held.
+/// callbacks of what changed, on the calling thread, holding only s->firing (taken before s->m).
 static void Apply(const std::shared_ptr<NetState>& s, unsigned long long gen, bool connected, const CamState& cam)
 {
+    std::lock_guard<std::recursive_mutex> f(s->firing);
     VoidCallback fire[3] = {nullptr, nullptr, nullptr};
     {
         std::lock_guard<std::mutex> g(s->m);
@@ -373,7 +375,8 @@ CFE_EXPORT void RunNetWorkSearchThread(void)
     std::thread(SearchLoop, s, gen).detach();
 }
 
-/// Stop searching and drop the connection (callbacks fire here, on the caller's thread).
+/// Stop searching and drop the connection (callbacks fire here, on the caller's thread, once a callback
+/// of the search thread that is running has returned).
 CFE_EXPORT void AbortNetWorkSearchThread(void)
 {
     CommonControl* cc = Common();
@@ -565,6 +568,7 @@ CFE_EXPORT void SetMLUTState(void)
 
 void NetShutdown(NetModel& n)
 {
+    std::lock_guard<std::recursive_mutex> f(n.s->firing);
     std::lock_guard<std::mutex> g(n.s->m);
     ++n.s->generation;
     n.s->connCb = n.s->gammaCb = n.s->mlutCb = nullptr;

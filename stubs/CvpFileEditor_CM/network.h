@@ -18,5 +18,6 @@ struct NetModel {
     NetModel();
 };
 
-/// Called by Exit/DeleteCommonControl before the singleton goes away: stop threads, drop callbacks.
+/// Called by Exit/DeleteCommonControl before the singleton goes away: stop threads (a running callback is
+/// waited for), drop callbacks.
 void NetShutdown(NetModel& n);

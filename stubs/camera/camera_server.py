@@ -18,9 +18,10 @@ separated by TAB; inside a field backslash, TAB, LF and CR are written as \\\\, 
   GETGAMMA <n> / GETMLUT <n>  -> OK  <name> <pts>
 Errors answer ERR <reason>. <pts> is "x,y;x,y;...".
 
-Usage: camera_server.py [--port N] [--state FILE] [--version V] [--info TEXT]
+Usage: camera_server.py [--port N] [--state FILE] [--version V] [--info TEXT] [--until-eof]
 Port: --port, else $CAMEDITOR_CAMERA_PORT, else 50021; port 0 picks a free one. Prints
 "READY <port>" once it listens. With --state the camera's memory is kept in that JSON file.
+With --until-eof it exits when its standard input closes (the process that started it ended).
 """
 import argparse
 import json
@@ -130,12 +131,15 @@ def main():
     p.add_argument('--state', help='JSON file that keeps the camera memory')
     p.add_argument('--version', default='1.50', help='firmware version')
     p.add_argument('--info', help='info text (default: name and firmware version)')
+    p.add_argument('--until-eof', action='store_true', help='exit when standard input closes')
     a = p.parse_args()
     if a.info is None:
         a.info = 'Camera stand-in\r\nFirmware version ' + a.version
     server = Server(('127.0.0.1', a.port), Handler)
     server.camera = Camera(a.version, a.info, a.state)
     print('READY %d' % server.server_address[1], flush=True)
+    if a.until_eof:
+        threading.Thread(target=lambda: (sys.stdin.buffer.read(), os._exit(0)), daemon=True).start()
     try:
         server.serve_forever()
     except KeyboardInterrupt:

@@ -54,7 +54,8 @@ namespace CamEditorX.Tests
             {
                 m_SavedIP = UseLocalCamera();
                 FTPServiceWrapper.RunNetWorkSearchThread_Method();
-                Assert.True(WaitFor(FTPServiceWrapper.IsConnectedBySearch_Method));
+                // The state changes before its callbacks fire; the MLUT-info callback fires last.
+                Assert.True(WaitFor(() => FTPServiceWrapper.IsConnectedBySearch_Method() && m_MlutInfo > 0));
             }
             catch
             {
@@ -172,8 +173,7 @@ namespace CamEditorX.Tests
         public void StoppedCameraDropsTheConnectionAndASendReportsTheFailure()
         {
             StopCamera(m_Camera);
-            Assert.True(WaitFor(() => !FTPServiceWrapper.IsConnectedBySearch_Method()));
-            Assert.Equal(2, m_ConnChanged);
+            Assert.True(WaitFor(() => !FTPServiceWrapper.IsConnectedBySearch_Method() && m_ConnChanged == 2));
             Assert.Equal(new[] { "", "" }, new[] { Camera().Table1, CommonControlWrapper.GetCameraInfoString_Method() });
             Assert.Equal((int)CAMERAMLUTSTATE.DISABLE, Camera().mlutState);
             Assert.Equal(0.0, CommonControlWrapper.GetCameraVersion_Method());

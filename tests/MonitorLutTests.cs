@@ -341,14 +341,14 @@ namespace CamEditorX.Tests
         [Fact]
         public void CdlEditOfANewMlutReachesTheCameraAndItsExportedFile()
         {
-            Process camera = StartCamera();
             string savedIP = UseLocalCamera();
-            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            Process camera = StartCamera();
             MLListViewX lists;
             MLUTEditorXPanel editor;
             MLNetWorkPanelX network;
             try
             {
+                FTPServiceWrapper.RunNetWorkSearchThread_Method();
                 for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
                 using (Form form = Screen(out lists, out editor, out network))
                 {

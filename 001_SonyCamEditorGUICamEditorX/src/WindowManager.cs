@@ -447,12 +447,9 @@ namespace Sony.CamEditor.GUI.CamEditorX
             {
                 return false;
             }
-            try
+            if (_container.IsHandleCreated)
             {
                 _container.BeginInvoke(callBack);
-            }
-            catch (InvalidOperationException)
-            {
             }
             return true;
         }

@@ -316,6 +316,10 @@ namespace CamEditorX.Tests
         public void PrintPreviewOpensFromTheDocumentsFileMenu()
         {
             CFEFormX doc = NewDocument();
+            // The window is painted, as a user sees it before using its menu.
+            Application.DoEvents();
+            Thread.Sleep(200);
+            Application.DoEvents();
             Form shown = null;
             OnDialog(f => f is PrintPreviewDialog || f is Sony.CamEditor.GUI.UIStudio.MessageBox, f =>
             {
@@ -324,6 +328,9 @@ namespace CamEditorX.Tests
             });
             Field<ToolStripMenuItem>(doc, "m_PrintPreviewMenu").PerformClick();
             Assert.IsAssignableFrom<PrintPreviewDialog>(shown);
+            // The page is the window's picture, which a blank capture (one colour) is not.
+            Bitmap page = Field<Bitmap>(doc.Manager, "fullImage");
+            Assert.True(Enumerable.Range(0, page.Height / 4).SelectMany(y => Enumerable.Range(0, page.Width / 4).Select(x => page.GetPixel(x * 4, y * 4))).Distinct().Count() > 1);
         }
 
         [Fact]

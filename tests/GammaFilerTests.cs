@@ -192,8 +192,7 @@ namespace CamEditorX.Tests
             NetWorkPanelX network;
             try
             {
-                FTPServiceWrapper.RunNetWorkSearchThread_Method();
-                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                SearchCamera();
                 using (Form form = Screen(out lists, out network))
                 {
                     // N2: enabling reads the camera's table names and selected table; a slot click switches it.

@@ -301,8 +301,7 @@ namespace CamEditorX.Tests
             MLNetWorkPanelX network;
             try
             {
-                FTPServiceWrapper.RunNetWorkSearchThread_Method();
-                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                SearchCamera();
                 using (Form form = Screen(out lists, out editor, out network))
                 {
                     MLSendPanelX send = editor.MLNetworkSend;
@@ -348,8 +347,7 @@ namespace CamEditorX.Tests
             MLNetWorkPanelX network;
             try
             {
-                FTPServiceWrapper.RunNetWorkSearchThread_Method();
-                for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+                SearchCamera();
                 using (Form form = Screen(out lists, out editor, out network))
                 {
                     MonitorLutListView mlutView = Field<MonitorLutListView>(lists, "m_MonitorLutListView");

@@ -108,6 +108,13 @@ namespace CamEditorX.Tests
             return saved;
         }
 
+        /// <summary>Starts the engine's network search and waits until it has found the camera.</summary>
+        public static void SearchCamera()
+        {
+            FTPServiceWrapper.RunNetWorkSearchThread_Method();
+            for (int i = 0; i < 200 && !FTPServiceWrapper.IsConnectedBySearch_Method(); i++) System.Threading.Thread.Sleep(50);
+        }
+
         /// <summary>Stops the network search and gives the engine back the IP it had.</summary>
         public static void LeaveLocalCamera(string savedIP)
         {

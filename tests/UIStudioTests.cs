@@ -45,6 +45,13 @@ namespace CamEditorX.Tests
         }
 
         [Fact]
+        public void RoundingThatCarriesIntoANewDigitKeepsThePeriod()
+        {
+            Assert.Equal("10.000", UIStudioUtility.FloatValueToUIStringCDL(9.9996f, 3, SLOPType.SLOP));
+            Assert.Equal("10.0", UIStudioUtility.FloatValueToUIStringDminmax(9.96f, 1, 7));
+        }
+
+        [Fact]
         public void MessageBoxReturnsTheButtonPressed()
         {
             OnDialog<MessageBox>(box => ((IButtonControl)box.CancelButton).PerformClick());

@@ -1213,7 +1213,8 @@ namespace Sony.CamEditor.GUI.UIStudio
      // Math.Round on a float uses the double overload with banker's rounding; trailing zeros are
      // dropped in the result, so they are padded back below.
      inputValueString = Math.Round(inputValue, decimalLimit).ToString();
-     int num = inputValueString.Length - 1 - indexPoint;
+     indexPoint = inputValueString.IndexOf(".");
+     int num = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
      // After rounding a number may lose its period, e.g. 2.9996 to 3 decimals becomes "3"; that
      // case takes the no-period path below.
      if (-1 != num)
@@ -1304,7 +1305,8 @@ namespace Sony.CamEditor.GUI.UIStudio
     else
     {
      inputValueString = Math.Round(inputValue, decimalLimit).ToString();
-     int num = inputValueString.Length - 1 - indexPoint;
+     indexPoint = inputValueString.IndexOf(".");
+     int num = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
      if (-1 != num)
      {
       if (decimalLimit > num)

@@ -2075,7 +2075,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			frmAutoAdd.CT = this.CT;
  
 			// Version 2 files pass only the track up to the X limit to the dialog. When no vertex
-			// sits exactly on the limit, a final point at KNEEOFFXLIMIT is added.
+			// sits exactly on the limit, a final point at that limit is added.
 			if (FileVersion == GammaFileVersion.GammaFileV2)
 			{
 				float xLimitValue = UIStudioUtility.MAX_X_LIMITV2;
@@ -2105,8 +2105,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				if (!isFind)
 				{//add the top point
 
-					PointF lastP = CT.GetPointFromX(TrackPoints, UIStudioUtility.KNEEOFFXLIMIT);
-					listPoints.Add(new PointF(UIStudioUtility.KNEEOFFXLIMIT, lastP.Y));
+					PointF lastP = CT.GetPointFromX(TrackPoints, xLimitValue);
+					listPoints.Add(new PointF(xLimitValue, lastP.Y));
 				}
 				int length = listPoints.Count;
 				PointF[] Ver2TrackPoints = new PointF[(System.Int32)length];

@@ -925,8 +925,8 @@ Point scrollPos)
                                
  {
                                     
- // GD list refresh is held only around the click call; if it throws, the release below is skipped
- // and the hold stays on, since the catch is empty.
+ // GD list refresh is held only around the click call; if it throws, the catch below releases
+ // the hold.
  if(null != HoldGDListRefreshEvent)
                                     
  {
@@ -953,6 +953,10 @@ Point scrollPos)
  catch
                                
  {
+                                    if(null != HoldGDListRefreshEvent)
+                                    {
+                                        HoldGDListRefreshEvent(false);
+                                    }
                                
  }
                                
@@ -1309,8 +1313,8 @@ KeyDirectionType.DOWN;
                                
  
                                
- // Repaint is blocked only for the break point, the same rule as dragging; an exception skips the
- // re-enable and is discarded.
+ // Repaint is blocked only for the break point, the same rule as dragging; an exception re-enables
+ // it and is then discarded.
  if(isNeedStop && (null != RestrictRepaintEvent))
                                
  {
@@ -1319,8 +1323,19 @@ KeyDirectionType.DOWN;
                                
  }
        
-                               CfeWrapper.AdjustCurveThroughArrowKey_Method(m_DllCfePtr,
+                               try
+                               {
+                                   CfeWrapper.AdjustCurveThroughArrowKey_Method(m_DllCfePtr,
  m_CurrentCurve.CurveName, changedItem, key);
+                               }
+                               catch
+                               {
+                                   if(isNeedStop && (null != RestrictRepaintEvent))
+                                   {
+                                       RestrictRepaintEvent(true);
+                                   }
+                                   throw;
+                               }
                                
                                
  if(isNeedStop && (null != RestrictRepaintEvent))

@@ -1397,11 +1397,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor
         {
             string curveName = CfeWrapper.GetCurrentCurveName(m_DllCfePtr);
             bool isMLUTGamma = CfeWrapper.IsGammaMLUTDisplayGamma_Method(m_DllCfePtr, curveName);
-            // Display gammas of this kind are refused before the timer starts. Because this
-            // returns early, MouseUp still sees a tick count of zero and performs a one-step click
-            // move.
+            // Display gammas of this kind are refused before the timer starts. The tick count is
+            // set to a non-zero value so MouseUp performs no one-step click move.
             if (isMLUTGamma)
             {
+                m_TickCount = -1;
                 Sony.CamEditor.GUI.UIStudio.MessageBox.Show(Service.GetMessageString("CannotModifyDisplayGamma") 
                     , Service.GetMessageString("Warning"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1424,6 +1424,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
             bool isMLUTGamma = CfeWrapper.IsGammaMLUTDisplayGamma_Method(m_DllCfePtr, curveName);
             if (isMLUTGamma)
             {
+                m_TickCount = -1;
                 Sony.CamEditor.GUI.UIStudio.MessageBox.Show(Service.GetMessageString("CannotModifyDisplayGamma")
                     , Service.GetMessageString("Warning"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -100,6 +100,8 @@ namespace Sony.CamEditorX.GUI.Ruler
 			set
 			{
 				m_Interval = value;
+				m_ShortInterval = value / m_Number;
+				m_MiddleInterval = value / 2;
 			}
 		}
 		#endregion
@@ -351,12 +353,12 @@ namespace Sony.CamEditorX.GUI.Ruler
 		{
 			int nIndex = 0;
 			// Walks short ticks left to right until past the right edge. A zero or negative tick
-			// spacing would never pass Width, so the loop relies on a positive interval and an
-			// increasing range.
+			// spacing would never pass Width, so the loop stops at once unless the spacing is
+			// positive.
 			while (true)
 			{
 				float position = m_StartShortScalePosition + m_ShortScaleInterval * nIndex;
-				if (position > Width)
+				if (position > Width || !(m_ShortScaleInterval > 0))
 				{
 					break;
 				}

@@ -288,6 +288,10 @@ namespace Sony.CamEditorX.GUI.Ruler
 		private Graphics DrawScale(Graphics dc)
 		{
 			int nIndex = 0;
+			if (!(m_ShortScaleInterval > 0))
+			{
+				return dc;
+			}
 			while (true)
 			{
 				// Moves upward from the bottom and stops once above the top edge; needs a positive

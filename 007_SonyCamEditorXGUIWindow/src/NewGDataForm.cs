@@ -147,6 +147,10 @@ namespace Sony.CamEditorX.GUI.Window
 		private void m_btnOK_Click(object sender, System.EventArgs e)
 		{
 			ConfirmNewFileName(); 
+			if(m_CfeName.Length != 0 && m_txtBoxName.Text.Length <= 0)
+			{
+				return;
+			}
 			this.DialogResult = DialogResult.OK;
 			this.Dispose(true);
 		}
@@ -185,6 +189,10 @@ namespace Sony.CamEditorX.GUI.Window
 			if(e.KeyCode == Keys.Return)
 			{
 				ConfirmNewFileName();
+				if(m_CfeName.Length != 0 && m_txtBoxName.Text.Length <= 0)
+				{
+					return;
+				}
 				this.DialogResult = DialogResult.OK;
 				this.Dispose(true);
 			}

@@ -256,6 +256,24 @@ namespace Sony.CamEditorX.GUI.Window
 		{
 			InitializeComponent();
 
+			//create image list
+			m_MyResources = new System.ComponentModel.ComponentResourceManager(typeof(Parameter));
+			ParameterImageList = new System.Windows.Forms.ImageList(this.components);
+			ParameterImageList.TransparentColor = System.Drawing.Color.Transparent;
+			ParameterImageList.ImageSize = new System.Drawing.Size(11, 11);
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark d_range"))));
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark white limit"))));
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark 18gain"))));
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark black"))));
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark intial gain"))));
+			ParameterImageList.Images.Add(((System.Drawing.Image)(m_MyResources.GetObject("mark_disable"))));
+			ParameterImageList.Images.SetKeyName(0, "mark d_range.png");
+			ParameterImageList.Images.SetKeyName(1, "mark white limit.png");
+			ParameterImageList.Images.SetKeyName(2, "mark 18% gain.png");
+			ParameterImageList.Images.SetKeyName(3, "mark black.png");
+			ParameterImageList.Images.SetKeyName(4, "mark intial gain.png");
+			ParameterImageList.Images.SetKeyName(5, "mark_disable.png");
+
 			this.m_cBoxBaseCurve.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.m_comboBoxSoomth.DropDownStyle = ComboBoxStyle.DropDownList;
 
@@ -1092,7 +1110,8 @@ namespace Sony.CamEditorX.GUI.Window
             ParameterCurvePropertyCollection ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr, m_CurrentParameterCurveName);
             try
 			{
-				// This is the value sent when the combo text matches none of the three item names.
+				// This is the default when the combo text matches none of the three item names.
+				// With no selection nothing is sent.
 				ParameterBaseCurveType newBaseCurve = ParameterBaseCurveType.HyperGammaCurve;
 				switch(m_cBoxBaseCurve.Text)
 				{
@@ -1108,7 +1127,7 @@ namespace Sony.CamEditorX.GUI.Window
 				}
 				// When the index was set from the engine's own value, as in SetParemeterPanelUI,
 				// the types match and nothing is sent back to the engine.
-				if (ParameterData.ParameterBaseCurve != newBaseCurve)
+				if (m_cBoxBaseCurve.SelectedIndex >= 0 && ParameterData.ParameterBaseCurve != newBaseCurve)
 				{
 					//each gross is apllied b-value and draw range calculatoin
 					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName, ChangedItem.GammaDataItem_BaseCurveType, (int)newBaseCurve);
@@ -1166,7 +1185,7 @@ namespace Sony.CamEditorX.GUI.Window
 				}
 				// The engine is called only when the selection differs from its stored gain, which
 				// keeps a refresh from the engine from sending the same value back.
-				if (ParameterData.ParameterGain != newGain)
+				if (m_comBoxGain.SelectedIndex >= 0 && ParameterData.ParameterGain != newGain)
 				{
 					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_Gain, (int)newGain);
 				}
@@ -1227,7 +1246,7 @@ namespace Sony.CamEditorX.GUI.Window
 				}
 				// The engine is called only on a real change, because setting SelectedIndex from
 				// code also lands here.
-				if (ParameterData.ParameterSmoothing != newSmooth)
+				if (m_comboBoxSoomth.SelectedIndex >= 0 && ParameterData.ParameterSmoothing != newSmooth)
 				{
 					CfeWrapper.AdjustCurveThroughPanel_Method(m_DllCfePtr, m_CurrentParameterCurveName,ChangedItem.GammaDataItem_Smoothing, (int)newSmooth);
 				}

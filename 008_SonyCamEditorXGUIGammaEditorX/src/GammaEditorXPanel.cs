@@ -373,6 +373,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // The handler runs only when the user changes the box. The initial checked state does
             // not reach the drawing panel through it.
             m_SamplingPointsCheckBox.CheckedChanged += new EventHandler(m_SamplingPointsCheckBox_CheckedChanged);
+            m_CurveBottomPanel.Controls.Add(m_SamplingPointsCheckBox);
 
             // Init ComboBox and its component.
             m_XSizeComboBox.SelectedIndex = 1;
@@ -1359,7 +1360,13 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     }
                     // The view is reset after the lists shrink, so the graph matches the selected
                     // entry.
-                    m_GammaEditorPanelX.ResetViewArea(((ComboBox)m_XSizeComboBox).SelectedText);
+                    // As in the combo's own handler, Parameter view keeps its D range.
+                    if (CurvesVectorStyle.VectorParamEdit != m_DrawZoneState)
+                    {
+                        string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+                        m_GammaEditorPanelX.ResetViewArea(xSizeItemString);
+                        m_XSizeValue = Single.Parse(xSizeItemString);
+                    }
                 }
                 else if (cameraType == GammaFileVersion.GammaFileV3)
                 {

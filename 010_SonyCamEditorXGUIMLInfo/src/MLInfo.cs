@@ -183,11 +183,12 @@ namespace Sony.CamEditorX.GUI.MLInfo
         }
                 
         /// <summary>
-        /// Assigning null Text raises TextChanged. ResetStatus runs last, so a box that was
-        /// editable at that moment still gets the handler call while ReadOnly is false.
+        /// Assigning null Text raises TextChanged. ResetStatus runs first, so every box is
+        /// read-only when the handler is called and nothing is written back.
         /// </summary>
         public void ClearDetailInfor()
         {
+            ResetStatus();
             this.m_TBMLGroupName.Text= null;
             this.m_TBMLGroupComment1.Text = null;
             this.m_TBMLGroupComment2.Text = null;

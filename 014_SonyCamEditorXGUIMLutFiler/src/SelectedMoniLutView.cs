@@ -197,10 +197,11 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
                     }
                     // When the selection changed, the SelectedIndexChanged handler has already
                     // redrawn the rows (unless m_MLUTGroupDelete is set). Otherwise the rows are
-                    // drawn here.
-                    if (!indexChangedFlag) {
+                    // drawn here, and the flag is cleared so later choices redraw again.
+                    if (!indexChangedFlag || m_MLUTGroupDelete) {
                         this.ShowSelectedMLUTFileInMLUTGroup(m_CurrentUserMLUT);
                     }
+                    m_MLUTGroupDelete = false;
                 } else {
                     // With no groups, the current name is reset so that the next load does not ask
                     // for a group that is gone.
@@ -497,13 +498,15 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
         #region Events Handlers
         /// <summary>
         /// Records the group chosen by the user or by InitialSelectedGammaView. Redraw is skipped
-        /// while m_MLUTGroupDelete is set, so the rows can keep the previous group's contents until
-        /// the next rebuild.
+        /// while m_MLUTGroupDelete is set, that is while InitialSelectedGammaView removes groups.
         /// </summary>
         private void m_GroupName_SelectedIndexChanged(object sender, System.EventArgs e) {
             string oldMLUTName = m_CurrentUserMLUT;
             m_CurrentUserMLUT = this.m_GroupName.Text;
             if (!m_MLUTGroupDelete) {
+                if (oldMLUTName != m_CurrentUserMLUT) {
+                    this.m_SelectedMLUTControl.LoadSelectedMLUTSList(m_CurrentUserMLUT);
+                }
                 this.ShowSelectedMLUTFileInMLUTGroup(m_CurrentUserMLUT);
                 this.SetButtonStatus();
                 // A group chosen in the combo itself is handed on to the group list, which selects it.

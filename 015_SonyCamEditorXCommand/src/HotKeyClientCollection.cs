@@ -43,12 +43,27 @@ namespace Sony.CamEditorX.Command
             List.Insert(index, value);
         }
 
+        public void Insert(int index, IHotKeyClient value)
+        {
+            List.Insert(index, value);
+        }
+
         public bool Contains(HotKeyType value)
         {
             return List.Contains(value);
         }
 
+        public bool Contains(IHotKeyClient value)
+        {
+            return List.Contains(value);
+        }
+
         public int IndexOf(HotKeyType value)
+        {
+            return List.IndexOf(value);
+        }
+
+        public int IndexOf(IHotKeyClient value)
         {
             return List.IndexOf(value);
         }

@@ -203,7 +203,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 this.m_GammaRenameTextBox.Focus();
 				
 				this.m_GammaRenameTextBox.SelectionStart = 0;
-				this.m_GammaRenameTextBox.SelectionLength = this.m_GammaRenameTextBox.Text.Length - 4;
+				this.m_GammaRenameTextBox.SelectionLength = Math.Max(0, this.m_GammaRenameTextBox.Text.Length - 4);
 			}
 		}
 

@@ -391,7 +391,14 @@ namespace CamEditorX.Tests
             string lut = Path.Combine(m_Dir, "g.lut");
             CfeWrapper.ExportCurve_Method(m_Cfe, ImExporterFileType.LUT, lut, "Gamma1", null);
             Assert.Contains("LUT: 3 4096", File.ReadAllLines(lut));
-            new NewLutImportForm(lut, m_Cfe).Dispose();
+            using (NewLutImportForm import = new NewLutImportForm(lut, m_Cfe))
+            {
+                // OK stays off while an output code box is empty, whichever box is edited next.
+                import.Show();
+                Field<TextBox>(import, "WhiteCodeY").Text = "";
+                Field<TextBox>(import, "WhiteCodeX").Text = "900";
+                Assert.False(Field<Button>(import, "m_OKBtn").Enabled);
+            }
             CfeWrapper.ExportUserGamma_Method(m_Cfe, m_Dir, "UG1");
             Assert.True(File.Exists(Path.Combine(m_Dir, "UG1")));
             GDListViewX lists;

@@ -1524,7 +1524,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 base.AcceptButton = this.m_CancelBtn;
                 return;
             }
-            if (this.BlackCodeX.Text.Length > 0)
+            if (this.BlackCodeX.Text.Length > 0 && this.WhiteCodeY.Text.Length > 0 && this.BlackCodeY.Text.Length > 0)
             {
                 this.m_OKBtn.Enabled = true;
                 base.AcceptButton = this.m_OKBtn;
@@ -1594,7 +1594,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 base.AcceptButton = this.m_CancelBtn;
                 return;
             }
-            if (this.WhiteCodeX.Text.Length > 0)
+            if (this.WhiteCodeX.Text.Length > 0 && this.WhiteCodeY.Text.Length > 0 && this.BlackCodeY.Text.Length > 0)
             {
                 this.m_OKBtn.Enabled = true;
                 base.AcceptButton = this.m_OKBtn;
@@ -1663,7 +1663,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 base.AcceptButton = this.m_CancelBtn;
                 return;
             }
-            if (this.BlackCodeY.Text.Length > 0)
+            if (this.BlackCodeY.Text.Length > 0 && this.WhiteCodeX.Text.Length > 0 && this.BlackCodeX.Text.Length > 0)
             {
                 this.m_OKBtn.Enabled = true;
                 base.AcceptButton = this.m_OKBtn;
@@ -1732,7 +1732,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 base.AcceptButton = this.m_CancelBtn;
                 return;
             }
-            if (this.WhiteCodeY.Text.Length > 0)
+            if (this.WhiteCodeY.Text.Length > 0 && this.WhiteCodeX.Text.Length > 0 && this.BlackCodeX.Text.Length > 0)
             {
                 this.m_OKBtn.Enabled = true;
                 base.AcceptButton = this.m_OKBtn;

@@ -172,6 +172,9 @@ namespace CamEditorX.Tests
                 Call(userView, "m_UserGammaListMenuItemRename_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "Night", "UG1" }, Engine(CfeWrapper.GetAllUserGammaName_Method(m_Cfe)));
                 Assert.Equal(new[] { "Night", "UG1" }, Names(userList));
+                // The renamed set is chosen in the slot view's combo like any other.
+                group.SelectedIndex = group.Items.IndexOf("Night");
+                Assert.Equal("Night", CfeWrapper.GetCurUserGammaName_Method(m_Cfe));
                 userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "Night"));
                 Answer(DialogResult.Yes);
                 Call(userView, "m_UserGammaListMenuItemDelete_Click", null, EventArgs.Empty);

@@ -366,7 +366,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 foreach (string s in DeleteGammaAry)
                 {
                     // Each removal marks the view as having lost a set. This stops the rows from
-                    // being filled in this pass and in the next SelectedIndexChanged.
+                    // being filled by SelectedIndexChanged while the combo is rebuilt.
                     this.m_UserGammaDelete = true;
                     m_GroupName.Items.Remove(s);
                 }
@@ -393,6 +393,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         int iIndex = this.m_GroupName.Items.IndexOf(this.m_CurrentUserGamma);
                         this.m_GroupName.SelectedIndex = iIndex;
                     }
+                    this.m_UserGammaDelete = false;
                     // Rows are filled here too, because setting SelectedIndex to an index it
                     // already holds does not raise SelectedIndexChanged.
                     if (!this.m_UserGammaDelete)

@@ -343,7 +343,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     copyFileNameList = DeleteRepeatedNameInArrayList(copyFileNameList); //减去交叉Group关联的GammaName之后的GammaName实际集合     
                     foreach (string s in copyFileNameList)
                     {
-                        if (!ReferenceEquals(s, null) && s.Length != 0)
+                        if (!ReferenceEquals(s, null) && s.Length != 0 && !pasteFile.ContainsKey(s))
                         {
                             PasteGammaFile(pasteFile, s);
                         }

@@ -45,6 +45,15 @@ namespace Sony.CamEditorX.GUI.GuiLib
                 m_CameraDetailType = value;
                 m_LastSelectedType = value;
                 int detailTypeIndex = Items.IndexOf(value);
+                // A generation label already inserted at m_FinalIndex does not count as a model position.
+                if (detailTypeIndex > m_FinalIndex)
+                {
+                    object labelItem = Items[m_FinalIndex];
+                    if (m_Type3String.Equals(labelItem) || m_Type2String.Equals(labelItem) || m_TypeEmptyString.Equals(labelItem))
+                    {
+                        detailTypeIndex--;
+                    }
+                }
                 // Indices 0–2 count as Type 3.0 and 4–6 as Type 2.0. Index 3 and values not in
                 // Items match neither, so the version is kept unless the value is the empty
                 // string.

@@ -94,17 +94,21 @@ namespace Sony.CamEditorX.GUI.GuiLib
         protected override void WndProc(ref Message m)
         {
             // The base handles the message first, so the custom drawing lands on top of whatever
-            // it painted.
+            // it painted. RecreatingHandle is read first: Mono's base handling of WM_DESTROY
+            // re-creates the handle and clears the flag before it returns.
+            bool recreating = this.RecreatingHandle;
             base.WndProc(ref m);
             if (m.Msg == WM_PAINT)
             {
-                Graphics g = this.CreateGraphics();
-                g.CompositingQuality = CompositingQuality.HighSpeed;
-                this.Draw(g);
+                using (Graphics g = this.CreateGraphics())
+                {
+                    g.CompositingQuality = CompositingQuality.HighSpeed;
+                    this.Draw(g);
+                }
             }
-            // The fonts, brushes and string format are released when the window is destroyed,
-            // because Dispose here does not release them.
-            if (m.Msg == WM_DESTROY)
+            // The fonts, brushes and string format are released when the window is destroyed and
+            // not being recreated, because Dispose here does not release them.
+            if (m.Msg == WM_DESTROY && !recreating)
             {
                 m_TabTextFont.Dispose();
                 m_BGBrush.Dispose();

@@ -319,7 +319,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
             {
                 if (ButtonEnable == false)
                 {
-                    this.BackgroundImage = m_SelectRadioBtnImageList.Images[0];
+                    this.BackgroundImage = m_SelectRadioBtnImageList.Images[m_Checked == CheckStyle.True ? 3 : 0];
                 }
             }
             else

@@ -250,7 +250,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
             {
                 if (!base.ButtonEnable)
                 {
-                    this.BackgroundImage = m_SendRadioBtnImageList.Images[0];
+                    this.BackgroundImage = m_SendRadioBtnImageList.Images[m_Checked == CheckStyle.True ? 3 : 0];
                 }
             }
             else

@@ -64,7 +64,7 @@ namespace Sony.CamEditorX.GUI.GuiLib
         {
             InitializeComponent();
             FormPath = new GraphicsPath();
-            RectangleF rect = new RectangleF(0, 0, Width, 18);
+            RectangleF rect = new RectangleF(0, 0, Width, Height);
             CalculateFormPath(rect, 3);
             //前一个---标签宽度，后一个---标签边角半径
         }

@@ -31,10 +31,11 @@ namespace Sony.CamEditorX.GUI.GuiLib
                 if (BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle)
                 {
                     using (Pen pen = new Pen(Color.FromArgb(0x22,0x22,0x22), 1.0F))
+                    using (Graphics g = CreateGraphics())
                     {
-                        // The Graphics from CreateGraphics is not disposed here; the rectangle is
+                        // The Graphics from CreateGraphics is disposed after drawing; the rectangle is
                         // reduced by 1 so its right and bottom edges stay inside the control.
-                        CreateGraphics().DrawRectangle(pen,
+                        g.DrawRectangle(pen,
                                                  new Rectangle(0, 0,
                                                                Width - 1, Height - 1));
                     }

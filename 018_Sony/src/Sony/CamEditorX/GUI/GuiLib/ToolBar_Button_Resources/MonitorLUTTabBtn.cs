@@ -280,12 +280,18 @@ namespace Sony.CamEditorX.GUI.GuiLib.ToolBar_Button_Resources
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // The base handles the message first, then the GDI objects are freed; painting after a
-            // handle is re-created would use disposed objects.
+            // The base handles the message first, then the GDI objects are freed unless the
+            // handle is only being re-created. RecreatingHandle is read first: Mono's base
+            // handling of WM_DESTROY re-creates the handle and clears the flag before it returns.
+            bool recreating = this.RecreatingHandle;
             base.WndProc(ref m);
             switch (m.Msg)
             {
                 case WM_DESTROY:
+                    if (recreating)
+                    {
+                        break;
+                    }
                     this.m_TabTextFont.Dispose();
                     this.m_TabTextFontJp.Dispose();
                     this.m_NormalTextBrush.Dispose();

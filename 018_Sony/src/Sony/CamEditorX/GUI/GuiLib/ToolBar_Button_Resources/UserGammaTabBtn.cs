@@ -298,9 +298,11 @@ namespace Sony.CamEditorX.GUI.GuiLib.ToolBar_Button_Resources
 		protected override void WndProc(ref Message m)
 		{
 			// The base handles the message first. The drawing objects are released only when the
-			// window is destroyed.
+			// window is destroyed and not re-created. RecreatingHandle is read first: Mono's base
+			// handling of WM_DESTROY re-creates the handle and clears the flag before it returns.
+			bool recreating = RecreatingHandle;
 			base.WndProc(ref m);
-			if (m.Msg == WM_DESTROY)
+			if (m.Msg == WM_DESTROY && !recreating)
 			{
 				m_TabTextFont.Dispose();
 				m_TabTextFontJp.Dispose();

@@ -219,6 +219,7 @@ namespace TonePointsButton
                 }
 
                 // Enabling always resets to the tone set, dropping any earlier gamma selection.
+                base.ButtonEnable = flag;
                 this.ToneActive = true;
             }
             else

@@ -108,6 +108,19 @@ namespace UndoButton
         }
 
         /// <summary>
+        /// 设置背景图片并释放旧图片
+        /// </summary>
+        private void SetBackground(System.Drawing.Image image)
+        {
+            System.Drawing.Image old = this.BackgroundImage;
+            this.BackgroundImage = image;
+            if (old != null && old != image)
+            {
+                old.Dispose();
+            }
+        }
+
+        /// <summary>
         /// 按下按钮的事件
         /// <param name="sender">按钮本身</param>
         /// <param name="e">鼠标动作函数本身</param>
@@ -116,11 +129,11 @@ namespace UndoButton
         {
             if (ButtonEnable == true)
             {
-                this .BackgroundImage = m_UndoBtnImageList.Images[1];
+                SetBackground(m_UndoBtnImageList.Images[1]);
             }
             else
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[3];
+                SetBackground(m_UndoBtnImageList.Images[3]);
             }
         }
         
@@ -133,11 +146,11 @@ namespace UndoButton
         {
             if (ButtonEnable == true)
             {
-                this .BackgroundImage = m_UndoBtnImageList.Images[0];
+                SetBackground(m_UndoBtnImageList.Images[0]);
             }
             else
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[3];
+                SetBackground(m_UndoBtnImageList.Images[3]);
             }
         }
 
@@ -150,11 +163,11 @@ namespace UndoButton
         {
             if (ButtonEnable == true)
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[2];
+                SetBackground(m_UndoBtnImageList.Images[2]);
             }
             else
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[3];
+                SetBackground(m_UndoBtnImageList.Images[3]);
             }
         }
 
@@ -167,11 +180,11 @@ namespace UndoButton
         {
             if (ButtonEnable == true)
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[0];
+                SetBackground(m_UndoBtnImageList.Images[0]);
             }
             else
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[3];
+                SetBackground(m_UndoBtnImageList.Images[3]);
             }
         }
 
@@ -182,11 +195,11 @@ namespace UndoButton
         {
             if (flag == true)
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[0];
+                SetBackground(m_UndoBtnImageList.Images[0]);
             }
             else
             {
-                this.BackgroundImage = m_UndoBtnImageList.Images[3];
+                SetBackground(m_UndoBtnImageList.Images[3]);
             }
             this.ButtonEnable = flag;
         }

@@ -26,6 +26,7 @@ namespace ViewButton
         /// </summary>
         private void OnMouseDown(object sender, MouseEventArgs e)
         {
+            Image oldImage = this.BackgroundImage;
             if (ButtonEnable)
             {
                 if (ViewH)
@@ -41,11 +42,13 @@ namespace ViewButton
             {
                 this.BackgroundImage = (Bitmap)m_MyResources.GetObject("btn view disable");
             }
+            if (oldImage != null) oldImage.Dispose();
 
         }
 
         private void OnMouseHover(object sender, System.EventArgs e)
         {
+            Image oldImage = this.BackgroundImage;
             if (ButtonEnable)
             {
                 if (ViewH)
@@ -61,10 +64,12 @@ namespace ViewButton
             {
                 this.BackgroundImage = (Bitmap)m_MyResources.GetObject("btn view disable");
             }
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void OnMouseLeave(object sender, System.EventArgs e)
         {
+            Image oldImage = this.BackgroundImage;
             if (ButtonEnable)
             {
                 if (ViewH)
@@ -80,10 +85,12 @@ namespace ViewButton
             {
                 this.BackgroundImage = (Bitmap)m_MyResources.GetObject("btn view disable");
             }
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void OnMouseUp(object sender, MouseEventArgs e)
         {
+            Image oldImage = this.BackgroundImage;
             if (ButtonEnable)
             {
                 if (ViewH)
@@ -99,6 +106,7 @@ namespace ViewButton
             {
                 this.BackgroundImage = (Bitmap)m_MyResources.GetObject("btn view disable");
             }
+            if (oldImage != null) oldImage.Dispose();
         }
 
         #endregion

@@ -533,13 +533,30 @@ namespace Sony.CamEditorX.GUI.Preview
 				m_DrawArea = new SizeF((float)wRatio*m_CurveDrawArea.Width,
                                          (float)hRatio*m_CurveDrawArea.Height);
             }
+			else
+            {
+				// Curve larger than the view on one axis only: each axis is scaled as in the
+				// matching branch above.
+				bool wideCurve = m_CurveDrawArea.Width > m_CurveViewArea.Width;
+				bool tallCurve = m_CurveDrawArea.Height > m_CurveViewArea.Height;
+				wRatio = (double)this.Width/(double)(wideCurve ? m_CurveDrawArea.Width : m_CurveViewArea.Width);
+				hRatio = (double)this.Height/(double)(tallCurve ? m_CurveDrawArea.Height : m_CurveViewArea.Height);
+				m_DrawArea = new SizeF(wideCurve ? this.Width : (float)wRatio*m_CurveDrawArea.Width,
+                                         tallCurve ? this.Height : (float)hRatio*m_CurveDrawArea.Height);
+				m_ViewArea = new SizeF(wideCurve ? (float)wRatio*m_CurveViewArea.Width : this.Width,
+                                         tallCurve ? (float)hRatio*m_CurveViewArea.Height : this.Height);
+				m_ScrollPosition = new PointF(wideCurve ? (float)(wRatio * System.Math.Abs(m_CurveScrollPosition.X)) : 0,
+                                               tallCurve ? (float)(hRatio * System.Math.Abs(m_CurveScrollPosition.Y)) : 0);
+				m_TopLeft = new PointF(wideCurve ? 0 : (float)wRatio * m_CurveTopLeft.X,
+                                       tallCurve ? 0 : (float)hRatio * m_CurveTopLeft.Y);
+            }
         }
 		private void TransferLocFromRealToPre()
         {
 
-            // The scroll position is reported only when the panel draw area is larger than the
-            // view area on both axes; otherwise a drag changes nothing in the editor.
-            if (m_DrawArea.Width > m_ViewArea.Width &&
+            // The scroll position is reported when the panel draw area is larger than the view
+            // area on either axis; otherwise a drag changes nothing in the editor.
+            if (m_DrawArea.Width > m_ViewArea.Width ||
                 m_DrawArea.Height > m_ViewArea.Height)
             {
                 

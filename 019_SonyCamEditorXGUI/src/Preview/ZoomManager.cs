@@ -592,8 +592,8 @@ namespace Sony.CamEditorX.GUI.Preview
         /// <param name="ySize"></param>
         public void ResetDataAreaYSize(float ySize)
         {
-            // This passes the Y size to ResetDataAreaXSize.
-            m_PreviewPanel.ResetDataAreaXSize(ySize);
+            // This passes the Y size to ResetDataAreaYSize.
+            m_PreviewPanel.ResetDataAreaYSize(ySize);
         }
 
         /// <summary>Set TrackBar position.

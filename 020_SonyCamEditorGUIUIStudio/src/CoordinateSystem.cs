@@ -452,13 +452,16 @@ namespace Sony.CamEditor.GUI.UIStudio
 
                     #endregion
 
-                    // On log-X scales the first grid value is the base-2 log of FirstPoint.X
-                    // divided by UIStudioUtility.Denominator.
+                    // On the log-X scale the first grid value is the base-10 log of FirstPoint.X.
+                    // On the full log scale it is the base-2 log of FirstPoint.X divided by
+                    // UIStudioUtility.Denominator.
                     if (Status.LogX == m_CT.CurveStatus
                         || Status.Log == m_CT.CurveStatus)
                     {
                         PointF firstPoint = m_CT.FirstPoint;
-                        xIntervalValue = (float)(Math.Log(firstPoint.X / UIStudioUtility.Denominator, 2));
+                        xIntervalValue = (Status.LogX == m_CT.CurveStatus)
+                            ? (float)Math.Log10(firstPoint.X)
+                            : (float)(Math.Log(firstPoint.X / UIStudioUtility.Denominator, 2));
                     }
                     else
                     {

@@ -19,7 +19,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// 001 the editor's frame (MainForm, WindowManager) and 016 its document window (CFEFormX) as a user
+    /// The editor's frame (MainForm, WindowManager) and its document window (CFEFormX) as a user
     /// drives them: File &gt; New, both workspaces, curve made and saved, reopened from the command line,
     /// Open/Recent, Save As, Window menu, Print Preview, IP settings, About, hot key save, Exit, engine callbacks.
     /// </summary>
@@ -109,7 +109,7 @@ namespace CamEditorX.Tests
             return (CFEFormX)m_Frame.ActiveMdiChild;
         }
 
-        /// <summary>G2: the gamma data list's New button, its name dialog answered.</summary>
+        /// <summary>The gamma data list's New button, its name dialog answered.</summary>
         private static void NewCurve(CFEFormX doc, string name)
         {
             OnDialog(f => f.GetType().Name == "NewGDataDlg", f =>
@@ -193,7 +193,7 @@ namespace CamEditorX.Tests
             Assert.Equal(new[] { "Knee" }, Curves(doc));
         }
 
-        /// <summary>E10: the zoom manager draws the edited curve where the graph draws it, minus part included
+        /// <summary>The zoom manager draws the edited curve where the graph draws it, minus part included
         /// (FormManagerX hands the graph's minus flag to the zoom manager).</summary>
         [Fact]
         public void ZoomManagerDrawsTheCurveWhereTheGraphDoes()
@@ -371,7 +371,7 @@ namespace CamEditorX.Tests
             ToolStripMenuItem export = Field<ToolStripMenuItem>(doc, "m_ExportMenu");
             Assert.False(export.Enabled);
             NewCurve(doc, "GammaA");
-            // G5: a click on the row (its single-click timer) selects the curve; File > Export follows.
+            // A click on the row (its single-click timer) selects the curve; File > Export follows.
             object gammaView = Field<object>(doc.UGEditorPanel.GDFiler, "m_GammaDataListView");
             Rectangle row = Field<ListView>(gammaView, "m_GammaDataListView").Items[0].Bounds;
             MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, row.X + 4, row.Y + 2, 0);

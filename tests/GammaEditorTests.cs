@@ -16,8 +16,8 @@ using static CamEditorX.Tests.UiTest;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// The gamma editor (008 GammaEditorXPanel with 004 graph, 006 rulers, 007 parameter panel, 022 GTInfo)
-    /// beside the 019 zoom manager, wired as 016 wires them, on a document of the engine stand-in.
+    /// The gamma editor (GammaEditorXPanel with its graph, rulers, parameter panel and GTInfo)
+    /// beside the zoom manager, wired as CFEFormX wires them, on a document of the engine stand-in.
     /// </summary>
     [Collection("UI")]
     public class GammaEditorTests : IDisposable
@@ -55,7 +55,7 @@ namespace CamEditorX.Tests
 
         private GammaDrawPanelX Panel { get { return Graph.GTDrawPanel; } }
 
-        /// <summary>The editor and the zoom manager on a form; engine broadcasts refresh them as 016 does.</summary>
+        /// <summary>The editor and the zoom manager on a form; engine broadcasts refresh them as CFEFormX does.</summary>
         private void Screen()
         {
             m_Form = new Form { ClientSize = new Size(1180, 700), Text = "Gamma editor", StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
@@ -138,7 +138,7 @@ namespace CamEditorX.Tests
 
         #endregion
 
-        /// <summary>E1/E2: the editor shows graph, rulers, curve, points, parameter panel and zoom manager;
+        /// <summary>The editor shows graph, rulers, curve, points, parameter panel and zoom manager;
         /// a point dragged with the mouse moves in the engine, and undo puts it back.</summary>
         [Fact]
         public void DraggingAPointWithTheMouseMovesItInTheEngineAndUndoRestoresIt()
@@ -170,7 +170,7 @@ namespace CamEditorX.Tests
             Assert.Equal(before.y, Added().y, 3);
         }
 
-        /// <summary>E1: a click away from the curve's points on the selected curve adds a point there.</summary>
+        /// <summary>A click away from the curve's points on the selected curve adds a point there.</summary>
         [Fact]
         public void ClickingOnTheCurveAddsAPointAtTheClickedValue()
         {
@@ -187,7 +187,7 @@ namespace CamEditorX.Tests
             Assert.Contains(points, p => Math.Abs(p.x - onCurve.X) < 3);
         }
 
-        /// <summary>E8: on a parameter curve, dragging the 18 % gray handle changes the gray parameter in
+        /// <summary>On a parameter curve, dragging the 18 % gray handle changes the gray parameter in
         /// the engine; the D-range step button moves the D-range by one step.</summary>
         [Fact]
         public void ParameterHandlesAndTheDRangeButtonChangeTheParameters()
@@ -210,7 +210,7 @@ namespace CamEditorX.Tests
             Assert.Equal(before.ParameterDRange - 1, CfeWrapper.GetParameterCurvePropertyByName_Method(m_Cfe, "C").ParameterDRange, 3);
         }
 
-        /// <summary>E1: a click selects the knee point of a parameter curve and the Up key raises it half a
+        /// <summary>A click selects the knee point of a parameter curve and the Up key raises it half a
         /// percent; the curve above the knee follows, the part below stays.</summary>
         [Fact]
         public void ArrowKeyRaisesTheKneePointTheMouseSelected()
@@ -230,7 +230,7 @@ namespace CamEditorX.Tests
             Assert.True(y(knee.x + 50) > above, "above the knee: " + above + " -> " + y(knee.x + 50));
         }
 
-        /// <summary>E8: each item of the Smoothing box stores the smoothing it shows
+        /// <summary>Each item of the Smoothing box stores the smoothing it shows
         /// (ParameterSmoothAmendRateType 0 Off, 1 Narrow, 2 Medium, 3 Wide); a new curve shows Off.</summary>
         [Fact]
         public void SmoothingBoxStoresTheItemItShows()
@@ -248,7 +248,7 @@ namespace CamEditorX.Tests
             }
         }
 
-        /// <summary>E3: zoom steps follow UIStudioUtility.StepValue, keep the bottom-left value in place,
+        /// <summary>Zoom steps follow UIStudioUtility.StepValue, keep the bottom-left value in place,
         /// stop at the last step, and the zoom manager's track bar follows.</summary>
         [Fact]
         public void ZoomingKeepsTheBottomLeftValueAndStopsAtTheLastStep()
@@ -274,7 +274,7 @@ namespace CamEditorX.Tests
             Assert.False(Panel.IsZoomOutValid);
         }
 
-        /// <summary>E3: a click in zoom-in mode zooms around the clicked value; the mouse read-out there
+        /// <summary>A click in zoom-in mode zooms around the clicked value; the mouse read-out there
         /// shows the same value the transfer maps to that pixel.</summary>
         [Fact]
         public void ZoomClickKeepsTheClickedValueUnderTheCursor()
@@ -299,7 +299,7 @@ namespace CamEditorX.Tests
             Assert.Equal(50, shown.Y, 0);
         }
 
-        /// <summary>E10: the zoom manager's track bar zooms the graph and its view rectangle scrolls it;
+        /// <summary>The zoom manager's track bar zooms the graph and its view rectangle scrolls it;
         /// scrolling stops at the edges of the drawing.</summary>
         [Fact]
         public void ZoomManagerZoomsAndScrollsWithinTheDrawing()
@@ -317,7 +317,7 @@ namespace CamEditorX.Tests
             Shot(Shots, "GammaEditorZoomManager");
         }
 
-        /// <summary>E9: in log scale the X ruler runs in log2(x / 18) units, the graph still maps a value to
+        /// <summary>In log scale the X ruler runs in log2(x / 18) units, the graph still maps a value to
         /// the pixel of its log position, and the frame and the curve lie inside the plot, from
         /// (FirstPoint, 0) to the data area's maximum (no minus part).</summary>
         [Fact]
@@ -355,7 +355,7 @@ namespace CamEditorX.Tests
             Assert.True(m_RulerEnd.X > 500);
         }
 
-        /// <summary>G1/E4/E5 faults mended: a previewed curve has a colour (LightRed was Color.Empty), a drag
+        /// <summary>A previewed curve has a colour (LightRed was Color.Empty), a drag
         /// whose button-up a warning box took ends at the next move, the Max Y box puts the maximum at the
         /// typed X, and the move tool's value box lies inside the toolbar button.</summary>
         [Fact]
@@ -374,7 +374,7 @@ namespace CamEditorX.Tests
             Assert.True(move.ClientRectangle.Contains(((Control)move.GetType().GetField("m_InputTextBox", Hidden).GetValue(move)).Bounds));
         }
 
-        /// <summary>E11: GTInfo shows the current gamma data, writes an edited comment to the engine
+        /// <summary>GTInfo shows the current gamma data, writes an edited comment to the engine
         /// while the graph is held back, and reports a change of gamma file type.</summary>
         [Fact]
         public void DetailPaneShowsTheCurveAndWritesItsComment()

@@ -16,7 +16,7 @@ using static CamEditorX.Tests.UiTest;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// 017 GammaFiler and 009 SendPanel on a document of the engine stand-in: the gamma data list, the user
+    /// GammaFiler and SendPanel on a document of the engine stand-in: the gamma data list, the user
     /// gamma list with its 5 slots, their dialogs, and the camera select panel.
     /// </summary>
     [Collection("UI")]
@@ -108,13 +108,13 @@ namespace CamEditorX.Tests
                 ListView gammaList = Field<ListView>(gammaView, "m_GammaDataListView");
                 ListView userList = Field<ListView>(userView, "m_UserGammaListView");
 
-                // G2 new gamma data: toolbar button -> name dialog -> engine -> new row.
+                // New gamma data: toolbar button -> name dialog -> engine -> new row.
                 Type<NewGDataDlg>("m_txtBoxName", "Gamma3", "m_btnOK");
                 Call(lists, "m_NewGammaData_Click", null, EventArgs.Empty);
                 Assert.Contains("Gamma3", Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
                 Assert.Contains("Gamma3", Names(gammaList));
 
-                // G8 rename, G9 comments: context menu -> dialog -> engine -> row text.
+                // Rename, comments: context menu -> dialog -> engine -> row text.
                 Select(gammaView, gammaList, "Gamma3");
                 Type<RenameDlg>("m_RenameTextBox", "Knee");
                 Call(gammaView, "m_GammaListMenuItemRename_Click", null, EventArgs.Empty);
@@ -130,7 +130,7 @@ namespace CamEditorX.Tests
                 Assert.Equal("soft knee", CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "Knee").CurveComment1);
                 Assert.Equal("soft knee", gammaList.Items.Cast<ListViewItem>().First(i => i.Text == "Knee").SubItems[2].Text);
 
-                // G6 copy / paste: the pasted copy is renamed away from the existing name.
+                // Copy / paste: the pasted copy is renamed away from the existing name.
                 Call(gammaView, "m_GammaListMenuItemCopy_Click", null, EventArgs.Empty);
                 Call(gammaView, "m_GammaListMenuItemPaste_Click", null, EventArgs.Empty);
                 string[] names = Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe));
@@ -138,25 +138,25 @@ namespace CamEditorX.Tests
                 Assert.Equal(names, Names(gammaList));
                 Shot(Shots, "03_after_actions");
 
-                // G7 delete after the confirmation.
+                // Delete after the confirmation.
                 Select(gammaView, gammaList, "Knee");
                 Answer(DialogResult.Yes);
                 Call(gammaView, "m_GammaListMenuItemDelete_Click", null, EventArgs.Empty);
                 Assert.DoesNotContain("Knee", Engine(CfeWrapper.GetAllCurveName_Method(m_Cfe)));
 
-                // U1 new user gamma, U2 add the selected gamma data to it (slot 1).
+                // New user gamma, add the selected gamma data to it (slot 1).
                 Type<NewGroupDlg>("m_NewGroupTextBox", "UG2");
                 Call(lists, "m_NewUserGamma_Click", null, EventArgs.Empty);
                 Assert.Contains("UG2", Names(userList));
 
-                // U2 add the selected gamma data to the selected user gamma: it fills the next slot.
+                // Add the selected gamma data to the selected user gamma: it fills the next slot.
                 Select(gammaView, gammaList, "Gamma2");
                 Call(userView, "GroupNameChanged", "UG1", true);
                 Call(lists, "m_MoveToUserGamma_Click", null, EventArgs.Empty);
                 ArrayList slots = CfeWrapper.GetSelectedGammaNameInUserGamma_Method(m_Cfe, "UG1");
                 Assert.Equal(new object[] { "Gamma1", "Gamma2" }, slots.Cast<object>().Take(2).ToArray());
                 object selectedView = Field<object>(lists, "m_SelectedGammaView");
-                // U4: the group combo of the slot view picks the user gamma whose 5 slots are shown; the list follows.
+                // The group combo of the slot view picks the user gamma whose 5 slots are shown; the list follows.
                 ComboBox group = Field<ComboBox>(selectedView, "m_GroupName");
                 group.SelectedIndex = group.Items.IndexOf("UG2");
                 Assert.Equal("UG2", Field<ListViewItem>(userView, "m_SelectUserGammaItem").Text);
@@ -166,7 +166,7 @@ namespace CamEditorX.Tests
                 Assert.Equal("Gamma2", Field<SpecialBox.SpecialTextBox>(selectedView, "m_SpecialTextBox2").ColumnOne);
                 Shot(Shots, "04_user_gamma_slots");
 
-                // U3 rename and delete a user gamma from its context menu.
+                // Rename and delete a user gamma from its context menu.
                 userView.GetType().GetField("m_SelectUserGammaItem", Hidden).SetValue(userView, userList.Items.Cast<ListViewItem>().First(i => i.Text == "UG2"));
                 Type<RenameDlg>("m_RenameTextBox", "Night");
                 Call(userView, "m_UserGammaListMenuItemRename_Click", null, EventArgs.Empty);
@@ -198,7 +198,7 @@ namespace CamEditorX.Tests
                 SearchCamera();
                 using (Form form = Screen(out lists, out network))
                 {
-                    // N2: enabling reads the camera's table names and selected table; a slot click switches it.
+                    // Enabling reads the camera's table names and selected table; a slot click switches it.
                     SelectPanelX select = network.NetworkSelect;
                     select.SetButtonStatus(true);
                     Assert.Equal("Gamma 1", Field<TextBox>(select, "selectChannelName1").Text);
@@ -209,7 +209,7 @@ namespace CamEditorX.Tests
                     Assert.Equal(Sony.CamEditorX.GUI.GuiLib.CheckStyle.True, CheckStyleOf(select, 3));
                     Assert.Equal(Sony.CamEditorX.GUI.GuiLib.CheckStyle.False, CheckStyleOf(select, 1));
 
-                    // N1: the send panel takes the camera's table as its slot and sends the curve there.
+                    // The send panel takes the camera's table as its slot and sends the curve there.
                     SendPanelX send = new SendPanelX { Dock = DockStyle.Bottom, DllCfePtr = m_Cfe };
                     form.Controls.Add(send);
                     send.SetSendFileName("Gamma2");
@@ -298,7 +298,7 @@ namespace CamEditorX.Tests
         [Fact]
         public void LibraryImportAddsThePickedCurvesWithTheirCommentsAndLutOptionsPersist()
         {
-            // G4: the shipped Library folder beside the program, which the engine also lists (C4 display gammas);
+            // The shipped Library folder beside the program, which the engine also lists (display gammas);
             // the name is taken in the document, so the imported curve gets the next free name and the dialog's comments.
             CfeWrapper.NewGammaData(m_Cfe, "ITU-R709");
             Assert.Contains("ITU-R709", CfeWrapper.GetAllLibFileNames_Method(m_Cfe).Values.Cast<string>());
@@ -321,7 +321,7 @@ namespace CamEditorX.Tests
             CurvePropertyDataCollection imported = CfeWrapper.GetCurvePropertyDataByName_Method(m_Cfe, "ITU-R709-1");
             Assert.Equal("from library", imported.CurveComment1);
 
-            // G5: the LUT export options accept whole numbers only and are kept in the document.
+            // The LUT export options accept whole numbers only and are kept in the document.
             using (LutExportForm options = new LutExportForm(m_Cfe))
             {
                 options.Show();
@@ -353,7 +353,7 @@ namespace CamEditorX.Tests
             NetWorkPanelX network;
             using (Form form = Screen(out lists, out network))
             {
-                // G1: the right click starts the row's single-click timer; under Mono its event arrives only
+                // The right click starts the row's single-click timer; under Mono its event arrives only
                 // after the menu closes, behind the Edit chosen there.
                 object gammaView = Field<object>(lists, "m_GammaDataListView");
                 Rectangle row = Field<ListView>(gammaView, "m_GammaDataListView").Items.Cast<ListViewItem>().First(i => i.Text == "Gamma2").Bounds;
@@ -375,7 +375,7 @@ namespace CamEditorX.Tests
             NetWorkPanelX network;
             using (Form form = Screen(out lists, out network))
             {
-                // G7: as the toolbar's Delete, the menu's (and the Delete key's) warns instead of asking.
+                // As the toolbar's Delete, the menu's (and the Delete key's) warns instead of asking.
                 CfeWrapper.GDListGammaDataDoubleClick_Method(m_Cfe, "Gamma1");
                 object gammaView = Field<object>(lists, "m_GammaDataListView");
                 Select(gammaView, Field<ListView>(gammaView, "m_GammaDataListView"), "Gamma1");
@@ -385,7 +385,7 @@ namespace CamEditorX.Tests
             }
         }
 
-        /// <summary>G3/U3/U5 faults mended: an exported LUT has the header the LUT import form looks for; a user
+        /// <summary>An exported LUT has the header the LUT import form looks for; a user
         /// gamma exports into a folder; the send panel stands a user gamma preview; a pasted user gamma and
         /// its curve reach the lists; deleting the previewed user gamma empties the graph.</summary>
         [Fact]

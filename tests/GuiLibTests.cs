@@ -13,7 +13,7 @@ using static CamEditorX.Tests.UiTest;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// 018 GuiLib: the toolbar, list view, row box and owner-drawn buttons every screen is made of.
+    /// GuiLib: the toolbar, list view, row box and owner-drawn buttons every screen is made of.
     /// </summary>
     [Collection("UI")]
     public class GuiLibTests

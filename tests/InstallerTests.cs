@@ -13,7 +13,7 @@ using MessageBox = Sony.CamEditor.GUI.UIStudio.MessageBox;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// UnInstall (021) and the setup's serial page (005 ConfigInstall).
+    /// UnInstall and the setup's serial page (ConfigInstall).
     /// </summary>
     [Collection("UI")]
     public class InstallerTests

@@ -19,7 +19,7 @@ using static CamEditorX.Tests.UiTest;
 namespace CamEditorX.Tests
 {
     /// <summary>
-    /// The monitor-LUT parts (010 MLInfo, 011 MLNetWorkComp, 012 MLUTEditor, 013 MLUTEditorX, 014 MLutFiler)
+    /// The monitor-LUT parts (MLInfo, MLNetWorkComp, MLUTEditor, MLUTEditorX, MLutFiler)
     /// on a document of the engine stand-in, refreshed by the engine's broadcasts as FormManagerX does.
     /// </summary>
     [Collection("UI")]

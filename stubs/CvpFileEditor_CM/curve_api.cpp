@@ -1,4 +1,4 @@
-// Curves module (helper N2): exports of native_api.md §3.4 (curve properties, flags, parameter curves,
+// Curves module: exports of native_api.md §3.4 (curve properties, flags, parameter curves,
 // CRUD), §3.5 (adjust points, mouse/keyboard editing, curve move), §3.6 (curve undo/redo/restore) and the
 // curve clipboard of §3.7 (CopyGammaData, GetAllCopiedCurveName, PasteGammaData).
 //
@@ -244,7 +244,7 @@ static bool MoveKnot(CurveShape& s, int32_t idx, double x, double y, bool exact)
     return true;
 }
 
-/// Max Y box (004 DrawingCurveData.MoveMaxPoint sends the maximum item at the X limit with y = where the old
+/// Max Y box (DrawingCurveData.MoveMaxPoint sends the maximum item at the X limit with y = where the old
 /// maximum would lie once the curve is stretched about its origin value so that it reaches 109 at the typed X):
 /// stretch the positive knots by that factor and put the maximum where the stretched curve reaches 109, dropping
 /// added knots beyond it. false when that leaves no room (a maximum further right would need the curve beyond it).

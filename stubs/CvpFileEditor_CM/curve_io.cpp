@@ -1,4 +1,4 @@
-// Curves module (helper N2): curve import / export of native_api.md §3.10 (ImportCurve, ExportCurve,
+// Curves module: curve import / export of native_api.md §3.10 (ImportCurve, ExportCurve,
 // IsInverseFile, RetrieveGammaFileVersion, GetFileName, PreImportLibCurve).
 //
 // File layout (own, UTF-8 text): meta lines "#KEY=value" then data lines.
@@ -8,7 +8,7 @@
 //        flags); import uses it, so an exported curve imports back the same.
 //   LUT only: #POINTS=N  #BITS=b  and either #XMAP=…#YMAP=… (input/output % at full code) or
 //        #CODE=blackX,whiteX,blackY,whiteY (codes of 0 % and 100 %).
-//        then the line "LUT: 3 N" (Discreet LUT header; 017 NewLutImportForm refuses a file without it).
+//        then the line "LUT: 3 N" (Discreet LUT header; NewLutImportForm refuses a file without it).
 //   Data: GDD "x y", CSV "x,y" (after a "X,Y" header), CSVXRGB "x,r,g,b", LUT one output code per line for
 //   input codes 0…N−1. Inverse files hold the inverse function (y → x) and cannot be imported.
 // Files without #DEF (e.g. hand-made CSV/GDD/LUT tables) import as a custom curve through five knots taken

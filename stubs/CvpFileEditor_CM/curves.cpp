@@ -1,4 +1,4 @@
-// Curves module (helper N2): curve maths, model lookups, graph helpers, save/load.
+// Curves module: curve maths, model lookups, graph helpers, save/load.
 //
 // Custom curves: the knots (adjust points) are joined by a monotone cubic (Fritsch–Carlson): between two
 // knots the curve never leaves the knots' y range, so non-decreasing knots give a non-decreasing curve.

@@ -1,10 +1,10 @@
 // Curves (gamma data), adjust points, editing, undo/redo, curve clipboard, curve import/export.
-// Owner: helper N2. Exports: curve_api.cpp (§3.4–3.6, curve copy/paste of §3.7), curve_io.cpp (§3.10 curves);
+// Exports: curve_api.cpp (§3.4–3.6, curve copy/paste of §3.7), curve_io.cpp (§3.10 curves);
 // model maths and save/load: curves.cpp.
 //
 // Units: X = input level in % (−8 … 1000, or … 600 for GammaFileVersion 2), Y = output in % (−26 … 109).
 //
-// Adjust-point style codes the engine reports (AdjustPointStruct.adjustPointStyle, CvpAdjustPointStyleType of 002):
+// Adjust-point style codes the engine reports (AdjustPointStruct.adjustPointStyle, CvpAdjustPointStyleType of UIStudio):
 //   custom curve, ordered left → right so a larger code is always further right:
 //     10030 CUSTOM_MINUSMIN      lowest point (x < 0), shown only with the black-clip flag = 1; not deletable
 //                                (GUI name acCvpAdjustPointStyle4BlkGain)
@@ -19,7 +19,7 @@
 //   10020 ADJUSTPOINTNONE = no point (GUI acCvpAdjustPointStyle2Null). Other GUI point kinds never occur.
 // ChangedItem codes identifying the point to move (AdjustCurveThroughMouse / ArrowKey / CustomCurveThroughPanel):
 //   10871…10879 GAMMADATEITEM_MINUS_MIN…POSITIVE_MAX (= custom styles 10030…10110; 10877 = POSITIVE_RIGHT,
-//   10878 = POSITIVE_MID as in 002), 10830 D_Range, 10840 WhiteLimit, 10850 Percent18Gray, 10860 Black,
+//   10878 = POSITIVE_MID as in UIStudio), 10830 D_Range, 10840 WhiteLimit, 10850 Percent18Gray, 10860 Black,
 //   10870 InitialGain, 12140 KneePoint (the GUI's arrow keys). Custom curves move the point selected by
 //   ProcessExistAdjPtMouseClicked / added last (the GUI sends a default item for points it has no name for),
 //   else the item's point; parameter curves the item's point, else the selected one (MouseDownAction clears

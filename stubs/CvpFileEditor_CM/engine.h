@@ -36,8 +36,8 @@ struct Cfe {
     bool changed = false;         // modified since open/save
     int32_t versionMajor = 1, versionMinor = 0;
 
-    CurveModel curves;            // curves.h (N2)
-    MlutModel mlut;               // mlut.h (N3)
+    CurveModel curves;            // curves.h
+    MlutModel mlut;               // mlut.h
 
     // UI persistence (§3.9, §3.10)
     ListViewColumnWidthTransfer gammaListWidth{}, userGammaListWidth{};
@@ -68,9 +68,9 @@ struct CommonControl {
     ustr ip = u"0.0.0.0";                 // camera IP (persisted)
     ustr adapter;                         // network adapter (persisted)
 
-    NetModel net;                         // network.h (N4)
-    CurveClipboard curveClip;             // curves.h (N2)
-    UserGammaClipboard userGammaClip;     // mlut.h (N3)
+    NetModel net;                         // network.h
+    CurveClipboard curveClip;             // curves.h
+    UserGammaClipboard userGammaClip;     // mlut.h
 
     Cfe* FindDoc(const ustr& path) const;
     bool HasDoc(const Cfe* c) const;
@@ -111,8 +111,8 @@ enum BroadcastCode {
     BC_CURVE_AUTOSEND = 11161, BC_USERMLUT_CHANGED = 11180
 };
 
-/// DLLExceptionType codes the engine reports (GUI names of 016/FormManagerX.DLLExceptionCallBackMethod;
-/// the GUI enum takes these values). 4xxx0 codes = 002's DLLExceptionType where a counterpart exists.
+/// DLLExceptionType codes the engine reports (GUI names of CFEFormX/FormManagerX.DLLExceptionCallBackMethod;
+/// the GUI enum takes these values). 4xxx0 codes = UIStudio's DLLExceptionType where a counterpart exists.
 /// T = the GUI throws out of the callback (aborts the flow), R = the callback returns.
 enum ExcType {
     EX_Info = 40700,                       // ignored

@@ -1,4 +1,4 @@
-// MLUT / user-gamma module (helper N3): user gammas and their 5 slots, the user-gamma clipboard, MLUTs, MLUT
+// MLUT / user-gamma module: user gammas and their 5 slots, the user-gamma clipboard, MLUTs, MLUT
 // groups, CDL, Dmin/Dmax, the MLUT undo history, MLUT points and the document save/load of all of it.
 // File import/export (MLUT .lut, ASC-CDL .cdl/.cc, Quantel .txt) is in mlut_io.cpp.
 #include "engine.h"
@@ -922,8 +922,8 @@ CFE_EXPORT void SetCDLModifyStatus(void* pCfe, const char16_t* name, int32_t sta
     case 1: m->cur.cdlState = 1; break;                                  // CDLON
     case 2: m->cur.quantelOn = false; if (m->cur.cdlState == 3) m->cur.cdlState = 2; break;   // QUANTELOFF
     case 3: if (m->quantel[0].empty()) return; m->cur.quantelOn = true; m->cur.cdlState = 3; break; // QUANTELON
-    case 4: m->cur.cdlState = 3; break;                                  // Monify_Cdl_Disabled (012 CDL box unchecked from OFF)
-    case 5: m->cur.cdlState = 0; break;                                  // Monify_Off (012 CDL box unchecked from ON)
+    case 4: m->cur.cdlState = 3; break;                                  // Monify_Cdl_Disabled (CDL box unchecked from OFF)
+    case 5: m->cur.cdlState = 0; break;                                  // Monify_Off (CDL box unchecked from ON)
     default: return;
     }
     PushUndo(*m, before);

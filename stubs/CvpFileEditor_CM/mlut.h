@@ -1,5 +1,5 @@
 // User gammas, selected-gamma slots, MLUTs, MLUT groups, CDL, Dmin/Dmax, MLUT import/export.
-// Owner: helper N3. Exports in mlut.cpp (§3.6 MLUT history, §3.7 user gammas, §3.8), mlut_io.cpp (§3.10 MLUT
+// Exports in mlut.cpp (§3.6 MLUT history, §3.7 user gammas, §3.8), mlut_io.cpp (§3.10 MLUT
 // part: MLUT/CDL/Quantel files) and the document save/load hooks below.
 #pragma once
 #include "common.h"
@@ -10,14 +10,14 @@ enum { MLUT_SLOTS = 5, CDL_R = 0, CDL_G = 1, CDL_B = 2, CDL_M = 3 };
 /// Broadcast codes of this module (the GUI enums ChangedState / ChangedResult / SetConstant / CatalogChangeEvent
 /// / CFE_ID take these values). 11150 (user gamma, value = id, 0 = all) and 11180 (MLUT group, 0 = all) are core's.
 enum MlutBroadcastCode {
-    BC_MLUT_NEW = 11170,              // ChangedState.NEW (014), value = MLUT id
+    BC_MLUT_NEW = 11170,              // ChangedState.NEW (MLutFiler), value = MLUT id
     BC_MLUT_CONTENTSMODIFY = 11171,   // ChangedState.CONTENTSMODIFY, value = MLUT id
     BC_MLUT_DELETE = 11172,           // ChangedState.DELETE, value = MLUT id
-    BC_LUT_ACTIVATE = 11173,          // CatalogChangeEvent.LCH_LUT_ACTIVATE (010), value = MLUT id
+    BC_LUT_ACTIVATE = 11173,          // CatalogChangeEvent.LCH_LUT_ACTIVATE (MLInfo), value = MLUT id
     BC_LUT_GROUP_ACTIVATED = 11174,   // CatalogChangeEvent.LCH_LCH_LUT_ACTIVATED, value = group id
-    BC_MLUT_CURVE_PARAM_CHANGED = 11175, // ChangedResult.CAMLOGIC_MLUT_CURVE_PARAM_CHANGED (013), value = MLUT id
-    BC_UPDATE_MLUT = 11185,           // SetConstant.UPDATE_MLUT (016), value 0
-    BC_USERGAMMA_SELECTED = 11188     // CFE_ID.USERGAMMAFILE_ID_SELECTED (017), value = user-gamma id
+    BC_MLUT_CURVE_PARAM_CHANGED = 11175, // ChangedResult.CAMLOGIC_MLUT_CURVE_PARAM_CHANGED (MLUTEditorX), value = MLUT id
+    BC_UPDATE_MLUT = 11185,           // SetConstant.UPDATE_MLUT (CFEFormX), value 0
+    BC_USERGAMMA_SELECTED = 11188     // CFE_ID.USERGAMMAFILE_ID_SELECTED (GammaFiler), value = user-gamma id
 };
 
 /// ASC-CDL values per channel R, G, B, M (index CDL_*) + saturation. Defaults = identity.
@@ -105,7 +105,7 @@ Mlut* FindMlut(MlutModel& m, const ustr& name);
 Mlut* FindMlutId(MlutModel& m, int32_t id);
 UserGamma* FindUserGammaId(MlutModel& m, int32_t id);
 
-/// Points of an MLUT for GetPointCollection (N2 calls it when `name` is an MLUT, not a curve): sample = the
+/// Points of an MLUT for GetPointCollection (the curve module calls it when `name` is an MLUT, not a curve): sample = the
 /// computed MLUT curve (65 points), control = its two end points, original = the curve of the origin values.
 /// Formula (per channel c of R,G,B, input t = i/64):
 ///   f_p(v) = clamp01(lift_p*(v*slope_p + offset_p) + 1 - lift_p) ^ power_p,   y_c = f_M(f_c(t))   (CDL ON only)
@@ -128,7 +128,7 @@ std::vector<ustr> MlutLibraryFiles();             // regular files of <program f
 Mlut* AddMlut(Cfe* c, const ustr& name, int32_t fileType);   // new MLUT with a fresh id, defaults
 void ListChanged(Cfe* c, int32_t code, int32_t value);       // change flag + broadcast (code, value) and 11180
 
-// ---- hooks for the curve module (N2): keep user-gamma slots and MLUT gamma references consistent ----
+// ---- hooks for the curve module: keep user-gamma slots and MLUT gamma references consistent ----
 void MlutOnCurveRenamed(Cfe* c, const ustr& oldName, const ustr& newName);
 void MlutOnCurveDeleted(Cfe* c, int32_t curveId, const ustr& name);
 

@@ -1,4 +1,4 @@
-// The user-gamma module's view of the curve module (curves.h, helper N2): names, ids, versions, copies.
+// The user-gamma module's view of the curve module (curves.h): names, ids, versions, copies.
 #include "engine.h"
 
 int32_t UgCurveId(Cfe* c, const ustr& name)

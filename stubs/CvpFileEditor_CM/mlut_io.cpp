@@ -1,4 +1,4 @@
-// MLUT file import/export (helper N3, §3.10 MLUT part):
+// MLUT file import/export (§3.10 MLUT part):
 // * MLUT .lut / MLUT-group files: the engine's own token layout (Writer/Reader): "TMLUTFILE I1 <MLUT body> TENDMLUTFILE",
 //   group: "TMLUTGROUPFILE I1 <name comment1 comment2> I<n> n×<MLUT body> TENDMLUTGROUPFILE".
 // * ASC-CDL .cdl/.cc: the standard XML (ColorDecisionList/ColorDecision/ColorCorrection/SOPNode{Slope,Offset,Power},
@@ -364,7 +364,7 @@ CFE_EXPORT void ExportUserGamma(void* pCfe, const char16_t* filePath, const char
     auto it = std::find_if(c->mlut.userGammas.begin(), c->mlut.userGammas.end(), [&](auto& g) { return g->name == un; });
     if (it == c->mlut.userGammas.end()) return;
     const UserGamma& g = **it;
-    struct stat st;   // the memory-stick folder 017 UserGammaListControl.ExportFile passes: one file named after the user gamma in it
+    struct stat st;   // the memory-stick folder UserGammaListControl.ExportFile passes: one file named after the user gamma in it
     if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
     if (!MayWrite(path)) return;
     Writer w;
@@ -388,7 +388,7 @@ CFE_EXPORT void ExportUserMLUT(void* pCfe, const char16_t* filePath, const char1
     auto it = std::find_if(c->mlut.groups.begin(), c->mlut.groups.end(), [&](auto& g) { return g->name == gn; });
     if (it == c->mlut.groups.end()) return;
     const MlutGroup& g = **it;
-    struct stat st;   // a memory-stick folder (014 UserMLUTListControl.ExportFile): one file named after the group in it
+    struct stat st;   // a memory-stick folder (UserMLUTListControl.ExportFile): one file named after the group in it
     if (stat(ToUtf8(NormPath(path)).c_str(), &st) == 0 && S_ISDIR(st.st_mode)) path = NormPath(path) + u"/" + g.name;
     if (!MayWrite(path)) return;
     std::vector<Mlut*> members;

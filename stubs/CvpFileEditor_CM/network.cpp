@@ -1,5 +1,5 @@
 // Network module (§3.11): camera IP, search/connect thread, connection and camera-info callbacks, camera
-// tables, sending curves / user gammas / MLUTs / MLUT groups. Owner: helper N4. See network.h.
+// tables, sending curves / user gammas / MLUTs / MLUT groups. See network.h.
 #include "engine.h"
 #include <arpa/inet.h>
 #include <netinet/in.h>

@@ -1,4 +1,4 @@
-// Camera network / FTP / sending (§3.11). Owner: helper N4.
+// Camera network / FTP / sending (§3.11).
 // The camera is a device reached over TCP (its stand-in: stubs/camera/camera_server.py, line protocol
 // described there). Address: the IP the user sets (SetServerIP, else CommonControl::ip); port:
 // $CAMEDITOR_CAMERA_PORT, else 50021. A search thread keeps a connection to the camera, polls its state and

@@ -1,5 +1,5 @@
 // Stand-in for Windows gdi32.dll's BitBlt under Mono (built into bin/libgdi32.so by stubs/Makefile;
-// 016's assembly maps "gdi32.dll" to it in Sony.CamEditorX.GUI.CFEFormX.dll.config, since Mono maps
+// CFEFormX's assembly maps "gdi32.dll" to it in Sony.CamEditorX.GUI.CFEFormX.dll.config, since Mono maps
 // gdi32 to libgdiplus, which has no BitBlt). The device contexts Mono hands out (Graphics.GetHdc) are
 // libgdiplus graphics, not Win32 DCs: each holds its cairo context right after its backend field. A
 // window's context draws on the window's X surface, a bitmap's on an image surface over its pixels, so

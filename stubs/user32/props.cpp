@@ -1,4 +1,4 @@
-// Stand-in for the user32 window-property and window-message functions that 001 MainForm and
+// Stand-in for the user32 window-property and window-message functions that MainForm and
 // Program call (SetProp, GetProp, RemoveProp, EnumWindows, SendMessageW). Part of libuser32.so.
 // Window properties are kept in a table of this process; there are no Win32 top-level windows
 // under X11, so EnumWindows finds none and no message reaches another process.

@@ -6,7 +6,7 @@
 extern "C" {
 
 // GetWindowDC: X11 has no Win32 device context for a window, so there is none to hand out.
-// Returns NULL, which the callers (018 CameraTableCombo.WndProc) check and then skip their
+// Returns NULL, which the callers (CameraTableCombo.WndProc) check and then skip their
 // border drawing.
 void* GetWindowDC(void* hWnd)
 {
@@ -19,7 +19,7 @@ int ReleaseDC(void* hWnd, void* hDC)
     return 0;
 }
 
-// HideCaret / ShowCaret (010 MLInfo, 011 MLSelectPanelX, 013 MLUTEditorXPanel, 007, 008, 009, 001): a
+// HideCaret / ShowCaret (MLInfo, MLSelectPanelX, MLUTEditorXPanel, Window, GammaEditorX, SendPanel, CvpFileEditor): a
 // Win32 caret does not exist under X11 (Mono's TextBox draws its own), so there is none to hide or
 // show; the call fails (0), as it does on Windows for a window that owns no caret.
 int HideCaret(void* hWnd)
@@ -32,7 +32,7 @@ int ShowCaret(void* hWnd)
     return 0;
 }
 
-// RegisterHotKey / UnregisterHotKey (015 HotKeyRegister: 001 MainForm, 012 MLUTEditorPanelX): X11
+// RegisterHotKey / UnregisterHotKey (HotKeyRegister: MainForm, MLUTEditorPanelX): X11
 // delivers no WM_HOTKEY, so no hot key can be registered (0 = failed) and none is there to remove.
 int RegisterHotKey(void* hWnd, int id, unsigned int modifiers, unsigned int vk)
 {

@@ -570,7 +570,7 @@ namespace Sony.CamEditor.CppWrapper
                     string singleStrTmp = Marshal.PtrToStringUni(oneName, longname);
 
 
-                    int id = (int)singleArray.id;
+                    int id = singleArray.id;
                     // Hashtable.Add throws on a duplicate id. The catch below then swallows it, so
                     // the result holds only the entries before the duplicate, and the native
                     // release is skipped.

@@ -736,7 +736,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
 
             if (DialogResult.OK == fileInfo.ShowDialog())
             {
-                pszFileName = (String)fileInfo.FileName;
+                pszFileName = fileInfo.FileName;
 
                 String strOpenPathWork = fileInfo.FileName;
                 // The full file name is stored as the work path, so the next dialog starts from
@@ -803,7 +803,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
         {
             // Removes the marker set in MainForm_Load, so a later instance no longer sees this
             // window as a running editor.
-            NativeMethods.RemoveProp((System.IntPtr)this.Handle, Flg_CamEditorX);
+            NativeMethods.RemoveProp(this.Handle, Flg_CamEditorX);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -811,7 +811,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             // Tags this window's handle with a named property of value 4095, so another starting
             // instance can find it and hand files over through WM_COPYDATA. The tag is removed in
             // MainForm_Closed.
-            NativeMethods.SetProp((System.IntPtr)this.Handle, Flg_CamEditorX, (System.IntPtr)Flg_V0FFF);
+            NativeMethods.SetProp(this.Handle, Flg_CamEditorX, (System.IntPtr)Flg_V0FFF);
 
             Thread checkNetwork = new Thread(new ThreadStart(this.CheckNetworkProc));
             checkNetwork.IsBackground = true;

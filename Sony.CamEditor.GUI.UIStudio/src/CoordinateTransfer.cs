@@ -595,20 +595,20 @@ namespace Sony.CamEditor.GUI.UIStudio {
 			float fValueX;
 			float fValueY;
 			if( Status.LogX == m_CurveStatus ) {
-				fValueX = ( (float)oldPoint.X - m_CurveOrigin.X )/ m_CoefficientDataToDraw[0];
+				fValueX = ( oldPoint.X - m_CurveOrigin.X )/ m_CoefficientDataToDraw[0];
 				fValueX = (float)Math.Pow( 10.0, (double)fValueX );
-				fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			} else if( Status.LogY == m_CurveStatus ) {
-				fValueX = ( (float)oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
-				fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
+				fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 				fValueY = (float)Math.Pow( 10.0, (double)fValueY );
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			} else if( Status.Log == m_CurveStatus ) {
-				fValueX = ( (float)oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
-				fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
+				fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 				// The Log mode inverse uses a literal 18.0 rather than
 				// UIStudioUtility.Denominator, so it only inverts TransferToLocation when those
 				// two are equal.
@@ -616,8 +616,8 @@ namespace Sony.CamEditor.GUI.UIStudio {
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			} else {
-				fValueX = ( (float)oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
-				fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
+				fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			}
@@ -636,14 +636,14 @@ namespace Sony.CamEditor.GUI.UIStudio {
 			PointF vRet = new PointF();
 			if( Status.Log == m_CurveStatus ) {
 				
-				float fValueX = ( (float)oldPoint.X - m_CurveOrigin.X )/ m_CoefficientDataToDraw[0];
-				float fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				float fValueX = ( oldPoint.X - m_CurveOrigin.X )/ m_CoefficientDataToDraw[0];
+				float fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			} else {
-				float fValueX = ( (float)oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
-				float fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+				float fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
+				float fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
@@ -655,8 +655,8 @@ namespace Sony.CamEditor.GUI.UIStudio {
 		public PointF TransferToScreenValue( PointF oldPoint ) {
 			PointF vRet = new PointF();
 						
-			float fValueX = ( (float)oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
-			float fValueY = ( m_CurveOrigin.Y - (float)oldPoint.Y ) / m_CoefficientDataToDraw[1];
+			float fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
+			float fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
 			vRet.X = fValueX;
 			vRet.Y = fValueY;
 				

@@ -425,7 +425,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     // The hidden list is kept on the same index, so that switching between percent
                     // and FStop shows the same range.
                     m_XSizeLogComboBox.SelectedIndex = m_XSizeComboBox.SelectedIndex;
-                    string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+                    string xSizeItemString = m_XSizeComboBox.SelectedItem.ToString();
                     m_GammaEditorPanelX.ResetViewArea(xSizeItemString);
                     m_XSizeValue = Single.Parse(xSizeItemString);
                 }
@@ -446,7 +446,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 if (m_XSizeLogComboBox.SelectedIndex != -1 && m_GammaEditorPanelX != null && CurvesVectorStyle.VectorParamEdit != m_DrawZoneState)
                 {
                     m_XSizeComboBox.SelectedIndex = m_XSizeLogComboBox.SelectedIndex;
-                    string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+                    string xSizeItemString = m_XSizeComboBox.SelectedItem.ToString();
                     m_GammaEditorPanelX.ResetViewArea(xSizeItemString);
                     m_XSizeValue = Single.Parse(xSizeItemString);
                 }
@@ -1323,7 +1323,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // later call tries again.
             if (m_CameraType != cameraType)
             {
-                if (((ComboBox)m_XSizeComboBox).SelectedItem == null)
+                if (m_XSizeComboBox.SelectedItem == null)
                 {
                     return;
                 }
@@ -1363,7 +1363,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     // As in the combo's own handler, Parameter view keeps its D range.
                     if (CurvesVectorStyle.VectorParamEdit != m_DrawZoneState)
                     {
-                        string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+                        string xSizeItemString = m_XSizeComboBox.SelectedItem.ToString();
                         m_GammaEditorPanelX.ResetViewArea(xSizeItemString);
                         m_XSizeValue = Single.Parse(xSizeItemString);
                     }
@@ -2259,7 +2259,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         {
             // The X maximum is taken from the percent list even in FStop view. The two lists
             // always hold the same index.
-            string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+            string xSizeItemString = m_XSizeComboBox.SelectedItem.ToString();
             float newXSizeValue = Single.Parse(xSizeItemString);
 
             // 1) X軸座標範囲。
@@ -2654,7 +2654,7 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
         private void SetPreviewModeUI()
         {
             // The selected percent entry is read as a number.
-            string xSizeItemString = ((ComboBox)m_XSizeComboBox).SelectedItem.ToString();
+            string xSizeItemString = m_XSizeComboBox.SelectedItem.ToString();
             float newXSizeValue = Single.Parse(xSizeItemString);
             // Preview follows the same rule.
             if (UIStudioUtility.CompareFloat(newXSizeValue, this.m_XSizeValue) != 0)

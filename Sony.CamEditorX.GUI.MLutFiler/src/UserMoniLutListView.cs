@@ -497,7 +497,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
                 if (string.Empty != userMLUTName_InteMid){
                     // need remove a corresponding item from the ListView
                     for (int i = 0; i < m_UserMoniLutListView.Items.Count; i++){
-                        if (string.Compare(m_UserMoniLutListView.Items[(int)i].Text, userMLUTName_InteMid) == 0)
+                        if (string.Compare(m_UserMoniLutListView.Items[i].Text, userMLUTName_InteMid) == 0)
                         {
 
                             // The current-row reference is dropped before its row is removed, so
@@ -540,9 +540,9 @@ namespace Sony.CamEditorX.GUI.MLutFiler
             {
                 // Rows are matched by name text, the first match only. Names are expected to be
                 // unique in the list.
-                if (string.Compare(m_UserMoniLutListView.Items[(int)i].Text, oldNameInUI) == 0)
+                if (string.Compare(m_UserMoniLutListView.Items[i].Text, oldNameInUI) == 0)
                 {
-                    ListViewItem myItem = m_UserMoniLutListView.Items[(int)i];
+                    ListViewItem myItem = m_UserMoniLutListView.Items[i];
                     // newNameInData must be a key of UserMLUTItems. Otherwise usermlut_inte is
                     // null and reading its name throws.
                     UserMLUTPropertyDataCollection usermlut_inte = (UserMLUTPropertyDataCollection)(m_UserMLUTListControl.UserMLUTItems[newNameInData]);

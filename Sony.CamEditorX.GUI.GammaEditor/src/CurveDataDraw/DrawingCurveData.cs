@@ -797,9 +797,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				PointF currentPointXInPTOr = currentLoc;                            //所在点
 				bool inTheRegionX = false;
 				PointF pPointInX =
-					GetPointFromX(m_CurvePointCollection.controlPoints, (float)currentLoc.X);
+					GetPointFromX(m_CurvePointCollection.controlPoints, currentLoc.X);
 				PointF pPointInY =
-					GetPointFromY(m_CurvePointCollection.controlPoints, (float)currentLoc.Y);   //所在点在NPIPT曲线上的X点
+					GetPointFromY(m_CurvePointCollection.controlPoints, currentLoc.Y);   //所在点在NPIPT曲线上的X点
 
 				// The X projection is ignored above DrawEndPoint.Y.
 				if (pPointInX.Y > DrawEndPoint.Y)
@@ -1035,7 +1035,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 
             for (int i = 0; i < lenTemp; ++i)
             {
-                PointF pTmp = (PointF)orgCurve[i];
+                PointF pTmp = orgCurve[i];
                 pRetVal.X = pTmp.X;
                 pRetVal.Y = pTmp.Y;
                 if (yValue == pTmp.Y)
@@ -1064,7 +1064,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             float fDifferenceY = (float)(nextP.Y - lastP.Y);
             float fTemp = (yValue - lastP.Y) * (nextP.X - lastP.X);
             fTemp /= fDifferenceY;
-            fTemp += (float)lastP.X;
+            fTemp += lastP.X;
 
             Xf = fTemp;
 
@@ -1853,8 +1853,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
         /// </summary>
         private PointF GetApproximatePoint(PointF target, PointF[] track)
 		{
-			PointF pXIn = GetPointFromX(track, (float)target.X);
-			PointF pYIn = GetPointFromY(track, (float)target.Y);
+			PointF pXIn = GetPointFromX(track, target.X);
+			PointF pYIn = GetPointFromY(track, target.Y);
 			target = m_CT.TransferToLocation(target);
 			PointF retVal = PointF.Empty;
 			// This start value acts as a ceiling: a vertex farther than about 3162 pixels (its
@@ -1958,8 +1958,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 		/// <param name="xValue">New max point X value.</param>
 		public virtual void MoveMaxPoint(float xValue)
 		{
-			float yValue = (float)UIStudioUtility.MAX_Y_LIMIT;
-			PointF ptTemp = GetPointFromXNoLimit(this.TrackPoints, (float)xValue);
+			float yValue = UIStudioUtility.MAX_Y_LIMIT;
+			PointF ptTemp = GetPointFromXNoLimit(this.TrackPoints, xValue);
 
 			float fGoalY_In_Y;
 			float fGoalMaxY_In_Y;
@@ -1967,7 +1967,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			float fExpectedY;
 
 			fGoalY_In_Y = ptTemp.Y;
-			PointF p = this.GetPointFromX(this.TrackPoints, (float)UIStudioUtility.MAX_X_LIMIT);
+			PointF p = this.GetPointFromX(this.TrackPoints, UIStudioUtility.MAX_X_LIMIT);
 			fGoalMaxY_In_Y = p.Y;
 			fGoalMinY_In_Y = this.GetPointFromX(this.TrackPoints, 0).Y;
 			fExpectedY = 0;
@@ -1982,7 +1982,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				fExpectedY = 1000000;
 			}
 
-			CfeWrapper.AdjustCustomCurveThroughPanel_Method(m_DllCfePtr, CurveName, ChangedItem.GAMMADATEITEM_POSITIVE_MAX, (float)UIStudioUtility.MAX_X_LIMIT, fExpectedY);
+			CfeWrapper.AdjustCustomCurveThroughPanel_Method(m_DllCfePtr, CurveName, ChangedItem.GAMMADATEITEM_POSITIVE_MAX, UIStudioUtility.MAX_X_LIMIT, fExpectedY);
 		}
 
 		public virtual PointF GetMaxYPointValue()
@@ -2108,10 +2108,9 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					PointF lastP = CT.GetPointFromX(TrackPoints, xLimitValue);
 					listPoints.Add(new PointF(xLimitValue, lastP.Y));
 				}
-				int length = listPoints.Count;
-				PointF[] Ver2TrackPoints = new PointF[(System.Int32)length];
+				PointF[] Ver2TrackPoints = new PointF[listPoints.Count];
 				listPoints.CopyTo(Ver2TrackPoints);
-				frmAutoAdd.TrackPoints = (PointF[])Ver2TrackPoints;
+				frmAutoAdd.TrackPoints = Ver2TrackPoints;
 			}
 			else
 			{

@@ -550,8 +550,7 @@ namespace Sony.CamEditor.CppWrapper
             ht = GetStringArrayFromDLL(pCfe, pGetStrArrayMethod);
 
             //the return string
-            string curveName = (string)ht[-1];
-            return curveName;
+            return (string)ht[-1];
         }
 
         #endregion
@@ -838,8 +837,7 @@ namespace Sony.CamEditor.CppWrapper
             SPECIAL_ID_BUFFER = ERROR_ID;
             // GetStringArrayFromDLL leaves the single result string under key -1; a missing key
             // gives null here.
-            string curveName = (string)ht[-1];
-            return curveName;
+            return (string)ht[-1];
         }
 
 
@@ -915,8 +913,7 @@ namespace Sony.CamEditor.CppWrapper
 
             //the return string
             SPECIAL_ID_BUFFER = ERROR_ID;
-            string curveName = (string)ht[-1];
-            return curveName;
+            return (string)ht[-1];
         }
 
 
@@ -938,8 +935,7 @@ namespace Sony.CamEditor.CppWrapper
 
             //the return string
             SPECIAL_ID_BUFFER = ERROR_ID;
-            string curveName = (string)ht[-1];
-            return curveName;
+            return (string)ht[-1];
         }
         #endregion
 

@@ -1045,8 +1045,7 @@ namespace Sony.CamEditor.CppWrapper
 
             // The name is looked up under key -1 in the returned Hashtable. If nothing was stored,
             // the cast yields null rather than throwing.
-            string retMLUTName = (string)(hash[-1]);
-            return retMLUTName;
+            return (string)hash[-1];
         }
 
         private static void GetMLUTNameByID_TmpMethod(IntPtr pCfe, IntPtr lpStringArray)

@@ -342,8 +342,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
         {
             get
             {
-                string ipAddress = this.m_CamIPTextBox.Text;
-                return ipAddress;
+                return this.m_CamIPTextBox.Text;
             }
         }
 

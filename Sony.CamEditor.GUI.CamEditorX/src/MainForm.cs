@@ -1118,8 +1118,7 @@ namespace Sony.CamEditor.GUI.CamEditorX
             if (dropedfiles != null)
             {
 
-                int num = dropedfiles.Length;
-                for (int i = 0; i < num; ++i)
+                for (int i = 0; i < dropedfiles.Length; ++i)
                 {
                     string filename = dropedfiles[i];
                     this.TopMost = true;

@@ -1501,8 +1501,7 @@ namespace Sony.CamEditor.GUI.UIStudio
    DateTime dateTime = DateTime.Now;
    // "u" gives a universal sortable date and time (local time is not converted, yet the trailing Z
    // is still printed), then a comma and zero-padded milliseconds.
-   string nowTimeString = dateTime.ToString("u")+","+dateTime.Millisecond.ToString("D3");
-   return nowTimeString;
+   return dateTime.ToString("u")+","+dateTime.Millisecond.ToString("D3");
   }
   #endregion
   #endregion

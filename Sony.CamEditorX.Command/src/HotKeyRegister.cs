@@ -22,8 +22,7 @@ namespace Sony.CamEditorX.Command
 		{
 			// Returns the Win32 result as is: nonzero on success, zero if the combination is
 			// already taken or the call fails.
-			int retVal = NativeMethods.RegisterHotKey( this.handle, msgId, specialKey, key );
-			return retVal;
+			return NativeMethods.RegisterHotKey( this.handle, msgId, specialKey, key );
 		}
 
 		public int Unregister( HotKeyType msgId )

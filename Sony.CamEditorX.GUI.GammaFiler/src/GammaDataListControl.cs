@@ -951,8 +951,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         private bool CheckCurveExportSecureCode(string selectName)
         {
             // This check always passes, so ExportFile never shows the cannot-export warning.
-            bool result = true;
-            return result;
+            return true;
         }
         #endregion
         #endregion

@@ -347,8 +347,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             //ダイアログの戻る時にチェック
             if (newGroupName.Length > 0)
             {
-                bool flag = this.CheckGroupExist(newGroupName);
-                if (flag)
+                if (this.CheckGroupExist(newGroupName))
                 {
                     //重複する名前があった
                     this.NewGroupExistedFailure();

@@ -295,7 +295,6 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             try
             {
                 IntPtr cfeIntPtr = CommonControlWrapper.CommonControl;
-                bool flag = false;
                 Hashtable CopiedName = new Hashtable();
                 Hashtable pasteFile = new Hashtable();
                 Hashtable pasteName = new Hashtable();
@@ -351,10 +350,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                 }
 
-                if (!flag)
-                {
-                    CfeWrapper.PasteUserGamma_Method(cfeIntPtr, pasteName, pasteFile, m_CfeIntPtr);
-                }
+                CfeWrapper.PasteUserGamma_Method(cfeIntPtr, pasteName, pasteFile, m_CfeIntPtr);
             }
             catch
             { }

@@ -317,8 +317,7 @@ namespace Sony.CamEditorX.GUI.MLutFiler
 			// reload.
 			for( int i=0; i < m_MonitorLutListView.Columns.Count; i++ )
 			{
-				bool flag = true;
-				m_ColumnSort.Add( i, flag );
+				m_ColumnSort.Add( i, true );
 			}
 			
 			SetColumnWidth();

@@ -835,9 +835,9 @@ namespace Sony.CamEditor.CppWrapper
 
                 // The native side fills size with the number of entries. A size of zero leaves the
                 // list empty, and DeleteRecentFileStruct still runs on the buffer either way.
-                int num = structValue.size;
+                int entryCount = structValue.size;
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < entryCount; i++)
                 {
                     // Each RecentFileStruct entry is read at a stride of its unmanaged size from the
                     // array base (8 bytes in a 32-bit process, 16 in a 64-bit one); ToInt64 keeps

@@ -759,19 +759,19 @@ namespace Sony.CamEditor.CppWrapper {
         public static bool IsDefaultCDLParameter_Method(IntPtr pCfe, string mLUTName, MLUTCDLEditType editType, CurveChannelType channelType) {
             // Returns true, meaning default, when the name is empty and no query is made. Only a
             // result of 1 counts as default.
-            bool flag = true;
+            bool isDefault = true;
             int result;
             if (!string.IsNullOrEmpty(mLUTName)) {
                 // pCfe is not checked before this call.
                 result = IsDefaultCDLParameter(pCfe, (mLUTName + "\0").ToCharArray(), editType, channelType);
                 if (1 == result) {
-                    flag = true;
+                    isDefault = true;
                 } else {
-                    flag = false;
+                    isDefault = false;
                 }
             }
 
-            return flag;
+            return isDefault;
         }
 
         ///*******************************************************************

@@ -464,22 +464,22 @@ namespace Sony.CamEditor.GUI.CamEditorX
             {
                 return;
             }
-            bool flag = CppWrapper.FTPServiceWrapper.GetConnectionStatus_Method();
+            bool connected = CppWrapper.FTPServiceWrapper.GetConnectionStatus_Method();
 
             WindowCollection formColl = _windows[(int)WindowType.CFEFormX];
             for (int i = 0; i < formColl.Count; i++)
             {
                 CFEFormX curForm = (CFEFormX)formColl[i];
-                curForm.Manager.SetNetWorkButton(flag);
+                curForm.Manager.SetNetWorkButton(connected);
 
                 // only set the button enable or unable when the MLEditPanel is Loaded.
                 if (curForm.MLEditPanelLoadFinished)
                 {
-                    curForm.MLEditorPanel.MLNetworkPanel.SetMonitorLUTOnOffBtnState(flag);
+                    curForm.MLEditorPanel.MLNetworkPanel.SetMonitorLUTOnOffBtnState(connected);
                 }
             }
 
-            if (flag)
+            if (connected)
             {
                 _container.ConnBtn.Status = FTPConnection.Connected;
             }

@@ -879,23 +879,23 @@ namespace Sony.CamEditor.GUI.UIStudio
      }
     }
 
-    // Kept characters are packed to the front; j2 counts them and the unused tail is cut off
+    // Kept characters are packed to the front; keptCount counts them and the unused tail is cut off
     // below.
     char[] temp = new char[wk.Length];
-    int j2 = 0;
+    int keptCount = 0;
     for (int k = 0; k < wk.Length; k++)
     {
      temp[k] = '\0';
      if (status[k])
      {
-      temp[j2] = wk[k];
-      j2++;
+      temp[keptCount] = wk[k];
+      keptCount++;
      }
     }
 
     string wk2 = new string(temp);
 
-    wk2 = wk2.Substring(0, j2);
+    wk2 = wk2.Substring(0, keptCount);
     textBox.Text = wk2;
     ////文字数制限
     if (textBox.Text.Length > digit)
@@ -1120,15 +1120,15 @@ namespace Sony.CamEditor.GUI.UIStudio
    if (-1 != indexPoint)
    {//データ文字列に.を含んでいる場合
     // Characters left for decimals after the integer part and the point.
-    int num = lengthLimit - 1 - indexPoint;
-    if (0 <= num)
+    int decimalDigits = lengthLimit - 1 - indexPoint;
+    if (0 <= decimalDigits)
     {//設定される文字列最大長内
-     if ((-1 != decdigitsLimit) && (num > decdigitsLimit))
+     if ((-1 != decdigitsLimit) && (decimalDigits > decdigitsLimit))
      {
       //小数点以降の文字列を制限する場合、且つ小数点以降の文字列は小数点以降の文字列最大長以上
-      num = decdigitsLimit;
+      decimalDigits = decdigitsLimit;
      }
-     string formatstr = "{0:F" + num.ToString() + "}";
+     string formatstr = "{0:F" + decimalDigits.ToString() + "}";
      inputValueString = String.Format(formatstr, inputValue);
     }
     else
@@ -1214,18 +1214,18 @@ namespace Sony.CamEditor.GUI.UIStudio
      // dropped in the result, so they are padded back below.
      inputValueString = Math.Round(inputValue, decimalLimit).ToString();
      indexPoint = inputValueString.IndexOf(".");
-     int num = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
+     int decimalCount = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
      // After rounding a number may lose its period, e.g. 2.9996 to 3 decimals becomes "3"; that
      // case takes the no-period path below.
-     if (-1 != num)
+     if (-1 != decimalCount)
      {
-      if (decimalLimit > num)
+      if (decimalLimit > decimalCount)
       {
        // Rounding can remove trailing zeros, so zeros are added back up to decimalLimit.
-       while (num < decimalLimit)
+       while (decimalCount < decimalLimit)
        {
         inputValueString = inputValueString + "0";
-        num = inputValueString.Length - 1 - indexPoint;
+        decimalCount = inputValueString.Length - 1 - indexPoint;
        }
       }
      }
@@ -1306,15 +1306,15 @@ namespace Sony.CamEditor.GUI.UIStudio
     {
      inputValueString = Math.Round(inputValue, decimalLimit).ToString();
      indexPoint = inputValueString.IndexOf(".");
-     int num = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
-     if (-1 != num)
+     int decimalCount = (-1 != indexPoint) ? inputValueString.Length - 1 - indexPoint : -1;
+     if (-1 != decimalCount)
      {
-      if (decimalLimit > num)
+      if (decimalLimit > decimalCount)
       {
-       while (num < decimalLimit)
+       while (decimalCount < decimalLimit)
        {
         inputValueString = inputValueString + "0";
-        num = inputValueString.Length - 1 - indexPoint;
+        decimalCount = inputValueString.Length - 1 - indexPoint;
        }
       }
      }
@@ -1412,7 +1412,7 @@ namespace Sony.CamEditor.GUI.UIStudio
    string supString = string.Empty;
    string sameNameSupStr = string.Empty;
    int sameNameSupStrLength = 0;
-   long num = 0;
+   long suffixNumber = 0;
    long Max_Number_For_Suffix = 9999999999;  //-の後ろに付く最大値
    long increment = 1;
    while (true)
@@ -1447,13 +1447,13 @@ namespace Sony.CamEditor.GUI.UIStudio
      {
       // A suffix that does not parse or parses as 0 counts as no number, so "-N" is appended
       // instead of replacing it.
-      num = Int64.Parse(supString);
+      suffixNumber = Int64.Parse(supString);
      }
      catch
      {
-      num = 0;
+      suffixNumber = 0;
      }
-     if (0 != num)
+     if (0 != suffixNumber)
      {
       gammaFileName = gammaFileName.Substring(0, lastSeparatorIndex);
       gammaFileName += FOLLET_SEPARATOR + increment.ToString();

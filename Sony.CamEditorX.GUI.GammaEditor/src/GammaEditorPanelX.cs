@@ -976,15 +976,15 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                                           false);
             }
             // Arrow-mode buttons are enabled only when a curve is loaded.
-            bool temp1 = true;
+            bool hasCurve = true;
             if (this.m_GTDrawFormControl.CurrentCurve == null)
             {
-                temp1 = false;
+                hasCurve = false;
             }
 
             if (!object.ReferenceEquals(this.ChangeArrowStatusEvent, null))
             {
-                this.ChangeArrowStatusEvent(temp1, temp1);
+                this.ChangeArrowStatusEvent(hasCurve, hasCurve);
             }
         }
 

@@ -1864,44 +1864,44 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
             // The free toolbar width is split into ten gaps, limited to the range 0 to 20. For
             // example, 300 free pixels give 30, which is capped at 20, and the 10 × 10 excess
             // pixels move the first control right. The checkbox then starts at 20 + 100 = 120.
-            int temporary = (m_GammaEditorPanelX.Width - samplingLeft - this.m_SetPointLabel.Width - this.m_PointXLabel.Width - this.m_PointXTextBox.Width - this.m_PointYLabel.Width - this.m_PointYTextBox.Width - this.m_XSizeLabel.Width- this.m_XSizeComboBox.Width - this.m_UnitLabel1.Width - 18) / 10;
-            // previousTemporary keeps the uncapped value, and the difference from the capped one
+            int gap = (m_GammaEditorPanelX.Width - samplingLeft - this.m_SetPointLabel.Width - this.m_PointXLabel.Width - this.m_PointXTextBox.Width - this.m_PointYLabel.Width - this.m_PointYTextBox.Width - this.m_XSizeLabel.Width- this.m_XSizeComboBox.Width - this.m_UnitLabel1.Width - 18) / 10;
+            // uncappedGap keeps the uncapped value, and the difference from the capped one
             // shifts the first control right.
-            int previousTemporary = temporary;
+            int uncappedGap = gap;
             // A negative gap means the toolbar is too narrow, so all gaps collapse to 0.
-            if (0 > temporary)
+            if (0 > gap)
             {
-                previousTemporary = 0;
-                temporary = 0;
+                uncappedGap = 0;
+                gap = 0;
             }
             // The gap is capped at 20 pixels.
-            if (temporary > 20)
+            if (gap > 20)
             {
-                temporary = 20;
+                gap = 20;
             }
             if (m_SamplingPointsCheckBox != null)
             {
-                m_SamplingPointsCheckBox.Left = temporary + (10 * (previousTemporary - temporary));
-                m_SetPointLabel.Left = m_SamplingPointsCheckBox.Left + m_SamplingPointsCheckBox.Width + temporary;
+                m_SamplingPointsCheckBox.Left = gap + (10 * (uncappedGap - gap));
+                m_SetPointLabel.Left = m_SamplingPointsCheckBox.Left + m_SamplingPointsCheckBox.Width + gap;
             }
             else
             {
                 // Without the check box, the base offset is 50 and the excess is multiplied by 8
                 // instead of 10.
-                m_SetPointLabel.Left = samplingLeft + (8 * (previousTemporary - temporary));
+                m_SetPointLabel.Left = samplingLeft + (8 * (uncappedGap - gap));
             }
-            m_PointXLabel.Left = m_SetPointLabel.Left + m_SetPointLabel.Width + temporary;
-            m_PointXTextBox.Left = m_PointXLabel.Left + m_PointXLabel.Width + temporary;
-            m_PointYLabel.Left = m_PointXTextBox.Left + m_PointXTextBox.Width + temporary;
-            m_PointYTextBox.Left = m_PointYLabel.Left + m_PointYLabel.Width + temporary;
-            m_XSizeLabel.Left = m_PointYTextBox.Left + m_PointYTextBox.Width + temporary;
-            m_XSizeComboBox.Left = m_XSizeLabel.Left + m_XSizeLabel.Width + temporary;
-            m_XSizeLogComboBox.Left = m_XSizeLabel.Left + m_XSizeLabel.Width + temporary;
-            m_UnitLabel1.Left = m_XSizeComboBox.Left + m_XSizeComboBox.Width + temporary;
+            m_PointXLabel.Left = m_SetPointLabel.Left + m_SetPointLabel.Width + gap;
+            m_PointXTextBox.Left = m_PointXLabel.Left + m_PointXLabel.Width + gap;
+            m_PointYLabel.Left = m_PointXTextBox.Left + m_PointXTextBox.Width + gap;
+            m_PointYTextBox.Left = m_PointYLabel.Left + m_PointYLabel.Width + gap;
+            m_XSizeLabel.Left = m_PointYTextBox.Left + m_PointYTextBox.Width + gap;
+            m_XSizeComboBox.Left = m_XSizeLabel.Left + m_XSizeLabel.Width + gap;
+            m_XSizeLogComboBox.Left = m_XSizeLabel.Left + m_XSizeLabel.Width + gap;
+            m_UnitLabel1.Left = m_XSizeComboBox.Left + m_XSizeComboBox.Width + gap;
             // Max Y is aligned under the X-size list, and its label sits one gap to the left of
             // it.
             m_MaxYTextBox.Left = m_XSizeComboBox.Left;
-            m_MaxYLabel.Left = m_MaxYTextBox.Left - m_MaxYLabel.Width - temporary;
+            m_MaxYLabel.Left = m_MaxYTextBox.Left - m_MaxYLabel.Width - gap;
 
 
             // The notification is centred horizontally.

@@ -141,13 +141,13 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         int pfnlen = m_FilesPath[i].Length;
                         // Searching back from the end finds the last directory separator, so displayName
                         // keeps only the file name with its extension.
-                        int i2 = m_FilesPath[i].LastIndexOf(Path.DirectorySeparatorChar, pfnlen - 1);
-                        string displayName = m_FilesPath[i].Remove(0, i2 + 1);
-                        // If the name has no dot, i3 is -1 and Substring throws; the outer catch
+                        int separatorIndex = m_FilesPath[i].LastIndexOf(Path.DirectorySeparatorChar, pfnlen - 1);
+                        string displayName = m_FilesPath[i].Remove(0, separatorIndex + 1);
+                        // If the name has no dot, dotIndex is -1 and Substring throws; the outer catch
                         // turns that into the import-failed warning.
-                        int i3 = displayName.LastIndexOf(".");
+                        int dotIndex = displayName.LastIndexOf(".");
                         int fileNameLen = displayName.Length;
-                        string fileType = displayName.Substring(i3, fileNameLen - i3);
+                        string fileType = displayName.Substring(dotIndex, fileNameLen - dotIndex);
                         string fileTypeTemp = fileType.ToLower();
 
                         // Filter-only check: a name typed into the dialog can bypass the filter,

@@ -155,15 +155,15 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        string str7 = dlg.SelectedPath;
+                        string chosenPath = dlg.SelectedPath;
 
-                        if (!Directory.Exists(str7))
+                        if (!Directory.Exists(chosenPath))
                         {
                             MessageBox.Show(Utility.MESSAGE_DIRECTORY_NOT_EXIST, Utility.WARNING);
                             return;
                         }
 
-                        string str8 = String.Empty; //save folder path
+                        string exportPath = String.Empty; //save folder path
                         // The layout is worked out with backslashes, so the platform's separator
                         // is turned into one here and back again before the folder is made.
                         string selectedPath = dlg.SelectedPath.Replace(Path.DirectorySeparatorChar, '\\');
@@ -171,44 +171,44 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         // layout appended: "D:\" becomes "D:\MSSONY\PRO\CAMERA\HD_CAM".
                         if (selectedPath.LastIndexOf("\\") == selectedPath.Length - 1)
                         {
-                            str8 = selectedPath + directory; //用户输出目录以"\"结束，将路径修正为, User\MSSONY\PRO\CAMERA\HD_CAM
+                            exportPath = selectedPath + directory; //用户输出目录以"\"结束，将路径修正为, User\MSSONY\PRO\CAMERA\HD_CAM
                         }
                         else
                         {
                             // Only the missing tail of the layout is added. For example,
                             // "D:\Cards\MSSONY\PRO" becomes "D:\Cards\MSSONY\PRO\CAMERA\HD_CAM". A
                             // selection already ending in HD_CAM keeps the trailing backslash.
-                            str8 = selectedPath + "\\";
+                            exportPath = selectedPath + "\\";
                             // The suffixes start with a backslash, so a folder such as "XMSSONY"
                             // does not count as part of the layout. EndsWith here is
                             // case-sensitive.
-                            if (!str8.EndsWith(@"\MSSONY\PRO\CAMERA\HD_CAM\"))
+                            if (!exportPath.EndsWith(@"\MSSONY\PRO\CAMERA\HD_CAM\"))
                             {
-                                if (str8.EndsWith(@"\MSSONY\PRO\CAMERA\"))
-                                    str8 += "HD_CAM";
-                                else if (str8.EndsWith(@"\MSSONY\PRO\"))
-                                    str8 += @"CAMERA\HD_CAM";
-                                else if (str8.EndsWith(@"\MSSONY\"))
-                                    str8 += @"PRO\CAMERA\HD_CAM";
+                                if (exportPath.EndsWith(@"\MSSONY\PRO\CAMERA\"))
+                                    exportPath += "HD_CAM";
+                                else if (exportPath.EndsWith(@"\MSSONY\PRO\"))
+                                    exportPath += @"CAMERA\HD_CAM";
+                                else if (exportPath.EndsWith(@"\MSSONY\"))
+                                    exportPath += @"PRO\CAMERA\HD_CAM";
                                 else
-                                    str8 += directory;
+                                    exportPath += directory;
                             }
                         }
 
-                        str8 = str8.Replace('\\', Path.DirectorySeparatorChar);
-                        if (!Directory.Exists(str8))
+                        exportPath = exportPath.Replace('\\', Path.DirectorySeparatorChar);
+                        if (!Directory.Exists(exportPath))
                         {
                             // A failed creation is ignored, and the export call still runs with
                             // this path.
                             try
                             {
-                                Directory.CreateDirectory(str8);
+                                Directory.CreateDirectory(exportPath);
                             }
                             catch
                             {
                             }
                         }
-                        CfeWrapper.ExportUserGamma_Method(m_CfeIntPtr, str8, names);
+                        CfeWrapper.ExportUserGamma_Method(m_CfeIntPtr, exportPath, names);
                     }
                 }
             }
@@ -221,7 +221,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         [EnvironmentPermission(SecurityAction.LinkDemand, Unrestricted = true)]
         public bool NewFile()
         {
-            bool flag = false;
+            bool created = false;
 
             // Because this dialog is disposed at the end of every call, each call after the first
             // builds a new one.
@@ -236,7 +236,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
             if (m_NewGroupDlg.ShowDialog() == DialogResult.OK)
             {
                 CfeWrapper.NewUserGamma_Method(m_CfeIntPtr, m_NewGroupDlg.NewGroupName);
-                flag = true;
+                created = true;
             }
 
             // The dialog is closed and disposed whether or not the user confirmed.
@@ -249,7 +249,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 UpdateDevTestToolsMenuStateEvent();
             }
 
-            return flag;
+            return created;
         }
 
         [EnvironmentPermission(SecurityAction.LinkDemand, Unrestricted = true)]
@@ -263,7 +263,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         public bool Delete(string name, string nextSelectUserGamma)
         {
             // Returns true only when the user answered Yes and the delete call was made.
-            bool flag = false;
+            bool deleted = false;
             if (!ReferenceEquals(name, null) && name.Length != 0)
             {
                 DialogResult dr = MessageBox.Show(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("DoYouWantToDeleteThisUserGamma"), Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("Warning"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -271,7 +271,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 {
                     case DialogResult.Yes:
                         CfeWrapper.DeleteUserGamma_Method(m_CfeIntPtr, name);
-                        flag = true;
+                        deleted = true;
 
                         // After the delete, the next entry is selected through Click when a name
                         // is given.
@@ -286,7 +286,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                         break;
                 }
             }
-            return flag;
+            return deleted;
         }
         
         [EnvironmentPermission(SecurityAction.LinkDemand, Unrestricted = true)]
@@ -357,22 +357,13 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         }
 
         /// <summary>
-        /// The table passed as pasteName maps each file name to its new name, or to an empty string
+        /// The table passed as pasteFile maps each file name to its new name, or to an empty string
         /// when the name is kept.
         /// </summary>
-        private void PasteGammaFile(Hashtable pasteName, string copyName)
+        private void PasteGammaFile(Hashtable pasteFile, string copyName)
         {
             string name = copyName;
-            bool flag;
             if (ReferenceEquals(name, null) || name.Length == 0)
-            {
-                flag = false;
-            }
-            else
-            {
-                flag = true;
-            }
-            if (!flag)
             {
                 MessageBox.Show(Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("FileDoesNotExist0"), Sony.CamEditorX.Control.PropertyServicer.Warning.Service.GetMessageString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -384,22 +375,22 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 
             // Names already chosen for earlier pasted files count as taken, so two pasted files
             // cannot receive the same new name.
-            foreach (string str2 in pasteName.Keys)
+            foreach (string fileName in pasteFile.Keys)
             {
-                if (String.Compare((string)pasteName[str2], String.Empty) != 0)
+                if (String.Compare((string)pasteFile[fileName], String.Empty) != 0)
                 {
-                    nowFileNameList.Add((string)pasteName[str2]);
+                    nowFileNameList.Add((string)pasteFile[fileName]);
                 }
             }
             setName = Sony.CamEditor.GUI.UIStudio.UIStudioUtility.AdjustNameInCFE(name, nowFileNameList);
 
             if (String.Compare(setName, name) == 0)
             {
-                pasteName.Add(name, String.Empty);
+                pasteFile.Add(name, String.Empty);
                 return;
             }
 
-            pasteName.Add(name, setName);
+            pasteFile.Add(name, setName);
         }
 
         [EnvironmentPermission(SecurityAction.LinkDemand, Unrestricted = true)]
@@ -495,9 +486,9 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                 {
                     for (j = i + 1; j < nameList.Count; ) /* 注意: 游标增加/减少必须放在循环体内*/
                     {
-                        string str1 = (string)nameList[i];
-                        string str2 = (string)nameList[j];
-                        if (0 == String.Compare(str1, str2))
+                        string kept = (string)nameList[i];
+                        string candidate = (string)nameList[j];
+                        if (0 == String.Compare(kept, candidate))
                         {
                             // RemoveAt shifts the next element into index j, so j must not advance
                             // here.

@@ -236,16 +236,16 @@ namespace Sony.CamEditorX.GUI.GammaFiler
 		public static string ConvertFileVersionToString(GammaFileVersion versionEnm)
 		{
 			// Any value other than Ver2 or Ver3 maps to GAMMANONE.
-			string m_version = CfeWrapper.GAMMANONE;
+			string version = CfeWrapper.GAMMANONE;
 			if (GammaFileVersion.GammaFileV2 == versionEnm)
 			{
-				m_version =  CfeWrapper.GAMMAFILEV2;
+				version =  CfeWrapper.GAMMAFILEV2;
 			}
 			else if (GammaFileVersion.GammaFileV3 == versionEnm)
 			{
-				m_version = CfeWrapper.GAMMAFILEV3;
+				version = CfeWrapper.GAMMAFILEV3;
 			}
-			return m_version;
+			return version;
 		}
 
 		/// <summary>

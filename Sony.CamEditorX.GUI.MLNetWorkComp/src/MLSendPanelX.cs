@@ -488,15 +488,15 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                     // 获取发送MLUT矩阵编号
                     if (m_CameraTableComboBox.Items.Count >= 5 && m_SendNum == 0 && null != m_MLUTFileName && m_MLUTFileName.Length > 0)
                     {
-                        Int32 num = 0;
+                        Int32 selectedTable = 0;
                         try
                         {
                             StringTransferCammInfoStruct CamInfo = CfeWrapper.GetTransferCamInfoStruc_Method(m_DllCfePtr);
-                            num = CamInfo.selectMLUT;
+                            selectedTable = CamInfo.selectMLUT;
                         }
                         catch (Exception ex)
                         {
-                            // A failed read leaves num at 0, which matches NONE and keeps the
+                            // A failed read leaves selectedTable at 0, which matches NONE and keeps the
                             // current selection and m_SendNum unchanged.
                             ex.ToString();
                         }
@@ -504,7 +504,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
                         // to the value. For example, selectMLUT 3 selects index 2 and sets
                         // m_SendNum to 3. Values 6 to 9 and anything unknown clear the selection,
                         // because only five items are listed.
-                        switch (num)
+                        switch (selectedTable)
                         {
                             case (Int32)MLSelectChannel.NONE:
                                 break;

@@ -906,7 +906,6 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					"GetPointFromX(PointF[]curve, float Xf) parameter curve can't be null.");
 			}
 			PointF returnValue = PointF.Empty;
-			float m_X = Xf;
 			int curveLen = curve.Length;
 
 			int lastNum = 0;
@@ -920,13 +919,13 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 				returnValue.X = currentP.X;
 				returnValue.Y = currentP.Y;
 
-				if (m_X == currentP.X)
+				if (Xf == currentP.X)
 				{
 					return returnValue;
 				}
 
 				lastNum = i - 1;
-				if (m_X < currentP.X)
+				if (Xf < currentP.X)
 				{
 					nextNum = i;
 					break;
@@ -955,8 +954,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 			float differenceX = nextP.X - lastP.X;
 			// Weighted form of the interpolation. Two vertices with the same X make differenceX
 			// zero, and the division then yields Infinity or NaN instead of throwing.
-			float fTemp = (m_X - lastP.X) * (nextP.Y);
-			fTemp += (nextP.X - m_X) * (lastP.Y);
+			float fTemp = (Xf - lastP.X) * (nextP.Y);
+			fTemp += (nextP.X - Xf) * (lastP.Y);
 			fTemp /= differenceX;
 
 
@@ -1029,8 +1028,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
             float Xf = 0;
             PointF pRetVal = new PointF(0, 0);
             int lenTemp = orgCurve.Length;
-            int i1 = 0;
-            int i2 = 0;
+            int lowerIndex = 0;
+            int upperIndex = 0;
 
 
             for (int i = 0; i < lenTemp; ++i)
@@ -1041,26 +1040,26 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                 if (yValue == pTmp.Y)
                     return pRetVal;
 
-                i1 = i - 1;
+                lowerIndex = i - 1;
                 if (yValue < pTmp.Y)
                 {
-                    i2 = i;
+                    upperIndex = i;
                     break;
                 }
             }
 
-            if (i2 < i1)
+            if (upperIndex < lowerIndex)
                 return pRetVal;
 
-            if (0 > i1)
+            if (0 > lowerIndex)
                 return pRetVal;
 
             lenTemp = orgCurve.Length;
-            if (i1 >= lenTemp || i2 >= lenTemp)
+            if (lowerIndex >= lenTemp || upperIndex >= lenTemp)
                 return pRetVal;
 
-            PointF lastP = orgCurve[i1];
-            PointF nextP = orgCurve[i2];
+            PointF lastP = orgCurve[lowerIndex];
+            PointF nextP = orgCurve[upperIndex];
             float fDifferenceY = (float)(nextP.Y - lastP.Y);
             float fTemp = (yValue - lastP.Y) * (nextP.X - lastP.X);
             fTemp /= fDifferenceY;
@@ -1510,7 +1509,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						}
 					}
 
-					bool m_modifySuccess = false;
+					bool modifySuccess = false;
 					try
 					{
 						if (CurveModifyStatus.acMovePoint != this.m_CurveModifyState && CurveModifyStatus.ModifyWithY != this.m_CurveModifyState)
@@ -1534,12 +1533,12 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						{
 							this.m_CurveModifyState = CurveModifyStatus.Nomal;
 						}
-						m_modifySuccess = true;
+						modifySuccess = true;
 					}
 					catch (System.ArgumentOutOfRangeException ex)
 					{
 						this.m_CurveModifyState = CurveModifyStatus.Nomal;
-						m_modifySuccess = false;
+						modifySuccess = false;
 						ex.ToString();
 					}
 					
@@ -1553,7 +1552,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 						this.m_SelectedPointStruct = GetPointStructByTypeFromAdjustPoints(this.SelectedPointType);
 					}
 
-					return m_modifySuccess;
+					return modifySuccess;
 				}
 			}
 			return true;

@@ -202,27 +202,27 @@ namespace Sony.CamEditorX.GUI.GuiLib
         {
             if ((e.Button == MouseButtons.Left) && this.m_Sliding)
             {
-                int num = 0;
+                int steps = 0;
                 if (e.X > this.m_MouseDownPos.X)
                 {
                     // Moves are rounded away from zero and the anchor is reset on every move, so
                     // each event adds a whole step. With the default width, m_LenPerValue is
                     // 347/2000 = 0.1735, and a 1 px move gives 5.76 + 0.5, which truncates to 6.
-                    num = (int) (((float) (e.X - this.m_MouseDownPos.X)) / this.m_LenPerValue + 0.5f);
+                    steps = (int) (((float) (e.X - this.m_MouseDownPos.X)) / this.m_LenPerValue + 0.5f);
                 }
                 else
                 {
                     // This branch also handles a zero move: -0.5 truncates to 0, so Value stays
                     // unchanged.
-                    num = (int) (((float) (e.X - this.m_MouseDownPos.X)) / this.m_LenPerValue - 0.5f);
+                    steps = (int) (((float) (e.X - this.m_MouseDownPos.X)) / this.m_LenPerValue - 0.5f);
                 }
                 this.m_MouseDownPos = e.Location;
-                int num2 = this.Value;
-                this.Value += num;
+                int oldValue = this.Value;
+                this.Value += steps;
                 // Snapshot the clamp flag before raising the update event, because a handler that
                 // sets Value again would reset it.
                 bool invalidOperation = this.m_InvalidOperation;
-                if ((num2 != this.Value) && (this.updateTrackValueHandler != null))
+                if ((oldValue != this.Value) && (this.updateTrackValueHandler != null))
                 {
                     this.updateTrackValueHandler(this.Value);
                 }

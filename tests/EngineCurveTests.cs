@@ -75,8 +75,8 @@ namespace CamEditorX.Tests
             UpdateUICallbackHandle broadcast = () => codes.AddRange(CfeWrapper.GetBroadCastMapBufferKey_Method(cfe).Values);
             CfeWrapper.SetBroadcastCallbackMethod_Method(cfe, broadcast);
             CfeWrapper.ProcessExistAdjPtMouseClicked_Method(cfe, "C", CvpAdjustPointStyleType.CUSTOM_POSITIVERIGHT);
-            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "C", ChangedItem.ForFoxCop, 310, 95);
-            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "C", ChangedItem.ForFoxCop, 320, 98);
+            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "C", ChangedItem.ForFxCop, 310, 95);
+            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "C", ChangedItem.ForFxCop, 320, 98);
             CfeWrapper.MouseUpAction_Method(cfe, "C");
             Assert.Equal(98, YAt(cfe, "C", 320), 2);
             Assert.Contains("11130", codes.Cast<string>());
@@ -204,7 +204,7 @@ namespace CamEditorX.Tests
             NewCustomCurve(cfe, "M");
             AdjustPointStruct max = Point(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVEMAX);
             CfeWrapper.ProcessExistAdjPtMouseClicked_Method(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVELEFT);
-            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "M", ChangedItem.ForFoxCop, 2000, 200);
+            CfeWrapper.AdjustCurveThroughMouse_Method(cfe, "M", ChangedItem.ForFxCop, 2000, 200);
             CfeWrapper.MouseUpAction_Method(cfe, "M");
             AdjustPointStruct moved = Point(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVELEFT);
             Assert.True(moved.x < Point(cfe, "M", CvpAdjustPointStyleType.CUSTOM_POSITIVEMIDDLE).x);

@@ -164,7 +164,7 @@ namespace Sony.CamEditor.CppWrapper
         /// The other members use fixed values in the 11170 to 11268 range; keep them unchanged,
         /// since they are numbers shared with the engine.
         /// </summary>
-        ForFoxCop = 0,
+        ForFxCop = 0,
 
         /// CSV file (Export only).
         CSV = 11170,

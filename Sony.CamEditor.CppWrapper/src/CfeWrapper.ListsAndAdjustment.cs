@@ -197,7 +197,7 @@ public partial class CfeWrapper
     /// </summary>
     public static CurvesVectorStyle GetDrawZoneStatus_Method(IntPtr pCfe)
     {
-        CurvesVectorStyle status = CurvesVectorStyle.ForFoxCop;
+        CurvesVectorStyle status = CurvesVectorStyle.ForFxCop;
 
         try
         {
@@ -227,7 +227,7 @@ public partial class CfeWrapper
     /// </summary>
     public static MLUTVectorStyle GetMLUTModelDrawZoneStatus_Method(IntPtr pCfe)
     {
-        MLUTVectorStyle status = MLUTVectorStyle.ForFoxCop;
+        MLUTVectorStyle status = MLUTVectorStyle.ForFxCop;
 
         if (IntPtr.Zero != pCfe)
         {

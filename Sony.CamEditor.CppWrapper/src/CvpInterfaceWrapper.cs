@@ -270,9 +270,9 @@ namespace Sony.CamEditor.CppWrapper {
 
     /// <summary>
     /// The explicit numbers are the values exchanged for each choice and must stay as they are.
-    /// ForFoxCop is the zero default.
+    /// ForFxCop is the zero default.
     /// </summary>
-    public enum ProcessStyleType { ForFoxCop=0, RENAME=11270 , OVERWRITE = 11280 , CREATE = 11290 }
+    public enum ProcessStyleType { ForFxCop=0, RENAME=11270 , OVERWRITE = 11280 , CREATE = 11290 }
     
     
 }

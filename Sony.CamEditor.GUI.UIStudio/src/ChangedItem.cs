@@ -7,7 +7,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum ChangedItem
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         UserGamma_Comment1 = 10320,
         UserGamma_Comment2 = 10330,
         UserGamma_Date = 10340,

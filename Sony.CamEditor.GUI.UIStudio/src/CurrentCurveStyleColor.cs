@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CurrentCurveStyleColor
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         ColorNone	=	10970,
         Brown	= 10980,
         Yellow	=	10990,

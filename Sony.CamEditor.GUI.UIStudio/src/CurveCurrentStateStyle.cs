@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CurveCurrentStateStyle
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         CurveStyleHide	= 10920,
         CurveStylePreview	= 10930,
         CurveStyleCustomEdit	= 10940,

@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CurveDeviceType
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         SRW_9000	=	10200,
         F23_F35	= 10210,
         HDC1000Serial	=	10220,

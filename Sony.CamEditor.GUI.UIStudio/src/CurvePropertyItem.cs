@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CurvePropertyItem
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         NameID			=		30000,
         FileName		=	30001,
         FileBase		=			30002,

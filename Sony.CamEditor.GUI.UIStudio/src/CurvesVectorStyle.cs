@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CurvesVectorStyle
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         VectorEmpty	=	11060,
         VectorPreview	=	11070,
         VectorCustomEdit	=	11080 ,

@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     public enum CvpAdjustPointStateType
     {
 
-		ForFoxCop = 0,
+		ForFxCop = 0,
 		AdjustPoint_Edit	=	10000,
         AdjustPoint_Normal	=	10010,
         

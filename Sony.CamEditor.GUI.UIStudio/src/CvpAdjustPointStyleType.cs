@@ -7,7 +7,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum CvpAdjustPointStyleType
     {
-		ForFoxCop				=0,
+		ForFxCop				=0,
         ADJUSTPOINTNONE			=10020,
         CUSTOM_MINUSMIN	=	10030,
         CUSTOM_MINUSLEFT	=	10040,

@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum DLLExceptionType
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         DLLEXCEPTION_NONE	=			40000,
         CURVE_BELONG_TO_USERGAMMA	=40001,
         DISPLAY_RECTANGLE_MARK	=		40010,

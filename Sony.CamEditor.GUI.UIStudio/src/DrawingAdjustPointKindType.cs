@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum DrawingAdjustPointKindType
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
 		AdjustPointNone		=	10020,
         Custom_MinusMin	=	10030,
         Custom_MinusRight		=	10040,

@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum DrawingCurveDataKindType
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         Custom	=	20010,
         Parameter	=		20020,
     }

@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum ImExportParamType
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         XMAP	=		30040,
         YMAP	=		30041 ,
         WHITEX	=		30042 ,

@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum KeyDirectionType
     {
-        ForFoxCop	=		0,
+        ForFxCop	=		0,
         UP	=	11261 ,
         DOWN	=	11262 ,
         LEFT	=	11263 ,

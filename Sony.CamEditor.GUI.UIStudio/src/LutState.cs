@@ -1,11 +1,11 @@
 namespace Sony.CamEditor.GUI.UIStudio
 {
     /// <summary>
-    /// Unknown is -1, so a default value of 0 is ForFoxCop, not unknown.
+    /// Unknown is -1, so a default value of 0 is ForFxCop, not unknown.
     /// </summary>
     public enum LutState
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         LUTSTATEUNKNOWN = -1,
         LUTSTATERED = 10290,
         LUTSTATEGREEN = 10300,

@@ -6,7 +6,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum MLUTVectorStyle
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         VECTOREMPTY	 		=	11111,
         VECTORMLUTCDLOFF	= 11121,
         VECTORMLUTCDLON		=	11131 ,

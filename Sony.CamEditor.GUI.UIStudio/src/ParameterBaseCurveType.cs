@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum ParameterBaseCurveType
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         PowerCurve	=	4,
         LogCurve	=	5,
         LinearCurve	=	6,

@@ -1,11 +1,11 @@
 namespace Sony.CamEditor.GUI.UIStudio
 {
     /// <summary>
-    /// Off and ForFoxCop are both 0, so a value of 0 reads back as either name.
+    /// Off and ForFxCop are both 0, so a value of 0 reads back as either name.
     /// </summary>
     public enum ParameterSmoothAmendRateType
     {
-        ForFoxCop	=	0,
+        ForFxCop	=	0,
         Off	= 0,
         Narrow	=	1,
         Midium	=	2,

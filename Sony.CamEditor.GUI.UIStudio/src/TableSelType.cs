@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum TableSelType
     {
-		ForFoxCop = 0,
+		ForFxCop = 0,
         Table0	=	10260,
         Table1	=	10270,
         Table2	=	10280,

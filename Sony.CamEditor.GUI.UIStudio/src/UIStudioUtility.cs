@@ -39,7 +39,7 @@ namespace Sony.CamEditor.GUI.UIStudio
   /// <summary>
   /// Cvpfileeditor v4フォルファコップ
   /// </summary>
-  ForFoxCop = 0,
+  ForFxCop = 0,
 
   /// <summary>
   ///まで1が含まれているか、プロパティが変更するなら、フォーマーランプで
@@ -107,7 +107,7 @@ namespace Sony.CamEditor.GUI.UIStudio
   /// <summary>
   /// Cvpfileeditor v4フォルファコップ
   /// </summary>
-  ForFoxCop = 0,
+  ForFxCop = 0,
   /// <summary>
   /// ガンマーファイルは第3 ver適当です
   /// </summary>

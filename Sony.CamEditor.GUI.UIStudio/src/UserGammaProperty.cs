@@ -5,7 +5,7 @@ namespace Sony.CamEditor.GUI.UIStudio
     /// </summary>
     public enum UserGammaProperty
     {
-        ForFoxCop = 0,
+        ForFxCop = 0,
         UserGmmaID			=		30020,
         CFEName			=		30021,
         UserGammaName			=		30022,

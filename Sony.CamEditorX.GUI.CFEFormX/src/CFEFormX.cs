@@ -272,7 +272,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             get
             {
                 CurvesVectorStyle style = CfeWrapper.GetDrawZoneStatus_Method(this.m_DllCfePtr);
-                return CurvesVectorStyle.VectorEmpty != style && CurvesVectorStyle.ForFoxCop != style;
+                return CurvesVectorStyle.VectorEmpty != style && CurvesVectorStyle.ForFxCop != style;
             }
         }
 
@@ -284,7 +284,7 @@ namespace Sony.CamEditorX.GUI.CFEFormX
             get
             {
                 MLUTVectorStyle style = CfeWrapper.GetMLUTModelDrawZoneStatus_Method(this.m_DllCfePtr);
-                return MLUTVectorStyle.VECTOREMPTY != style && MLUTVectorStyle.ForFoxCop != style;
+                return MLUTVectorStyle.VECTOREMPTY != style && MLUTVectorStyle.ForFxCop != style;
             }
         }
 

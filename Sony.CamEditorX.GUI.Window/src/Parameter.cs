@@ -9,7 +9,6 @@ using Sony.CamEditor.CppWrapper;
 namespace Sony.CamEditorX.GUI.Window
 {
 	using dnDouble = System.Double;
-	using dnFloat = System.Single;
 
 	/// <summary>
 	/// This class defines the parameter GUI functions.
@@ -47,20 +46,20 @@ namespace Sony.CamEditorX.GUI.Window
 		Status m_ScaleStatus;
 
 		string m_BaseCurve = string.Empty;
-		const dnFloat DefaultD_Rang = 800;
-		const dnFloat DefaultWhiteLimit = 109;
-		const dnFloat DefaultGray = 20;
-		const dnFloat DefaulBlack = 0;
-		const dnFloat DefaulInitialGain = 5;
-		const dnFloat MAXLIMITGRAY = 100;
-		const dnFloat DefHyperB = 0.1f;
-		const dnFloat ParameterCompareBase = 0.0001f;
+		const float DefaultD_Rang = 800;
+		const float DefaultWhiteLimit = 109;
+		const float DefaultGray = 20;
+		const float DefaulBlack = 0;
+		const float DefaulInitialGain = 5;
+		const float MAXLIMITGRAY = 100;
+		const float DefHyperB = 0.1f;
+		const float ParameterCompareBase = 0.0001f;
 		float m_D_Range;
-		dnFloat m_WhiteLimit = DefaultWhiteLimit;
-		dnFloat m_PercentGray;
-		dnFloat m_Black;
-		dnFloat m_InitalGain = 1;
-		dnFloat m_B;
+		float m_WhiteLimit = DefaultWhiteLimit;
+		float m_PercentGray;
+		float m_Black;
+		float m_InitalGain = 1;
+		float m_B;
 		bool m_BlackClipOff = false;
 
 		private System.ComponentModel.IContainer components;
@@ -389,12 +388,12 @@ namespace Sony.CamEditorX.GUI.Window
 				// Any typed text is discarded: every field is rewritten from the engine's stored
 				// values.
 				ParameterCurvePropertyCollection ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr, m_CurrentParameterCurveName);
-				m_D_Range	= (dnFloat)ParameterData.ParameterDRange;	
+				m_D_Range	= (float)ParameterData.ParameterDRange;	
 			
-				m_WhiteLimit= (dnFloat)ParameterData.ParameterWhiteLimit;
-				m_Black		= (dnFloat)ParameterData.ParameterBlack;
-				m_PercentGray = (dnFloat)ParameterData.ParameterGray18;
-				m_InitalGain = (dnFloat)ParameterData.ParameterIntialGain;
+				m_WhiteLimit= (float)ParameterData.ParameterWhiteLimit;
+				m_Black		= (float)ParameterData.ParameterBlack;
+				m_PercentGray = (float)ParameterData.ParameterGray18;
+				m_InitalGain = (float)ParameterData.ParameterIntialGain;
 		
 				// This is the display value. In f-stop mode it is log2(D-range / Denominator),
 				// while m_D_Range stays in engine units.
@@ -821,12 +820,12 @@ namespace Sony.CamEditorX.GUI.Window
 				m_CurrentParameterCurveName = curveName;
                 ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr, m_CurrentParameterCurveName);
 				
-				m_Black		= (dnFloat)ParameterData.ParameterBlack;
-				m_D_Range	= (dnFloat)ParameterData.ParameterDRange;	
-				m_PercentGray = (dnFloat)ParameterData.ParameterGray18;
-				m_WhiteLimit= (dnFloat)ParameterData.ParameterWhiteLimit;
+				m_Black		= (float)ParameterData.ParameterBlack;
+				m_D_Range	= (float)ParameterData.ParameterDRange;	
+				m_PercentGray = (float)ParameterData.ParameterGray18;
+				m_WhiteLimit= (float)ParameterData.ParameterWhiteLimit;
 
-				m_InitalGain = (dnFloat)ParameterData.ParameterIntialGain;
+				m_InitalGain = (float)ParameterData.ParameterIntialGain;
 				int baseSelectIndex = -1;
 				switch (ParameterData.ParameterBaseCurve)
 				{
@@ -1576,7 +1575,7 @@ namespace Sony.CamEditorX.GUI.Window
 			{
 				ParameterCurvePropertyCollection ParameterData;
 				ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr,m_CurrentParameterCurveName);
-				m_D_Range	= (dnFloat)ParameterData.ParameterDRange;	
+				m_D_Range	= (float)ParameterData.ParameterDRange;	
 				float drange_showon = m_D_Range;
 				if (Status.Log == m_ScaleStatus)
 				{

@@ -1721,7 +1721,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					try
 					{
 						ChangedItem changedItem = CalcChangedItemTypeByPointType(this.SelectedPointType);
-						if (ChangedItem.ForFoxCop != changedItem) //In Add polynominal Mode(ACES3 vs ACES4), this.SelectedPointType = acCvpAdjustPointStyle13Cpt, changedItem also equals Changed_None
+						if (ChangedItem.ForFxCop != changedItem) //In Add polynominal Mode(ACES3 vs ACES4), this.SelectedPointType = acCvpAdjustPointStyle13Cpt, changedItem also equals Changed_None
 						{
 							CfeWrapper.AdjustCurveThroughMouse_Method(this.m_DllCfePtr, this.CurveName, changedItem, (double)currentP.X, (double)currentP.Y);
 						}
@@ -1772,7 +1772,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
 					changedItem = ChangedItem.Changed_WhtGmStS;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle13Cpt:
-					changedItem = ChangedItem.ForFoxCop;
+					changedItem = ChangedItem.ForFxCop;
 					break;
 				case CvpAdjustPointStyleType.acCvpAdjustPointStyle14KneePoint:
 					changedItem = ChangedItem.Changed_KneePoint;

@@ -69,7 +69,7 @@ namespace Sony.CamEditorX.GUI.MLUTEditor.DialogForm
                     break;
             }
             // Cleared so that a later Enter with no new Leave does not send the same field again.
-            m_DminDmaxChangedItem = ChangedItem.ForFoxCop;
+            m_DminDmaxChangedItem = ChangedItem.ForFxCop;
         }
 
         private void m_VideoIPDminTB_Enter(object sender, EventArgs e)

@@ -490,65 +490,65 @@ namespace Sony.CamEditor.CppWrapper {
                 // to the engine as the changed item.
                 ChangedItem para = (ChangedItem)ERROR_ID;
 
-                // Maps each CDL parameter type to a ChangedItem code in the range 11807 to 11822,
-                // plus 17 to 11825. The cases are grouped by code, not by type. For example, 4,
-                // 12, 8 and 16 give 11807, 11811, 11815 and 11819, steps of 4. Any new type needs
+                // Maps each CDL parameter type to the ChangedItem for the same parameter and
+                // channel. The cases are grouped by code, not by type: slope, lift, offset and
+                // power, each in the channel order R, G, B, M, then saturation. Any new type needs
                 // its own case.
-                switch ((int)newType) {
-                    case 4:
-                        para = (ChangedItem)11807;
+                switch (newType) {
+                    case CDLParaType.CDL_SLOP_R:
+                        para = ChangedItem.MLUTFILE_CDL_R_SLOPE;
                         break;
-                    case 12:
-                        para = (ChangedItem)11811;
+                    case CDLParaType.CDL_SLOP_G:
+                        para = ChangedItem.MLUTFILE_CDL_G_SLOPE;
                         break;
-                    case 8:
-                        para = (ChangedItem)11815;
+                    case CDLParaType.CDL_SLOP_B:
+                        para = ChangedItem.MLUTFILE_CDL_B_SLOPE;
                         break;
-                    case 16:
-                        para = (ChangedItem)11819;
-                        break;
-
-                    case 1:
-                        para = (ChangedItem)11810;
-                        break;
-                    case 9:
-                        para = (ChangedItem)11814;
-                        break;
-                    case 5:
-                        para = (ChangedItem)11818;
-                        break;
-                    case 13:
-                        para = (ChangedItem)11822;
+                    case CDLParaType.CDL_SLOP_M:
+                        para = ChangedItem.MLUTFILE_CDL_M_SLOPE;
                         break;
 
-                    case 2:
-                        para = (ChangedItem)11808;
+                    case CDLParaType.CDL_LIFT_R:
+                        para = ChangedItem.MLUTFILE_CDL_R_LIFT;
                         break;
-                    case 10:
-                        para = (ChangedItem)11812;
+                    case CDLParaType.CDL_LIFT_G:
+                        para = ChangedItem.MLUTFILE_CDL_G_LIFT;
                         break;
-                    case 6:
-                        para = (ChangedItem)11816;
+                    case CDLParaType.CDL_LIFT_B:
+                        para = ChangedItem.MLUTFILE_CDL_B_LIFT;
                         break;
-                    case 14:
-                        para = (ChangedItem)11820;
-                        break;
-
-                    case 3:
-                        para = (ChangedItem)11809;
-                        break;
-                    case 11:
-                        para = (ChangedItem)11813;
-                        break;
-                    case 7:
-                        para = (ChangedItem)11817;
-                        break;
-                    case 15:
-                        para = (ChangedItem)11821;
+                    case CDLParaType.CDL_LIFT_M:
+                        para = ChangedItem.MLUTFILE_CDL_M_LIFT;
                         break;
 
-                    case 17:
-                        para = (ChangedItem)11825;
+                    case CDLParaType.CDL_OFFSET_R:
+                        para = ChangedItem.MLUTFILE_CDL_R_OFFSET;
+                        break;
+                    case CDLParaType.CDL_OFFSET_G:
+                        para = ChangedItem.MLUTFILE_CDL_G_OFFSET;
+                        break;
+                    case CDLParaType.CDL_OFFSET_B:
+                        para = ChangedItem.MLUTFILE_CDL_B_OFFSET;
+                        break;
+                    case CDLParaType.CDL_OFFSET_M:
+                        para = ChangedItem.MLUTFILE_CDL_M_OFFSET;
+                        break;
+
+                    case CDLParaType.CDL_POWER_R:
+                        para = ChangedItem.MLUTFILE_CDL_R_POWER;
+                        break;
+                    case CDLParaType.CDL_POWER_G:
+                        para = ChangedItem.MLUTFILE_CDL_G_POWER;
+                        break;
+                    case CDLParaType.CDL_POWER_B:
+                        para = ChangedItem.MLUTFILE_CDL_B_POWER;
+                        break;
+                    case CDLParaType.CDL_POWER_M:
+                        para = ChangedItem.MLUTFILE_CDL_M_POWER;
+                        break;
+
+                    case CDLParaType.CDL_SATURATION:
+                        para = ChangedItem.MLUTFILE_SATURATION;
                         break;
                 }
                 AdjustCDLThroughPanel(pCfe, (monitorLutName + "\0").ToCharArray(), para, CDLValue);

@@ -561,7 +561,7 @@ namespace Sony.CamEditor.GUI.UIStudio
                             {
                                 // On the full log scale the line sits at 2 to the power of the
                                 // counter times 18, e.g. a counter of 2 gives 72.
-                                valuePoint = new PointF((float)(Math.Pow(2, xIntervalValue) * 18), m_CT.FirstPoint.Y);
+                                valuePoint = new PointF((float)(Math.Pow(2, xIntervalValue) * UIStudioUtility.Denominator), m_CT.FirstPoint.Y);
                                 transferResult = m_CT.TransferToLocation(valuePoint);
                                 pointLine = new PointF(transferResult.X, transferResult.Y - m_YLength);
                             }

@@ -609,10 +609,7 @@ namespace Sony.CamEditor.GUI.UIStudio {
 			} else if( Status.Log == m_CurveStatus ) {
 				fValueX = ( oldPoint.X - m_CurveOrigin.X ) / m_CoefficientDataToDraw[0];
 				fValueY = ( m_CurveOrigin.Y - oldPoint.Y ) / m_CoefficientDataToDraw[1];
-				// The Log mode inverse uses a literal 18.0 rather than
-				// UIStudioUtility.Denominator, so it only inverts TransferToLocation when those
-				// two are equal.
-				fValueX = (float)( Math.Pow( 2.0, (double)fValueX ) * 18.0 );
+				fValueX = (float)( Math.Pow( 2.0, (double)fValueX ) * UIStudioUtility.Denominator );
 				vRet.X = fValueX;
 				vRet.Y = fValueY;
 			} else {

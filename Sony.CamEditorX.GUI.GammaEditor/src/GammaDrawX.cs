@@ -53,8 +53,8 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 throw new System.ArgumentNullException("control","control can't be null.");
             }
             m_BeginPoint = new PointF(0,0);
-            // Default range runs from the origin to 1000 on X and the UI's upper Y limit.
-            m_EndPoint = new PointF(1000f,UIStudioUtility.MAX_Y_LIMIT);
+            // Default range runs from the origin to the UI's upper X and Y limits.
+            m_EndPoint = new PointF(UIStudioUtility.MAX_X_LIMIT,UIStudioUtility.MAX_Y_LIMIT);
 
             m_GTDrawFormControl = control;
         }

@@ -1563,7 +1563,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
                     try
                     {
-                        float dMaxValue = 1000f;
+                        float dMaxValue = UIStudioUtility.MAX_X_LIMIT;
                         if(curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
@@ -1571,7 +1571,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
                         // At or beyond a bound the timer is stopped, but the moved value is still
                         // sent to the native side below.
-                        if (dRangePoint.X <= 100f
+                        if (dRangePoint.X <= UIStudioUtility.DRANGE_MIN
                             || dRangePoint.X >= dMaxValue)
                         {
                             m_DRangeTimer.Stop();
@@ -1616,13 +1616,13 @@ namespace Sony.CamEditorX.GUI.GammaEditor
 
                     try
                     {
-                        float dMaxValue = 1000f;
+                        float dMaxValue = UIStudioUtility.MAX_X_LIMIT;
                         if(curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
                         }
 
-                        if (dRangePoint.X <= 100f
+                        if (dRangePoint.X <= UIStudioUtility.DRANGE_MIN
                             || dRangePoint.X >= dMaxValue)
                         {
                             m_DRangeTimer.Stop();
@@ -1725,7 +1725,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         // The maximum is 1000 for the original file version and 800 for any other
                         // version. SetDRangeButtonState uses MAX_X_LIMIT or 600 for Version2
                         // instead, so the two limits can differ.
-                        float dMaxValue = 1000f;
+                        float dMaxValue = UIStudioUtility.MAX_X_LIMIT;
                         if (curve.FileVersion != GammaFileVersion.GammaFileV3)
                         {
                             dMaxValue = 800f;
@@ -1735,7 +1735,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                         // and >=. Reaching exactly 100 or the maximum keeps the timer running in
                         // this path. The adjusted value is still sent to the native side after the
                         // timer stops.
-                        if (dRangePoint.X < 100f
+                        if (dRangePoint.X < UIStudioUtility.DRANGE_MIN
                             || dRangePoint.X > dMaxValue)
                         {
                             m_DRangeTimer.Stop();
@@ -1979,7 +1979,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                 if (m_GTDrawFormControl.CurrentCurve != null
                     && m_GTDrawFormControl.CurrentCurve.FileVersion == GammaFileVersion.GammaFileV2)
                 {
-                    dMaxValue = 600f;
+                    dMaxValue = UIStudioUtility.MAX_X_LIMITV2;
                 }
 
                 // At the maximum only the left button may keep repeating; at 100 only the right
@@ -1989,7 +1989,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor
                     m_DRangeRightBtnEnbleFlag = false;
                     m_DRangeLeftBtnEnbleFlag = true;
                 }
-                else if (UIStudioUtility.CompareFloat(dRangeValue, 100f) == 0)
+                else if (UIStudioUtility.CompareFloat(dRangeValue, UIStudioUtility.DRANGE_MIN) == 0)
                 {
                     m_DRangeRightBtnEnbleFlag = true;
                     m_DRangeLeftBtnEnbleFlag = false;

@@ -2801,9 +2801,9 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                 // A null table is reported with an exception.
                 throw (new ArgumentNullException("changedItemsTable is null"));
             }
-            // Key 11150 in the change table means the user gamma selection changed, so the name is
-            // fetched again before any redraw.
-            if (changedItemsTable.Contains(11150))
+            // The UserGammaProperty key in the change table means the user gamma selection changed,
+            // so the name is fetched again before any redraw.
+            if (changedItemsTable.Contains((int)BroadCastChangedItemType.UserGammaProperty))
             {
                 // The user gamma name is read before the drawing data list is updated.
                 this.UserGammaName = CfeWrapper.GetCurUserGammaName_Method(m_DllCfePtr);
@@ -2873,13 +2873,13 @@ namespace Sony.CamEditorX.GUI.GammaEditorX
                     string newCurveName = CfeWrapper.GetCurrentCurveName(m_DllCfePtr);
                     GammaFileVersion curVer = CfeWrapper.GetCurveGammaFileVersion_Method(m_DllCfePtr, newCurveName);
                     this.m_NetworkSendPanel.CanSendGroup = false;
-                    // Only Type 3 curves can be sent. Key 11161 in the change table sends the
-                    // curve to the camera at once.
+                    // Only Type 3 curves can be sent. The AUTOSEND key in the change table sends
+                    // the curve to the camera at once.
                     if (GammaFileVersion.GammaFileV3 == curVer)
                     {
                         // The curve name becomes the file to send.
                         this.m_NetworkSendPanel.SetSendFileName(m_DllCfePtr, newCurveName);
-                        if (changedItemsTable.Contains(11161))
+                        if (changedItemsTable.Contains((int)BroadCastChangedItemType.AUTOSEND))
                         {
                             this.m_NetworkSendPanel.AutoSendGammaToCamera();
                         }

@@ -584,11 +584,11 @@ namespace Sony.CamEditorX.GUI.GammaFiler
         /// </summary>
         public void UserGammaListControlCenter(Hashtable changedItemsTable)
         {
-            // Key 11150 in the change table carries the changed curve ID. 0 means the whole list
-            // was rebuilt, and any other value names the single curve to refresh.
-            if (null != changedItemsTable && changedItemsTable.Contains(11150))
+            // The UserGammaProperty key in the change table carries the changed curve ID. 0 means
+            // the whole list was rebuilt, and any other value names the single curve to refresh.
+            if (null != changedItemsTable && changedItemsTable.Contains((int)BroadCastChangedItemType.UserGammaProperty))
             {
-                int stateInt = (int)(changedItemsTable[11150]);
+                int stateInt = (int)(changedItemsTable[(int)BroadCastChangedItemType.UserGammaProperty]);
                 if (0 != stateInt)
                 {
                     m_UserGammaListControl.UpdateUserGammaData(stateInt);

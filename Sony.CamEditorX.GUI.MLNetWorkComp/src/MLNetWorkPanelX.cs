@@ -64,7 +64,7 @@ namespace Sony.CamEditorX.GUI.MLNetWorkComp
 
             // In these two draw-zone modes no look-table name is fetched, and the send-file name
             // is cleared instead.
-            if (11151 == ((Int32)mlutModeMode) || 11111 == ((Int32)mlutModeMode))
+            if (MLUTVectorStyle.VECTORMLUTGROUPSELECTED == mlutModeMode || MLUTVectorStyle.VECTOREMPTY == mlutModeMode)
             {
                 m_SelectPanelX.SetSendFileName(string.Empty);
                 return;

@@ -288,8 +288,8 @@ namespace Sony.CamEditorX.GUI.MLutFiler {
                 // The entry under this key carries a group id. An id of 0 leaves m_CurrentUserMLUT
                 // unchanged. Any other id replaces it with the name looked up for that id before
                 // the reload.
-                if (changedItemsTable.Contains(11180)) {
-                    int id = (int)changedItemsTable[11180];
+                if (changedItemsTable.Contains((int)Sony.CamEditor.GUI.UIStudio.BroadCastChangedItemType.MLUTGROUPPROPERTY)) {
+                    int id = (int)changedItemsTable[(int)Sony.CamEditor.GUI.UIStudio.BroadCastChangedItemType.MLUTGROUPPROPERTY];
                     if (0 != id) {
                         m_CurrentUserMLUT = Sony.CamEditor.CppWrapper.CfeWrapper.GetUserMLUTNameByID_Method(m_Cfe, id);
                     }

@@ -409,11 +409,11 @@ namespace Sony.CamEditorX.GUI.MLutFiler
         
         public void UserGammaListControlCenter(Hashtable changedItemsTable){
             if (changedItemsTable != null){
-                // Only the entry under key 11180 is read, as a curve ID. A table without it leaves
-                // the view untouched.
-                if (changedItemsTable.Contains(11180))
+                // Only the entry under the MLUTGROUPPROPERTY key is read, as a curve ID. A table
+                // without it leaves the view untouched.
+                if (changedItemsTable.Contains((int)BroadCastChangedItemType.MLUTGROUPPROPERTY))
                 {
-                    int curveID = (int)changedItemsTable[11180];
+                    int curveID = (int)changedItemsTable[(int)BroadCastChangedItemType.MLUTGROUPPROPERTY];
                     // A nonzero ID updates that one entry. Zero re-reads all data, and if no entry
                     // has ID 0, UpdateUserMLUTListViewItem ends in its branch that refreshes every
                     // row's text.

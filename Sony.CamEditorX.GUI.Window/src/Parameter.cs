@@ -1569,9 +1569,9 @@ namespace Sony.CamEditorX.GUI.Window
             // This must be stored before the conversion below, which branches on m_ScaleStatus and
             // not on the argument.
             m_ScaleStatus = scaleState;
-			// The D-range text is re-read from the engine only when the draw-zone status equals
-			// 11090. For any other status, only the unit label and box size change.
-			if (11090==(int)CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr))
+			// The D-range text is re-read from the engine only when the draw zone is in
+			// parameter-edit mode. For any other status, only the unit label and box size change.
+			if (CurvesVectorStyle.VectorParamEdit == CfeWrapper.GetDrawZoneStatus_Method(m_DllCfePtr))
 			{
 				ParameterCurvePropertyCollection ParameterData;
 				ParameterData = CfeWrapper.GetParameterCurvePropertyByName_Method(m_DllCfePtr,m_CurrentParameterCurveName);

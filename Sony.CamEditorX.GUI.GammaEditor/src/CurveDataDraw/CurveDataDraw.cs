@@ -169,11 +169,11 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                         // left out of the line.
                         if (1 == data.AdjustPointAry[i].isVisible && IntPtr.Zero != m_CfeDll
                         && data.IsEditorCurveData()
-                        && 10120 != data.AdjustPointAry[i].adjustPointStyle
-                        && 10130 != data.AdjustPointAry[i].adjustPointStyle
-                        && 10140 != data.AdjustPointAry[i].adjustPointStyle
-                        && 10160 != data.AdjustPointAry[i].adjustPointStyle
-                        && 10150 != data.AdjustPointAry[i].adjustPointStyle)
+                        && (int)CvpAdjustPointStyleType.PARAMETER_BLACK != data.AdjustPointAry[i].adjustPointStyle
+                        && (int)CvpAdjustPointStyleType.PARAMETER_DRANGE != data.AdjustPointAry[i].adjustPointStyle
+                        && (int)CvpAdjustPointStyleType.PARAMETER_GRAY18 != data.AdjustPointAry[i].adjustPointStyle
+                        && (int)CvpAdjustPointStyleType.PARAMETER_INITIALGAIN != data.AdjustPointAry[i].adjustPointStyle
+                        && (int)CvpAdjustPointStyleType.PARAMETER_WHITELIMIT != data.AdjustPointAry[i].adjustPointStyle)
                         {
                             trackPs.Add(data.AdjustPoints[i]);
                         }
@@ -809,7 +809,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                                                 // with a ring, and the rest use their normal brush.
                                                 // A selected point that is also hovered gets a ring
                                                 // only in this first branch.
-                                                if ((int)nearPointType != 10020)
+                                                if (nearPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)
                                                 {
                                                     if (pointType == selectPointType)
                                                     {
@@ -836,7 +836,7 @@ namespace Sony.CamEditorX.GUI.GammaEditor.CurveDataDraw
                                                             curvePoints[i].Y - (normalPt_d + 0.5F) / 2, normalPt_d, normalPt_d);
                                                     }
                                                 }
-                                                else if ((int)selectPointType != 10020)    /*NearPointType = NONE_SPECIAL*/
+                                                else if (selectPointType != CvpAdjustPointStyleType.ADJUSTPOINTNONE)    /*NearPointType = NONE_SPECIAL*/
                                                 {
                                                     if (pointType == selectPointType)
                                                     {

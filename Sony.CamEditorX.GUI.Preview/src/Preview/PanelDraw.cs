@@ -12,10 +12,10 @@ namespace Sony.CamEditorX.GUI.Preview
 	{
 		PointF m_BeginPoint = new PointF( 0.0f,   0.0f);
 		/// <summary>
-		/// Default range runs from the origin to x = 1000 and the UIStudioUtility Y limit; the
+		/// Default range runs from the origin to the UIStudioUtility X and Y limits; the
 		/// Switch* methods pass this range on, so set it before switching.
 		/// </summary>
-		PointF m_EndPoint   = new PointF(1000.0f, UIStudioUtility.MAX_Y_LIMIT);
+		PointF m_EndPoint   = new PointF(UIStudioUtility.MAX_X_LIMIT, UIStudioUtility.MAX_Y_LIMIT);
 
         /// <summary>Curve default point data.
         /// </summary>

@@ -396,10 +396,7 @@ namespace Sony.CamEditorX.GUI.GammaFiler
                     this.m_UserGammaDelete = false;
                     // Rows are filled here too, because setting SelectedIndex to an index it
                     // already holds does not raise SelectedIndexChanged.
-                    if (!this.m_UserGammaDelete)
-                    {
-                        this.ShowSelectedGammaFileInUserGamma(this.m_CurrentUserGamma);
-                    }
+                    this.ShowSelectedGammaFileInUserGamma(this.m_CurrentUserGamma);
                 }
                 else
                 {

@@ -684,17 +684,12 @@ namespace Sony.CamEditorX.GUI.MLInfo
                         }
                     }
                 }
-                // Leading and trailing spaces are trimmed while typing, so a space cannot be typed
-                // at the end; it is removed as soon as it is entered. Each trim assigns Text and
-                // so re-enters this handler before the code below runs.
+                // Leading spaces are trimmed while typing; the trim assigns Text and so re-enters
+                // this handler before the code below runs. A trailing space stays in the box, so the
+                // next word can follow it, and is trimmed from the comment that is saved.
                 if(this.m_TBMLGroupComment1.Text.StartsWith(" ")) // Space is not allowed to exist at the head of the text
                 {
                     this.m_TBMLGroupComment1.Text = this.m_TBMLGroupComment1.Text.TrimStart(' ');
-                    this.m_TBMLGroupComment1.SelectionStart = this.m_TBMLGroupComment1.Text.Length;
-                }
-                if(this.m_TBMLGroupComment1.Text.EndsWith(" "))// Space is not allowed to exist at the tail of the text
-                {
-                    this.m_TBMLGroupComment1.Text = this.m_TBMLGroupComment1.Text.TrimEnd(' ');
                     this.m_TBMLGroupComment1.SelectionStart = this.m_TBMLGroupComment1.Text.Length;
                 }
                 // Comment1 is saved only in group mode. In any other mode the text is filtered but
@@ -709,7 +704,7 @@ namespace Sony.CamEditorX.GUI.MLInfo
                         }
                         int Id = CfeWrapper.GetUserMLUTPropertyDataByName_Method(m_DllCfePtr,
                                                                                 m_MonitorLutGroupName).UserMLutID;
-                        CfeWrapper.EditUserMLUTComment1_Method(m_DllCfePtr, Id, this.m_TBMLGroupComment1.Text);
+                        CfeWrapper.EditUserMLUTComment1_Method(m_DllCfePtr, Id, this.m_TBMLGroupComment1.Text.TrimEnd(' ')); // Space is not allowed to exist at the tail of the text
                         if (ModifyMLGroupCommentEvent != null)
                         {
                             ModifyMLGroupCommentEvent(false);

@@ -37,9 +37,6 @@ namespace SwitchToCustomEditBtn
 						if(m_CustomActived)
 						{
 							this.BackgroundImage = ((System.Drawing.Image)(m_MyResources.GetObject("btn_switch_to_custom_n")));
-                            // When the constructor first runs this, the tooltip strings are still
-                            // empty because they load afterwards, so the tooltip stays empty until
-                            // the next set.
                             m_ToolTip.SetToolTip(this, this.m_SwitchToCustomStr);
 						}
 						else
@@ -73,8 +70,8 @@ namespace SwitchToCustomEditBtn
 			}
 		}
 		/// <summary>
-		/// Order matters: the tooltip and resource manager must exist before BtnEnabled and
-		/// CustomActived read them.
+		/// Order matters: the tooltip, resource manager and tooltip strings must exist before
+		/// BtnEnabled and CustomActived read them.
 		/// </summary>
 		public CustomSwitchBtn()
 		{
@@ -82,13 +79,13 @@ namespace SwitchToCustomEditBtn
 			InitializeComponent();
             m_ToolTip.AutomaticDelay = 200;
 			m_MyResources = new System.ComponentModel.ComponentResourceManager(typeof(CustomSwitchBtn));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomSwitchBtn));
+            m_SwitchToCustomStr = resources.GetString("m_SwitchToCustom.ToolTip");
+            m_SwitchToParameterStr = resources.GetString("m_SwitchToParameter.ToolTip"); 
 			BtnEnabled = true;
 			// Set after BtnEnabled so the enabled state is in place when the image and tooltip are
 			// chosen.
 			CustomActived = false;
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomSwitchBtn));
-            m_SwitchToCustomStr = resources.GetString("m_SwitchToCustom.ToolTip");
-            m_SwitchToParameterStr = resources.GetString("m_SwitchToParameter.ToolTip"); 
 		}
 		private string m_SwitchToCustomStr = string.Empty;
 		private string m_SwitchToParameterStr = string.Empty;
